@@ -1,0 +1,8 @@
+using System.Runtime.InteropServices;
+
+namespace Intuit.Payroll.ServiceGateway.Api
+{
+    /// <remarks/>
+    [ComVisible(false)]
+    public delegate void OutboundSOAPEvent(string payload);
+}

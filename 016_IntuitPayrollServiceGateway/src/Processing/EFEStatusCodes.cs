@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+using System.Web;
+using System.Web.Services.Protocols;
+using Intuit.Payroll.ServiceGateway.Api;
+using Intuit.Payroll.ServiceGateway.Common;
+using Intuit.Payroll.ServiceGateway.Config;
+using Intuit.Payroll.ServiceGateway.Processing;
+using Intuit.Payroll.ServiceGateway.Util;
+using Intuit.Payroll.ServiceGateway.Constant;
+using Intuit.EFE.Proxy.v1;
+using System.Xml.Serialization;
+using EFPLogger = Intuit.Payroll.ServiceGateway.Common.Logger;
+
+namespace Intuit.Payroll.ServiceGateway.Processing
+{
+	[ComVisible(false)]
+	public class EFEStatusCodes
+	{
+		public static readonly string AGENCY_ACK = "AGENCY_ACK";
+		public static readonly string EFE_REJECT = "EFE REJECT";
+		public static readonly string AGENCY_SUBMIT = "AGENCY_SUBMIT";
+		public static readonly string EFE_SUBMIT = "EFE_SUBMIT";
+		public static readonly string AGENCY_REJECT = "AGENCY REJECT";
+	}
+}
