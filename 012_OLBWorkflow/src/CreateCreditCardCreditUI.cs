@@ -1,10 +1,7 @@
 namespace OLB_Workflow
 {
     using ManagedCommon.Model;
-    using ManagedCommon.View;
-    using OLB_AliasesMgmt;
     using OLB_Workflow.WPF.View;
-    using OLB_Workflow.WPF.ViewModel;
     using PelbeTec;
     using System;
     using System.Data;

@@ -504,8 +504,8 @@ namespace OLB_Workflow
             TransactionOption option = TransactionOption.None;
 
             int iIndex = m_UICtrl_OLBWorkflow.m_ctrlTransactionOptions.GetCurrentSelection();
-            // The option panel index does not follow the radio button labels: index 1 maps to a
-            // credit, 2 to a payment and 3 to a match. Index 4 and any other value, including no
+            // Index 1 maps to a credit, 2 to a payment and 3 to a match, as the options of a credit
+            // card's money-in rows are listed. Index 4 and any other value, including no
             // selection, give None.
             switch(iIndex)
             {

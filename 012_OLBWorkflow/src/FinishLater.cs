@@ -8,11 +8,7 @@ using System.Windows;
 using System.Timers;
 using System.Windows.Controls;
 
-using ManagedProductServices;
-using UICustomControl;
 using PelbeTec;
-using WindowsControlLibrary;
-using Tools;
 
 using System.Security.Cryptography;
 

@@ -501,3 +501,97 @@ namespace OLB_Workflow
     }
 #endregion //Classes for User changes in UI
 }
+
+namespace OLB_Workflow
+{
+    /// <summary>
+    /// Builds the transaction XML the host records: one OLBTransaction per transaction added, with
+    /// the downloaded row it came from, its header fields and one Line per split. The text values
+    /// arrive XML-encoded from the TransactionInfo classes above.
+    /// </summary>
+    public class TransactionCreator
+    {
+        private readonly List<TransactionInfo> m_Transactions = new List<TransactionInfo>();
+
+        public void AddTransaction(ITransaction transaction, string strOLBTxnID, RenamingRulesData renamingRulesData)
+        {
+            m_Transactions.Add(CreateTransactionInfo(transaction, strOLBTxnID, renamingRulesData));
+        }
+
+        /// <summary>
+        /// Reads the header and every split line. A walk that ends at once still gives one line,
+        /// which the transaction fills from its header; empty lines are left out.
+        /// </summary>
+        public static TransactionInfo CreateTransactionInfo(ITransaction transaction, string strOLBTxnID, RenamingRulesData renamingRulesData)
+        {
+            TransactionInfo info = new TransactionInfo();
+            info.transactionSrcInfo = new TransactionSrcInfo(transaction);
+            info.bankTransactionInfo = new BankTransactionInfo(strOLBTxnID, renamingRulesData);
+            TargetStatus status = transaction.SetFirstTarget();
+            while (true)
+            {
+                if (status != TargetStatus.TargetEmpty)
+                {
+                    info.listTransactionTargetInfo.Add(new TransactionTargetInfo(transaction));
+                }
+                if (status == TargetStatus.TargetEnd)
+                {
+                    break;
+                }
+                status = transaction.SetNextTarget();
+                if (status == TargetStatus.TargetEnd)
+                {
+                    break;
+                }
+            }
+            return info;
+        }
+
+        public string CreateXMLTransactionString()
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder("<OLBTransactions>");
+            foreach (TransactionInfo info in m_Transactions)
+            {
+                TransactionSrcInfo src = info.transactionSrcInfo;
+                BankTransactionInfo bank = info.bankTransactionInfo;
+                sb.Append("<OLBTransaction>");
+                Element(sb, "OLBTxnID", Utils.SpecialXMLencode(bank.strOLBTxnID));
+                Element(sb, "DownloadedPayee", bank.strDownloadedTransactionPayee);
+                Element(sb, "RenamedPayee", bank.strDownloadedTransactionRenamedPayee);
+                Element(sb, "DownloadedMemo", bank.strDownloadedTransactionMemo);
+                Element(sb, "Type", src.strType);
+                Element(sb, "Date", src.strDate);
+                Element(sb, "Amount", src.strAmount);
+                Element(sb, "Name", src.strName);
+                Element(sb, "Memo", src.strMemo);
+                Element(sb, "Number", src.strNumber);
+                Element(sb, "Account", src.strAccount);
+                Element(sb, "SpecialInstructions", src.strSpecialInstructions);
+                foreach (TransactionTargetInfo target in info.listTransactionTargetInfo)
+                {
+                    sb.Append("<Line>");
+                    Element(sb, "Amount", target.strAmount);
+                    Element(sb, "Name", target.strName);
+                    Element(sb, "Memo", target.strMemo);
+                    Element(sb, "Account", target.strAccount);
+                    Element(sb, "Billable", target.strBillable);
+                    Element(sb, "Class", target.strClass);
+                    Element(sb, "Type", target.strType);
+                    Element(sb, "Number", target.strNumber);
+                    Element(sb, "TargetType", target.strTgtType);
+                    Element(sb, "RecNum", target.strRecNum);
+                    Element(sb, "Payment", target.strPayment);
+                    sb.Append("</Line>");
+                }
+                sb.Append("</OLBTransaction>");
+            }
+            sb.Append("</OLBTransactions>");
+            return sb.ToString();
+        }
+
+        private static void Element(System.Text.StringBuilder sb, string strName, string strEncodedValue)
+        {
+            sb.Append('<').Append(strName).Append('>').Append(strEncodedValue).Append("</").Append(strName).Append('>');
+        }
+    }
+}

@@ -47,10 +47,6 @@ namespace OLB_Workflow
 
         private UIMasterContorller m_MasterController;
 
-        public SimpleTransaction m_ctrlSimpleTransaction;
-        public MoneyInDeposit m_ctrlDeposit;
-        public BillPaymentTable m_ctrlBillPaymentTable;
-
         /// <summary>
         /// The grid that HandleGridTabbing works on. It is written by SetCurrentGridForTabbing and
         /// by InGrid.

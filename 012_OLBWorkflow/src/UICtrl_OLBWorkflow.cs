@@ -187,16 +187,6 @@ namespace OLB_Workflow
         #region Member Vars
 
         private bool m_bSimpleTxnGridInLastRowAndLastColumn = false;
-        private bool m_bSimpleTxnGridInFirstRowAndFirstColumn = false;
-
-        private bool m_bBillPaymentGridInLastRowAndLastColumn = false;
-        private bool m_bBillPaymentGridPreviouslyInLastColumn = false;
-
-        private bool m_bDepositListGridInLastRowAndLastColumn = false;
-
-        private bool m_bDepositOpenInvoicesGridInLastRowAndLastColumn = false;
-
-        private bool m_bDepositUndepositedFundsGridInLastRowAndLastColumn = false;
 
         /// <summary>
         /// Tab-order lists keyed by pane name, as returned by GetCurrentPaneName or
@@ -206,11 +196,6 @@ namespace OLB_Workflow
         private bool m_bShowOptionsFoundActive;
 
         private UICtrl_OLBWorkflow.D_DoSelectFirstControl m_FuncDoSelectFirstControl;
-        private DataGridViewCell m_CurrentSimpleTxnGridCellForTabbing;
-        private DataGridViewCell m_CurrentDepositListGridCellForTabbing;
-        private DataGridViewCell m_CurrentDepositOpenInvoiceGridCellForTabbing;
-        private DataGridViewCell m_CurrentDepositUndepositedFundsGridCellForTabbing;
-        private DataGridViewCell m_CurrentBillPaymentGridCellForTabbing;
         private bool m_bShowUnmatchedStatus;
         private bool m_bShowMatchedStatus;
         private bool m_bShowPrefillStatus;
@@ -246,7 +231,6 @@ namespace OLB_Workflow
         private bool m_bActivatingWhenUserDoesNotWantToDiscardChanges;
         private bool m_bStopAddNew;
         private bool m_bPreserveRHSViewStateWhenUpdating;
-        private UIMasterContorller m_MasterController;
         private UIDataProvider m_DataProvider;
         private int m_PreviousRHSRadioButtonSelection;
         private bool m_InitializingRightHandSide;

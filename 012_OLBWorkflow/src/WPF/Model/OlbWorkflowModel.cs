@@ -303,40 +303,9 @@ namespace OLB_Workflow.WPF.Model
 			}
 		}
 
-		/// <summary>
-		/// Returns the association-count code: zero, one or split. The display text comes back
-		/// through the ref argument: the long account name when there is exactly one row, "-Split-"
-		/// when there are more. Any exception leaves the zero code and empty text.
-		/// </summary>
 		public string GetAccountAssociationText(string strPayeeName, ref string strAccountAssociationText)
 		{
-			strAccountAssociationText = "";
-			string strAccountAssocationNumber = UIData.strZero;
-			try
-			{
-				System.Data.DataView dv = m_MasterController.GetOLBAccountAssociationView(strPayeeName);
-
-				if (dv != null)
-				{
-					if (1 == dv.Count)
-					{
-						System.Data.DataRowView M = dv[0];
-						strAccountAssociationText = M[UIData.strQBLongAccountName].ToString();
-						strAccountAssocationNumber = UIData.strOne;
-					}
-					else if (dv.Count > 1)
-					{
-						strAccountAssociationText = "-Split-";
-						strAccountAssocationNumber = UIData.strSplit;
-					}
-				}
-			}
-			catch (System.Exception)
-			{
-				// it is ok to get an exception 
-			}
-
-			return strAccountAssocationNumber;
+			return m_MasterController.GetAccountAssociationText(strPayeeName, ref strAccountAssociationText);
 		}
 
 		/// <summary>

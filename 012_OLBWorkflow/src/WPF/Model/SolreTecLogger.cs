@@ -77,6 +77,11 @@ namespace OLB_Workflow.WPF.Model
         {
         }
 
+        public static void LogWorkflowAction(LoggerAction actionCode, string description)
+        {
+            LogWorkflowAction(actionCode, description, 0, 0, 0);
+        }
+
         /// <summary>
         /// DoWork reads the str and tableId fields rather than parameters, so both must be filled
         /// before ExecuteAsync starts the worker. RunWorkerCompleted clears them afterwards.

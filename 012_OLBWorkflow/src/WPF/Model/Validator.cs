@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 
-using OLB_AliasManagement.Model;
 using ManagedCommon.Utils.Tracing;
 using OLB_Workflow.WPF.View;
 using System.Windows;

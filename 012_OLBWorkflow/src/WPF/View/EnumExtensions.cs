@@ -36,7 +36,7 @@ namespace OLB_Workflow.WPF.View
         /// RowAction.Button but "Button" does not. Fields without one match their name, as with
         /// "Empty". No match returns default(T).
         /// </summary>
-        public static T GetValueFromDescription<T>(string description)
+        public static T GetValueFromDescription<T>(this string description)
         {
             var type = typeof(T);
             if (!type.IsEnum) throw new InvalidOperationException();

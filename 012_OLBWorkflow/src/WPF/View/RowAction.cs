@@ -30,5 +30,33 @@ namespace OLB_Workflow.WPF.View
         /// </summary> 	 
         [MatchingId(1103), Description("Imported (Pull)")]
         Pull,
+
+        /// <summary>
+        /// Row actions of the workflow's action menu; MatchingId is the right-hand option that
+        /// the action opens.
+        /// </summary>
+        [MatchingId(1), Description("Deposit to Undeposited Funds")]
+        UndepositedFunds,
+
+        [MatchingId(2), Description("Pay a Bill")]
+        PayBill,
+
+        [MatchingId(1), Description("Record an Expense")]
+        RecordExpense,
+
+        [MatchingId(1), Description("Record a Credit Card Credit")]
+        RecordCCCredit,
+
+        [MatchingId(2), Description("Record a Credit Card Payment")]
+        RecordCCPayment,
+
+        [MatchingId(1), Description("Record a Credit Card Charge")]
+        RecordCCCharge,
+
+        [MatchingId(1), Description("Record a Liability Payment")]
+        RecordLiabilityPayment,
+
+        [MatchingId(1), Description("Record a Liability Charge")]
+        RecordLiabilityCharge,
     }
 }
