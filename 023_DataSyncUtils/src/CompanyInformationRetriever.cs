@@ -31,6 +31,20 @@ class CompanyInformationRetriever:IDisposable
     {
         Module1.ClearKeysOfQBIdentityManager();
     }
+    /// <summary>
+    /// Marks the open company file as being in the upgrade flow (or clears the mark); with no file
+    /// open there is nothing to mark.
+    /// </summary>
+    unsafe public void SetUpgradeFlagInCFSysInfo(bool bUpgrade)
+    {
+        if (m_pFileMgr != null)
+            DBMgr.IDBFileMgr.SetSysInfo(m_pFileMgr, UPGRADE_FLAG, bUpgrade ? "1" : "0");
+    }
+    unsafe public bool IsUpgradeFlagSetInCFSysInfo()
+    {
+        return m_pFileMgr != null && DBMgr.IDBFileMgr.GetSysInfo(m_pFileMgr, UPGRADE_FLAG) == "1";
+    }
+    const string UPGRADE_FLAG = "UpgradeFlag";
     protected virtual void Dispose(bool disposing)
     {
         if (disposing)

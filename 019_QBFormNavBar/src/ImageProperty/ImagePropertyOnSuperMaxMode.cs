@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Windows.Controls.Ribbon;
+using System.Windows.Controls.Ribbon;
 using QBFormNavBar.ViewModel;
 
 namespace QBFormNavBar.ImageProperty

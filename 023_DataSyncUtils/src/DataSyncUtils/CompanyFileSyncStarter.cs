@@ -30,6 +30,32 @@ namespace DataSyncUtils
             m_realmID = realmID;
         }
 
+        /// <summary>
+        /// Hands the stored realm ID and tokens to the sync service for the open company file, in the
+        /// upgrade flow when the file is marked for it. Throws when the parameters are missing or no
+        /// company file is open.
+        /// </summary>
+        public void StartSetupForCompanyFileNow()
+        {
+            if (m_oAuthTokens == null || string.IsNullOrEmpty(m_realmID))
+                throw new System.InvalidOperationException("Sync parameters are not set");
+            CompanyInformationRetriever companyInfoRetriever = null;
+            try
+            {
+                companyInfoRetriever = new CompanyInformationRetriever();
+                string companyName = QBInformation.GetCurrentCompanyName();
+                if (companyName == null)
+                    throw new System.InvalidOperationException("No company file is open");
+                string flow = companyInfoRetriever.IsUpgradeFlagSetInCFSysInfo() ? UPGRADEFLOW : string.Empty;
+                Intuit.IntuitSyncManager.SyncManagerClientLib.SyncManagerClient.StartCompanyFileSetup(companyName, m_realmID, m_oAuthTokens, flow);
+            }
+            finally
+            {
+                if (companyInfoRetriever != null)
+                    companyInfoRetriever.Dispose();
+            }
+        }
+
         static readonly CompanyFileSyncStarter m_instance = new CompanyFileSyncStarter();
 
         public static CompanyFileSyncStarter Instance()

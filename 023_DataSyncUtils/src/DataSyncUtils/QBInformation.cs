@@ -20,5 +20,27 @@ namespace DataSyncUtils
                     companyInfoRetriever.Dispose();
             }
         }
+
+        /// <summary>
+        /// The name of the open company file, or null when none is open.
+        /// </summary>
+        public static string GetCurrentCompanyName()
+        {
+            CompanyInformationRetriever companyInfoRetriever = null;
+            try
+            {
+                companyInfoRetriever = new CompanyInformationRetriever();
+                unsafe
+                {
+                    DBMgr.IDBFileMgr* fileMgr = companyInfoRetriever.GetActiveFileManager();
+                    return fileMgr == null ? null : DBMgr.IDBFileMgr.GetCompanyName(fileMgr);
+                }
+            }
+            finally
+            {
+                if (companyInfoRetriever != null)
+                    companyInfoRetriever.Dispose();
+            }
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace SetUp.ViewModel
                             SetUpTasksWPFViewModel.Instance.AddBadAccountCell(SetUpTasksWPFViewModel.Instance.PreviousAccountCellRowIndex);
 
                             string Message = Resource.errMsgAccntNameExistsInQB;
-                            MessageBox.Show(Message);
+                            ShowMessage(Message);
 
                             _accntname = trimmedValue;
 
@@ -143,6 +143,13 @@ namespace SetUp.ViewModel
 
                 validateMe();
             }
+        }
+
+        // The WPF message box is shown from its own method, so that the setter also runs where WPF is
+        // absent.
+        private static void ShowMessage(string message)
+        {
+            MessageBox.Show(message);
         }
 
         [XmlAttribute("AccountNo")]
