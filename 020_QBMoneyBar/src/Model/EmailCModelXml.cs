@@ -25,6 +25,9 @@ namespace QBMoneyBar.Model
             get { return _instance; }
         }
 
+        /// <summary>
+        /// New email information starts a new consolidated email: the groups built so far go.
+        /// </summary>
         public string RawEmailCInformation
         {
             get { return _rawEmailCInformation; }
@@ -34,6 +37,7 @@ namespace QBMoneyBar.Model
                 XElement root = XElement.Parse(value);
                 CompanyNameForEmail = (string)root.Attribute("CompanyName");
                 CompanyWebsite = (string)root.Attribute("CompanyWebsite");
+                EmailGroups.Clear();
             }
         }
 

@@ -14,7 +14,7 @@ using QBMoneyBar.ViewModel;
 
 namespace Host.Commands
 {
-    static class MoneyBar
+    public static class MoneyBar
     {
         /// <summary>The send strategy without the window's freezing of its close box (a WPF window).</summary>
         class HostEmailSending : EmailSendingStrategy
@@ -56,7 +56,7 @@ namespace Host.Commands
         /// What the host does when it opens the window: it sets the customers, the email information
         /// and hands over each customer's transactions with their lock states and attachment names.
         /// </summary>
-        internal static void Open(QBMoneyBarEmailCViewModelWrapper.QBMoneyBarEmailCViewModel viewModel)
+        public static void Open(QBMoneyBarEmailCViewModelWrapper.QBMoneyBarEmailCViewModel viewModel)
         {
             XElement data = XDocument.Load(Interop.HostData.PathOf("moneybar/transactions.xml")).Root;
             List<XElement> customers = data.Elements("Customer").ToList();

@@ -21,8 +21,6 @@ namespace DBMgr
 {
     public unsafe struct IDBFileMgr
     {
-        int reserved;
-
         public static string GetCompanyName(IDBFileMgr* mgr)
         {
             return (string)Interop.DataSync.CompanyFileHost.File(mgr).Attribute("Name");

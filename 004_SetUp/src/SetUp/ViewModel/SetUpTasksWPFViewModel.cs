@@ -30,7 +30,7 @@ namespace SetUp.ViewModel
         }
 
         /// <summary>
-        /// Host XML of the account names in the company file: QBAccountName elements.
+        /// Host XML of the account names in the company file: QBAccountName elements, the name first.
         /// </summary>
         public string accntNameXML { get; set; }
 
