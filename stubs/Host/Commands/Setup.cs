@@ -66,7 +66,6 @@ namespace Host.Commands
                     if (Field(4) != null)
                         account.OpenBalDate = DateTime.ParseExact(f[4], "yyyy-MM-dd", CultureInfo.InvariantCulture);
                     tasks.Accounts.Add(account);
-                    accounts.AllAccounts = tasks.Accounts.ToArray();
                     Console.WriteLine("account '{0}': HasErrors={1} IsValidOpenBalance={2}", account.AccntName, account.HasErrors, account.IsValidOpenBalance);
                 }
                 else if (f[0] == "item")
@@ -86,6 +85,7 @@ namespace Host.Commands
                     contacts.ImportedContacts = Append(contacts.ImportedContacts, new Contact { Name = f[1], CompanyName = Field(2), Email = Field(3), Phone = Field(4) });
                 }
             }
+            accounts.AllAccounts = tasks.Accounts.ToArray();
             Print(accounts, accounts.Size);
             Print(items, items.Size);
             Print(contacts, contacts.Size);
