@@ -1,6 +1,5 @@
 using System;
 using Intuit.Payroll.ServiceGateway.Util;
-using Intuit.Payroll.ServiceGateway.Util.EventLog;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices ;

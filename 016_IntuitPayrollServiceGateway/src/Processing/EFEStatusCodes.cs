@@ -2,14 +2,9 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Web.Services.Protocols;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.ServiceGateway.Common;
-using Intuit.Payroll.ServiceGateway.Config;
 using Intuit.Payroll.ServiceGateway.Processing;
 using Intuit.Payroll.ServiceGateway.Util;
-using Intuit.Payroll.ServiceGateway.Constant;
-using Intuit.EFE.Proxy.v1;
 using System.Xml.Serialization;
-using EFPLogger = Intuit.Payroll.ServiceGateway.Common.Logger;
 
 namespace Intuit.Payroll.ServiceGateway.Processing
 {

@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+
+namespace Intuit.Payroll.ServiceGateway.Api
+{
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEFPBankAccount
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+class ValidationException : Exception
+{
+    public ValidationException(string message) : base(message)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+class ValidatorBase
+{
+    public static bool IsBlank(string value)
+    {
+        return string.IsNullOrWhiteSpace(value);
+    }
+}

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Runs the rules it holds on a value; an empty value fails only when the field is required.
+/// </summary>
+internal class CompositeValidationRule : StringValidationRule
+{
+    private readonly List<ValidationRule> rules;
+
+    public CompositeValidationRule(List<ValidationRule> rules)
+    {
+        this.rules = rules;
+    }
+
+    public override void IsValid(string[] inputs, ref ErrorList result)
+    {
+        if (inputs != null && inputs.Length > 0 && IsNumeric(inputs[0]))
+        {
+            foreach (ValidationRule rule in rules)
+            {
+                rule.IsValid(inputs, ref result);
+            }
+        }
+        else
+        {
+            this.ValidateCommon(inputs, ref result);
+        }
+    }
+}
+
+internal class RequiredRule : CompositeValidationRule
+{
+    public RequiredRule(List<ValidationRule> rules) : base(rules)
+    {
+    }
+}
+
+internal class ChoiceValidationRule : CompositeValidationRule
+{
+    public ChoiceValidationRule(List<ValidationRule> rules) : base(rules)
+    {
+    }
+}
+
+internal class PresenceRule : CompositeValidationRule
+{
+    public PresenceRule(List<ValidationRule> rules) : base(rules)
+    {
+    }
+}
+
+internal class EqualityRule : CompositeValidationRule
+{
+    public EqualityRule(List<ValidationRule> rules) : base(rules)
+    {
+    }
+}
+
+internal class GroupValidationRule : CompositeValidationRule
+{
+    public GroupValidationRule(List<ValidationRule> rules) : base(rules)
+    {
+    }
+}
+
+/// <summary>
+/// The rule of a field that has nothing to check.
+/// </summary>
+internal class NoValidationRule : ValidationRule
+{
+    public bool Required { get; set; }
+
+    public void IsValid(string[] inputs, ref ErrorList result)
+    {
+    }
+}

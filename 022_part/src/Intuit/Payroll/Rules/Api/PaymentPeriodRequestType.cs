@@ -1,0 +1,7 @@
+namespace Intuit.Payroll.Rules.Api
+{
+    public enum PaymentPeriodRequestType
+    {
+        RulesBased
+    }
+}
