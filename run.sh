@@ -6,6 +6,6 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 host=stubs/Host/bin/Release/net48/Host.exe
 if [ ! -f "$host" ] || [ -n "$(find 0*/src modules stubs -newer "$host" -type f -not -path '*/bin/*' -not -path '*/obj/*' -print -quit)" ]; then
-  dotnet build Enterprise.sln -c Release -nologo -v quiet >&2
+  dotnet build Enterprise.sln -c Release -nologo -v quiet -clp:NoSummary >&2
 fi
 exec mono "$host" "$@"

@@ -45,9 +45,8 @@ namespace Intuit.FenriVex.RecommendationsLib
             // is called on null.
             string id = GetStringValueOfAttribute(xElement.Element("Context"), "Id");
             string recommendationSourceName = GetStringValueOfAttribute(xElement, "Name");
-            // Descendants is not filtered, so a Parameter that fails to parse stays in the list as
-            // a null entry.
-            List<Parameter> parameterIdentifiers = xElement.Descendants("Parameter").Select(param => (Parameter.FromXElement(param))).ToList();            
+            // A Parameter that fails to parse is logged and dropped, like a bad source or access point.
+            List<Parameter> parameterIdentifiers = xElement.Descendants("Parameter").Select(param => (Parameter.FromXElement(param))).Where(p => p != null).ToList();            
             recommendationSource = new RecommendationSource(id, recommendationSourceName, parameterIdentifiers);
             return recommendationSource;
         }

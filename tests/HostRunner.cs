@@ -1,0 +1,29 @@
+using System.Diagnostics;
+using System.IO;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs a Host.exe command in its own process, as README runs it, and returns what it printed.
+    /// </summary>
+    internal static class HostRunner
+    {
+        internal static string Run(params string[] args)
+        {
+            var start = new ProcessStartInfo("mono")
+            {
+                Arguments = "Host.exe " + string.Join(" ", System.Array.ConvertAll(args, a => "\"" + a + "\"")),
+                WorkingDirectory = Path.GetDirectoryName(typeof(HostRunner).Assembly.Location),
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+    }
+}
