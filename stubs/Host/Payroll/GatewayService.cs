@@ -2,11 +2,9 @@
 // Submit request and answers with the submission's status and the period type it received, or a SOAP fault
 // when the payment has no transaction id.
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using Intuit.Payroll.ServiceGateway.Processing;
 
@@ -21,49 +19,31 @@ namespace Host.Payroll
         {
             Url = "http://127.0.0.1:" + port + "/gateway/";
             listener.Prefixes.Add(Url);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            LocalHttp.Serve(listener, Reply);
         }
 
         public string Url { get; }
 
-        private void Serve()
+        private static void Reply(HttpListenerContext context, string request)
         {
-            while (listener.IsListening)
+            XElement payment = XDocument.Parse(request).Descendants().First(e => e.Name.LocalName == "payment");
+            XNamespace ns = GatewayClient.Namespace;
+            string transactionId = (string)payment.Element(ns + "TransactionId");
+            XElement body;
+            if (string.IsNullOrEmpty(transactionId))
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                string request = new StreamReader(context.Request.InputStream).ReadToEnd();
-                XElement payment = XDocument.Parse(request).Descendants().First(e => e.Name.LocalName == "payment");
-                XNamespace ns = GatewayClient.Namespace;
-                string transactionId = (string)payment.Element(ns + "TransactionId");
-                XElement body;
-                if (string.IsNullOrEmpty(transactionId))
-                {
-                    context.Response.StatusCode = 500;
-                    body = new XElement(Soap + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "the payment has no TransactionId"));
-                }
-                else
-                {
-                    string received = (string)payment.Element(ns + "PeriodTypeCode") ?? "none";
-                    body = new XElement(ns + "SubmitResponse", new XElement(ns + "SubmitResult", EFEStatusCodes.EFE_SUBMIT + " " + transactionId + " period type: " + received));
-                }
-                byte[] answer = Encoding.UTF8.GetBytes(new XDocument(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", body))).ToString());
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.OutputStream.Write(answer, 0, answer.Length);
-                context.Response.Close();
+                context.Response.StatusCode = 500;
+                body = new XElement(Soap + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "the payment has no TransactionId"));
             }
+            else
+            {
+                string received = (string)payment.Element(ns + "PeriodTypeCode") ?? "none";
+                body = new XElement(ns + "SubmitResponse", new XElement(ns + "SubmitResult", EFEStatusCodes.EFE_SUBMIT + " " + transactionId + " period type: " + received));
+            }
+            byte[] answer = Encoding.UTF8.GetBytes(new XDocument(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", body))).ToString());
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.OutputStream.Write(answer, 0, answer.Length);
+            context.Response.Close();
         }
 
         public void Dispose()

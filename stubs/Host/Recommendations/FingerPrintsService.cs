@@ -4,11 +4,9 @@
 // click feedback posted back to an item's URL.
 using System;
 using System.Collections.Concurrent;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Web;
 using System.Xml.Linq;
 
@@ -28,37 +26,19 @@ namespace Host.Recommendations
             data = XDocument.Load(dataFile);
             prefix = new Uri(string.Format(serviceUri, "")).GetLeftPart(UriPartial.Authority) + "/";
             listener.Prefixes.Add(prefix);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            LocalHttp.Serve(listener, Reply);
         }
 
-        private void Serve()
+        private void Reply(HttpListenerContext context, string body)
         {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                string[] path = context.Request.Url.AbsolutePath.Trim('/').Split('/');
-                bool feedback = path.Length == 2 && path[0] == "feedback";
-                byte[] bytes = Encoding.UTF8.GetBytes(feedback ? "" : Answer(path.Last(), HttpUtility.ParseQueryString(body)).ToString());
-                context.Response.ContentType = "text/xml";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-                if (feedback)
-                    Feedback.Add(context.Request.Url.AbsolutePath + " " + body);
-            }
+            string[] path = context.Request.Url.AbsolutePath.Trim('/').Split('/');
+            bool feedback = path.Length == 2 && path[0] == "feedback";
+            byte[] bytes = Encoding.UTF8.GetBytes(feedback ? "" : Answer(path.Last(), HttpUtility.ParseQueryString(body)).ToString());
+            context.Response.ContentType = "text/xml";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+            if (feedback)
+                Feedback.Add(context.Request.Url.AbsolutePath + " " + body);
         }
 
         // The recommendations for the context whose "When" conditions (Name=Value;...) the parameters meet.
