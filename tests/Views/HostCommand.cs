@@ -4,7 +4,8 @@ using System.IO;
 namespace Tests.Views
 {
     /// <summary>
-    /// Runs a Host.exe command in this process, as README runs it, and returns what it printed.
+    /// Runs a Host.exe command in this process and returns what it printed; unlike HostRunner it
+    /// lets a test point the host's data at its own copy and read what the stand-ins recorded.
     /// </summary>
     internal static class HostCommand
     {
