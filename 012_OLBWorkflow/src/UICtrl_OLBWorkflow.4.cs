@@ -19,6 +19,12 @@ namespace OLB_Workflow
         private const string strShowLinkText = "&Show";
         private const string strHideLinkText = "H&ide";
 
+        /// <summary>
+        /// The width the layout was designed at; the saved splitter position is kept in design
+        /// units, so that it means the same once the window is scaled to its font.
+        /// </summary>
+        private const int DesignWidth = 1000;
+
         private bool m_bProcessing;
         private string m_strLHSLastSelectedItemIDBeforeRefresh = "";
         private string m_strSelectedIDForWPF = "";
@@ -28,6 +34,7 @@ namespace OLB_Workflow
         private Control m_FirstTabControl;
         private bool m_bTextSelected;
         private bool m_bPastableComponentFocused;
+        private string m_strFilledPayee = "";
 
         public UICtrl_OLBWorkflow(UIMasterContorller masterController, UIDataProvider dataProvider)
         {
@@ -76,7 +83,9 @@ namespace OLB_Workflow
         {
             m_LabelQBAcctName.Text = m_MasterController.FindQBAccountLongName();
             SetFILogo(m_MasterController.GetFILogoPath());
-            m_MainSplitContainer.SplitterDistance = Properties.Settings.Default.DlgMainSplitterDistance;
+            m_MainSplitContainer.SplitterDistance = Properties.Settings.Default.DlgMainSplitterDistance * m_PanelMain.Width / DesignWidth;
+            m_ctrlDownloadedTransactions.SetButton1Text("Add &Multiple");
+            m_ctrlDownloadedTransactions.SetButton2Text("&Delete...");
             m_bProcessing = true;
             m_ctrlDownloadedTransactions.LoadData(m_DataProvider.GetOLBDataBinding());
             m_ctrlDownloadedTransactions.ConfigureTable(m_DataProvider.GetXMLNodeIteratorDictionaryLHS());
@@ -150,7 +159,7 @@ namespace OLB_Workflow
 
         private void OnLHSGridRowSelectionChanged()
         {
-            if (m_bProcessing || m_InitializingRightHandSide)
+            if (m_bProcessing || m_InitializingRightHandSide || Disposing || IsDisposed)
             {
                 return;
             }
@@ -426,7 +435,7 @@ namespace OLB_Workflow
             }
             try
             {
-                return TransactionCreator.CreateTransactionInfo(transaction, GetLHSSelectedItemID(), new RenamingRulesData("", "", ""));
+                return TransactionCreator.CreateTransactionInfo(transaction, m_strRHSDisplayedID ?? "", new RenamingRulesData("", "", ""));
             }
             catch (Exception)
             {
@@ -436,6 +445,7 @@ namespace OLB_Workflow
 
         public void CaptureInitialTransactionInfo()
         {
+            m_strFilledPayee = m_ctrlSimpleTransaction.GetSelectedPayeeLongName();
             m_InitialTransactionInfo = GetCurrentTransactionInfo();
         }
 
@@ -961,6 +971,7 @@ namespace OLB_Workflow
                     grid.Columns[columns[i]].FillWeight = widths[i];
                 }
             }
+            OLBUIUtility.RefreshColumnFill(grid);
             DataGridViewColumn sortColumn = grid.Columns[Properties.Settings.Default.DlgMainLHSGridSortedColumn];
             if (sortColumn != null && grid.Rows.Count > 1)
             {
@@ -971,7 +982,7 @@ namespace OLB_Workflow
 
         private void SaveLayoutGeneralLHSandRHS()
         {
-            Properties.Settings.Default.DlgMainSplitterDistance = m_MainSplitContainer.SplitterDistance;
+            Properties.Settings.Default.DlgMainSplitterDistance = m_MainSplitContainer.SplitterDistance * DesignWidth / m_PanelMain.Width;
             Properties.Settings.Default.DlgMainRHSShowOptions = m_MasterController.IsOptionsShown();
             if (ParentForm != null)
             {
@@ -1001,17 +1012,14 @@ namespace OLB_Workflow
 
         private void simpleTransaction1_PayeeNameChanged()
         {
-            // Only the user's own choice of payee fills the accounts it was used with; the pane's
-            // Fill already did so for the downloaded name.
-            if (m_InitializingRightHandSide || !m_ctrlSimpleTransaction.m_ComboBoxQBNames.ContainsFocus)
-            {
-                return;
-            }
+            // Only a payee other than the one the pane was filled with brings the accounts it was
+            // used with; the pane's Fill already did so for the downloaded name.
             string strPayee = m_ctrlSimpleTransaction.GetPayeeName();
-            if (strPayee.Length == 0)
+            if (m_InitializingRightHandSide || !IsHandleCreated || strPayee.Length == 0 || strPayee == m_strFilledPayee)
             {
                 return;
             }
+            m_strFilledPayee = strPayee;
             DataView associations = GetOLBAccountAssociationView(strPayee);
             BeginInvoke(m_FuncSetAccountDataViewAndDisplay, associations, UIData.strQBLongAccountName, OLBUIUtility.GetDataSourceColumnLongName());
             if (m_MasterController.GetCurrentRHSPaneType() == Resource.StrExpense)

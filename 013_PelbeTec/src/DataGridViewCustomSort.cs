@@ -74,12 +74,22 @@ namespace PelbeTec
             if (e.Column.Name.StartsWith(SortKeyPrefix, StringComparison.Ordinal))
             {
                 e.Column.Visible = false;
+                e.Column.FillWeight = 1;
             }
             else if (e.Column.SortMode == DataGridViewColumnSortMode.Automatic)
             {
                 e.Column.SortMode = DataGridViewColumnSortMode.Programmatic;
             }
             base.OnColumnAdded(e);
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill)
+            {
+                OLBUIUtility.RefreshColumnFill(this);
+            }
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)

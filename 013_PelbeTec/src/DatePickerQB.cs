@@ -9,8 +9,7 @@ namespace PelbeTec
     {
         public DatePickerQB()
         {
-            Format = DateTimePickerFormat.Custom;
-            CustomFormat = "MM/dd/yyyy";
+            Format = DateTimePickerFormat.Short;
         }
     }
 }

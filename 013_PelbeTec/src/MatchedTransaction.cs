@@ -28,8 +28,8 @@ namespace PelbeTec
 
         private Label AddField(string strCaption, int nLine)
         {
-            PaneBuilder.AddLabel(this, strCaption, 10, 8 + 18 * nLine, 80, true);
-            return PaneBuilder.AddLabel(this, "", 95, 8 + 18 * nLine, 440, false);
+            PaneBuilder.AddLabel(this, strCaption, 10, 6 + 16 * nLine, 80, true);
+            return PaneBuilder.AddLabel(this, "", 95, 6 + 16 * nLine, 440, false);
         }
 
         public string Date { get { return m_LabelDate.Text; } set { m_LabelDate.Text = value ?? ""; } }

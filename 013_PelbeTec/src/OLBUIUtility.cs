@@ -30,10 +30,15 @@ namespace PelbeTec
         }
 
         /// <summary>
-        /// Reads the host's MM-dd-yyyy dates, and any other date form of the invariant culture.
+        /// Reads the host's MM-dd-yyyy dates, and any other date form of the invariant culture;
+        /// no date is today.
         /// </summary>
         public static DateTime GetDateTime(string strDate)
         {
+            if (string.IsNullOrEmpty(strDate))
+            {
+                return DateTime.Today;
+            }
             DateTime date;
             if (DateTime.TryParseExact(strDate, new[] { "MM-dd-yyyy", "M-d-yyyy", "MM/dd/yyyy", "yyyy-MM-dd" },
                                        CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
@@ -158,7 +163,6 @@ namespace PelbeTec
                 if (int.TryParse(Child(node, "Width"), out nWidth))
                 {
                     column.FillWeight = nWidth;
-                    column.Width = nWidth;
                 }
                 column.Visible = Child(node, "Visible") != "false";
                 column.DisplayIndex = Math.Min(nDisplayIndex++, dgv.Columns.Count - 1);
@@ -170,7 +174,35 @@ namespace PelbeTec
                     if (!named.Contains(column.Name))
                     {
                         column.Visible = false;
+                        column.FillWeight = 1;
                     }
+                }
+            }
+            RefreshColumnFill(dgv);
+        }
+
+        /// <summary>
+        /// Shares a filling grid's width out among its shown columns by their fill weights, as
+        /// the grid does itself where it keeps the columns sized.
+        /// </summary>
+        public static void RefreshColumnFill(DataGridView dgv)
+        {
+            if (dgv.AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill)
+            {
+                return;
+            }
+            float fTotalWeight = 0;
+            foreach (DataGridViewColumn column in dgv.Columns)
+            {
+                fTotalWeight += column.Visible ? column.FillWeight : 0;
+            }
+            int nAvailable = dgv.ClientSize.Width - 2 - (dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0);
+            foreach (DataGridViewColumn column in dgv.Columns)
+            {
+                if (column.Visible && fTotalWeight > 0)
+                {
+                    column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                    column.Width = Math.Max(column.MinimumWidth, (int)(nAvailable * column.FillWeight / fTotalWeight));
                 }
             }
         }
