@@ -10,6 +10,14 @@ namespace Tests
     {
         internal static string Run(params string[] args)
         {
+            return RunWindow(null, args);
+        }
+
+        /// <summary>
+        /// The same for a command that shows a window, which closes itself after that many seconds.
+        /// </summary>
+        internal static string RunWindow(string closeAfterSeconds, params string[] args)
+        {
             var start = new ProcessStartInfo("mono")
             {
                 Arguments = "Host.exe " + string.Join(" ", System.Array.ConvertAll(args, a => "\"" + a + "\"")),
@@ -18,6 +26,8 @@ namespace Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
+            if (closeAfterSeconds != null)
+                start.EnvironmentVariables["HOST_CLOSE_AFTER"] = closeAfterSeconds;
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd();

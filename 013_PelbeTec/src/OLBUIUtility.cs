@@ -133,7 +133,8 @@ namespace PelbeTec
 
         /// <summary>
         /// Applies a column dictionary: each node names a column (Name) and may give its Header,
-        /// Width and Visible; columns the dictionary does not name are hidden.
+        /// Width (its share of a filling grid) and Visible; columns the dictionary does not name
+        /// are hidden.
         /// </summary>
         public static void ConfigureTable(XPathNodeIterator nodes, DataGridView dgv)
         {
@@ -143,7 +144,6 @@ namespace PelbeTec
             }
             bool bAnyNamed = false;
             System.Collections.Generic.HashSet<string> named = new System.Collections.Generic.HashSet<string>();
-            int nDisplayIndex = 0;
             foreach (XPathNavigator node in nodes)
             {
                 string strName = Child(node, "Name");
@@ -165,7 +165,6 @@ namespace PelbeTec
                     column.FillWeight = nWidth;
                 }
                 column.Visible = Child(node, "Visible") != "false";
-                column.DisplayIndex = Math.Min(nDisplayIndex++, dgv.Columns.Count - 1);
             }
             if (bAnyNamed)
             {
