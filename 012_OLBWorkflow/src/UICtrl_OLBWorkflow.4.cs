@@ -687,6 +687,7 @@ namespace OLB_Workflow
                 return false;
             }
             m_bTransactionAdded = true;
+            m_InitialTransactionInfo = null;
             m_strLHSLastSelectedItemIDBeforeRefresh = strNextID;
             m_MasterController.DoForceDataGridRefresh(UIData.strYes);
             return true;
@@ -703,6 +704,7 @@ namespace OLB_Workflow
             {
                 m_strLHSLastSelectedItemIDBeforeRefresh = GetLHSSelectedItemID();
                 m_strRHSDisplayedStatus = "";
+                m_InitialTransactionInfo = null;
                 m_MasterController.UnMatch(m_strLHSLastSelectedItemIDBeforeRefresh);
             }
         }

@@ -47,6 +47,7 @@ namespace OLB_Workflow.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgAddMultipleMatchedGrid {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgAddMultipleMatchedGrid"]));
@@ -61,6 +62,7 @@ namespace OLB_Workflow.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgAddMultipleUnmatchedGrid {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgAddMultipleUnmatchedGrid"]));
@@ -250,6 +252,7 @@ namespace OLB_Workflow.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainLHSGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainLHSGridColumnSizes"]));
@@ -490,6 +493,7 @@ namespace OLB_Workflow.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainRHSSimpleTransactionGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainRHSSimpleTransactionGridColumnSizes"]));
@@ -501,6 +505,7 @@ namespace OLB_Workflow.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainRHSMoneyInDepositListGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainRHSMoneyInDepositListGridColumnSizes"]));
@@ -512,6 +517,7 @@ namespace OLB_Workflow.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainRHSMoneyInDepositOpenInvoicesGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainRHSMoneyInDepositOpenInvoicesGridColumnSizes"]));
@@ -523,6 +529,7 @@ namespace OLB_Workflow.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainRHSMoneyInDepositUndepositedFundsGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainRHSMoneyInDepositUndepositedFundsGridColumnSizes"]));
@@ -534,6 +541,7 @@ namespace OLB_Workflow.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainRHSBillPaymentTableGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainRHSBillPaymentTableGridColumnSizes"]));
@@ -545,6 +553,7 @@ namespace OLB_Workflow.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAsAttribute(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable DlgMainRHSManualMatchGridColumnSizes {
             get {
                 return ((global::System.Collections.Hashtable)(this["DlgMainRHSManualMatchGridColumnSizes"]));
