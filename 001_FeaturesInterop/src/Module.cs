@@ -14,6 +14,8 @@ using System.Runtime.InteropServices;
 
 #pragma warning disable 1591
 
+internal partial class Module1
+{
 public struct LeadItem
 {
 }
@@ -49,6 +51,7 @@ public struct LeadItemCollection
 public struct LeadRepository
 {
 }
+}
 
 #region FeaturesBridge from LeadWindow
 
@@ -78,11 +81,11 @@ internal unsafe partial class Module1
 
             // Messages 260 and 7 both hand focus back to the parent through the view model.
             case 260:
-                LeadCenterViewModel.Instance.RaiseSetFocusOnParent();
+                LeadCenter.ViewModel.LeadCenterViewModel.Instance.RaiseSetFocusOnParent();
                 break;
 
             case 7:
-                LeadCenterViewModel.Instance.RaiseSetFocusOnParent();
+                LeadCenter.ViewModel.LeadCenterViewModel.Instance.RaiseSetFocusOnParent();
                 break;
 
             // Messages 8 and 262 are listed only so they skip the default branch and its
@@ -103,7 +106,7 @@ internal unsafe partial class Module1
 
                 if (msg == leadWindowsHapIdMessage)
                 {
-                    String sGuid = LeadCenterViewModel.Instance.getHapID();
+                    String sGuid = LeadCenter.ViewModel.LeadCenterViewModel.Instance.getHapID();
                     if (sGuid != null && sGuid.Length > 0)
                     {
                         // Copies exactly sGuid.Length chars with no terminating zero, so the
@@ -154,7 +157,7 @@ internal unsafe partial class Module1
         char* csButtonURL,
         bool bShowButton)
     {
-        LeadCenter.ViewModel.Salesforce salesForce = LeadCenterViewModel.GetSalesForce();
+        LeadCenter.ViewModel.Salesforce salesForce = LeadCenter.ViewModel.LeadCenterViewModel.GetSalesForce();
         if (salesForce != null)
         {
             // Both char pointers must be non-null and zero-terminated. They are read only when a

@@ -1427,6 +1427,6 @@ partial class Module1
 
 	internal static void SetLeadCenterRunning([MarshalAs(UnmanagedType.U1)] bool isRunning)
 	{
-		tv = isRunning;
+		leadWindowOpen = isRunning;
 	}
 }

@@ -810,7 +810,7 @@ internal partial class Module1
         System.Collections.Generic.List<string> visibleAlerts = GetVisibleAlerts();
         if (us == true)
         {
-            var alertsGenerator = new QBProActiveView.AlertsEngine.AlertsGenerator(QBProActiveView.AlertsEngine.AlertsControl.DashBoard, visibleAlerts);
+            var alertsGenerator = new QBProActiveView.AlertsEngine.AlertsGenerator(QBProActiveView.AlertsEngine.AlertsControl.DashboardControl, visibleAlerts);
             var dashboardViewModel = alertsGenerator.GetDashboardViewModel();
             QBDiagnosticsDashboardViewModelEvents.getInstance().SetDashboardViewModelEvent(dashboardViewModel);
             new QBProActiveView.Dashboard.View.DashboardUserControl(dashboardViewModel);

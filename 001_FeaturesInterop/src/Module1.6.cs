@@ -842,14 +842,6 @@ partial class Module1
 	}
 
 	/// <summary>
-	/// Placement-style delete with an empty body. Calls from the constructor catch paths therefore
-	/// release nothing.
-	/// </summary>
-	internal unsafe static void delete(void* h, void* p)
-	{
-	}
-
-	/// <summary>
 	/// Placement new: it returns the caller's storage and allocates nothing.
 	/// </summary>
 	internal unsafe static void* @new(uint __unnamed000, void* _Where)

@@ -433,7 +433,7 @@ internal unsafe partial class Module1 {
         var s = (uint)*(sbyte**)src;
         if (s != 0) {
             if (s != null) {
-                p = SysAllocStringByteLen(*(sbyte**)src, SysStringByteLen((uint)s));
+                p = SysAllocStringByteLen(*(sbyte**)src, SysStringByteLen((char*)s));
             } else {
                 p = SysAllocStringByteLen(null, 0);
             }
@@ -455,7 +455,7 @@ internal unsafe partial class Module1 {
         var p = (uint)*(sbyte**)h;
         if (p != 0) {
             if (p != null) {
-                return SysAllocStringByteLen(*(sbyte**)h, SysStringByteLen((uint)p));
+                return SysAllocStringByteLen(*(sbyte**)h, SysStringByteLen((char*)p));
             } else {
                 return SysAllocStringByteLen(null, 0);
             }

@@ -120,177 +120,185 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* EncodePointer(void* Ptr);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = null)]
+	[DllImport("msvcp100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "FacetAddRef")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FacetAddRef(std.locale.facet* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcp100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "ThrowLengthError")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ThrowLengthError(sbyte* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SysAllocString")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* SysAllocString(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcp100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "ThrowOutOfRange")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ThrowOutOfRange(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxUnregisterExceptionObject")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxQueryExceptionSize")]
 	internal unsafe static extern int __CxxQueryExceptionSize();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxDetectRethrow")]
 	internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxRegisterExceptionObject")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxExceptionFilter")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* @new(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "ExceptionConstruct")]
 	internal unsafe static extern std.exception* ExceptionConstruct(std.exception* p0, std.exception* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "_CxxThrowException")]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memmove")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrCopy")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DeleteArray(void* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void delete(void* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = null)]
+	/// <summary>
+	/// Placement-style delete with an empty body. Calls from the constructor catch paths therefore
+	/// release nothing.
+	/// </summary>
+	internal unsafe static void delete(void* h, void* p)
+	{
+	}
+
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "ExceptionDestruct")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ExceptionDestruct(std.exception* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "ExceptionConstruct")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.exception* ExceptionConstruct(std.exception* p0, sbyte** p1);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SetFocus")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HWND__* SetFocus(HWND__* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SetActiveWindow")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HWND__* SetActiveWindow(HWND__* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SysStringLen")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SysStringLen(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = null)]
+	[DllImport("msvcp100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "OrphanAll")]
 	internal unsafe static extern void OrphanAll(std._Container_base0* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SysAllocStringLen")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* SysAllocStringLen(char* p0, uint p1);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "MultiByteToWideChar")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SysFreeString")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SysFreeString(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void free(void* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "strcpy_s")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* NewArray(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "WideCharToMultiByte")]
 	internal unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "DeleteCriticalSection")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SysStringByteLen")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SysStringByteLen(char* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "SysAllocStringByteLen")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "VariantCopy")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcrt.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "atoi")]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int atoi(sbyte* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("oleaut32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "VarBstrCmp")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int VarBstrCmp(char* p0, char* p1, uint p2, uint p3);
@@ -301,7 +309,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_amsg_exit")]
 	internal static extern void _amsg_exit(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -309,21 +317,21 @@ internal partial class Module1
 	internal static extern void __security_init_cookie();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = null)]
+	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "Sleep")]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit")]
 	internal static extern void _cexit();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter")]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport(null, SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = null)]
+	[DllImport("msvcr100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void terminate();
@@ -445,17 +453,12 @@ internal partial class Module1
 	internal unsafe static PaymentItemCollection* ConstructPaymentItemCollection(PaymentItemCollection* h, PaymentItemCollectionWrapper* pWrapper)
 	{
 		*(int*)h = (int)pWrapper;
-		*(sbyte*)((int)h + 21) = (sbyte)pWrapper;
 		return h;
 	}
 
-	/// <summary>
-	/// Takes the pointer in h's first word and adds 20 bytes, so 0x1000 gives 0x1014. Nothing at
-	/// that address is read.
-	/// </summary>
 	internal unsafe static PaymentItemCollection* GetPaymentItemCollection(PaymentCenterViewModel* h)
 	{
-		return (PaymentItemCollection*)(*(int*)h + 20);
+		return (PaymentItemCollection*)(*(int*)h);
 	}
 
 	internal unsafe static SetUpTasksViewModel* CopySetUpTasksViewModel(SetUpTasksViewModel* h, SetUpTasksViewModel* p)
@@ -465,7 +468,7 @@ internal partial class Module1
 
 	internal unsafe static QBTransactionWrapper* GetTransactionWrapper(QBTransaction* h)
 	{
-		return (QBTransactionWrapper*)I8F534F05.aiz(h, 16);
+		return (QBTransactionWrapper*)(*(int*)h);
 	}
 
 	internal unsafe static QBCalendarViewModel* CopyCalendarViewModel(QBCalendarViewModel* h, QBCalendarViewModel* p)

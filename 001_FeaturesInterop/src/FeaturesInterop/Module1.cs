@@ -8,8 +8,6 @@ using QBProActiveView.AlertsEngine;
 using SetUp.ViewModel;
 using SetUp.Windows;
 
-namespace FeaturesInterop
-{
 	internal partial class Module1
 	{
 		/// <summary>
@@ -378,7 +376,7 @@ namespace FeaturesInterop
 
 		internal unsafe static sbyte* cen()
 		{
-			QBProactive qBProactiveConfigurationInstance = QBProActiveConfigurationHolder.GetConfigurationInstance();
+			QBProactive qBProactiveConfigurationInstance = AlertReaderFactory.GetAlertReader().GetProActiveConfiguration();
 			if (qBProactiveConfigurationInstance == null)
 			{
 				return null;
@@ -388,7 +386,7 @@ namespace FeaturesInterop
 
 		internal unsafe static sbyte* ceo()
 		{
-			QBProactive qBProactiveConfigurationInstance = QBProActiveConfigurationHolder.GetConfigurationInstance();
+			QBProactive qBProactiveConfigurationInstance = AlertReaderFactory.GetAlertReader().GetProActiveConfiguration();
 			if (qBProactiveConfigurationInstance == null)
 			{
 				return null;
@@ -401,7 +399,7 @@ namespace FeaturesInterop
 			// A null or empty id returns null without loading the configuration.
 			if (pstrID != null && *pstrID != 0)
 			{
-				QBProactive qBProactiveConfigurationInstance = QBProActiveConfigurationHolder.GetConfigurationInstance();
+				QBProactive qBProactiveConfigurationInstance = AlertReaderFactory.GetAlertReader().GetProActiveConfiguration();
 				if (qBProactiveConfigurationInstance == null)
 				{
 					return null;
@@ -517,7 +515,7 @@ namespace FeaturesInterop
 		{
 			if (pstrID != null && *pstrID != 0)
 			{
-				QBProactive qBProactiveConfigurationInstance = QBProActiveConfigurationHolder.GetConfigurationInstance();
+				QBProactive qBProactiveConfigurationInstance = AlertReaderFactory.GetAlertReader().GetProActiveConfiguration();
 				if (qBProactiveConfigurationInstance == null)
 				{
 					return null;
@@ -551,7 +549,7 @@ namespace FeaturesInterop
 
 		internal static void cex()
 		{
-			QBProActiveConfigurationHolder.RefreshConfiguration();
+			AlertReaderFactory.GetAlertReader().RefreshConfiguration();
 		}
 
 		internal static void cey([MarshalAs(UnmanagedType.U1)] bool bIsMultiUserMode)
@@ -1082,4 +1080,3 @@ namespace FeaturesInterop
 			return (sbyte*)buffer;
 		}
 	}
-}
