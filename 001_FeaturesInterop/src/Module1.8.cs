@@ -157,6 +157,46 @@ internal unsafe partial class Module1
         return h;
     }
 
+    // The transaction left pane's invoices: the first load, then the host's adds, changes and deletes.
+    internal static void TransactionLeftPaneLoadInvoice(TransactionLeftPaneViewModel* h, QBInvoiceData* pInvoice)
+    {
+        TransactionLeftPane.ViewModel.TransactionLeftPaneViewModel.Instance.AddDataToCustomerList(InvoiceRootGet((eh*)*(int*)pInvoice));
+    }
+
+    internal static void TransactionLeftPaneAddInvoice(TransactionLeftPaneViewModel* h, QBInvoiceData* pInvoice)
+    {
+        TransactionLeftPane.ViewModel.TransactionLeftPaneViewModel.Instance.AddNewDataToCustomerList(InvoiceRootGet((eh*)*(int*)pInvoice));
+    }
+
+    internal static void TransactionLeftPaneUpdateInvoice(TransactionLeftPaneViewModel* h, QBInvoiceData* pInvoice)
+    {
+        TransactionLeftPane.ViewModel.TransactionLeftPaneViewModel.Instance.UpdateDataInExistingCustomerList(InvoiceRootGet((eh*)*(int*)pInvoice));
+    }
+
+    internal static void TransactionLeftPaneDeleteInvoice(TransactionLeftPaneViewModel* h, QBInvoiceData* pInvoice)
+    {
+        TransactionLeftPane.ViewModel.TransactionLeftPaneViewModel.Instance.DeteleDataInExistingCustomerList(InvoiceRootGet((eh*)*(int*)pInvoice));
+    }
+
+    /// <summary>
+    /// Loads the recommendations of the access point that h (a string) names and appends one
+    /// RecommendationInterop per recommendation to the vector: its handle, at +4, is what ciq, cir
+    /// and cis read. Returns how many were appended.
+    /// </summary>
+    internal static int LoadRecommendations(RecommendationLibInterop* h, jg* recommendations)
+    {
+        var provider = new Intuit.FenriVex.RecommendationsLib.RecommendationsProvider(new string((sbyte*)StringData(h, 1)));
+        provider.LoadRecommendations();
+        foreach (Intuit.FenriVex.RecommendationsLib.Consumer.Recommendation recommendation in provider.Recommendations)
+        {
+            RecommendationInterop* item = (RecommendationInterop*)@new(8);
+            *(int*)item = 0;
+            cji((jc*)((byte*)item + 4), recommendation);
+            cjj(recommendations, &item);
+        }
+        return provider.Recommendations.Count;
+    }
+
     /// <summary>
     /// The alerts of the maintenance configuration that the host shows on the dashboard.
     /// </summary>
