@@ -570,11 +570,14 @@ internal unsafe partial class Module1
 
     static internal LeadRepository* LeadRepository_Construct(LeadRepository* handle)
     {
+        // Same layout as the lead view model: the slot holds the collection bound to the repository's leads.
+        ConstructLeadCenterViewModel((LeadCenterViewModel*)handle);
         return handle;
     }
 
     static internal void LeadRepository_Destruct(LeadRepository* handle)
     {
+        DestroyLeadCenterViewModel((LeadCenterViewModel*)handle);
     }
 
     static internal void LeadRepository_CoFileOpened(LeadRepository* handle)

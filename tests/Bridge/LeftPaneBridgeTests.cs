@@ -1,0 +1,109 @@
+using LeftNavigationPane.AlertsAndNotifications.Model;
+using LeftNavigationPane.Balances.Model;
+using LeftNavigationPane.LeftPaneCommon.ViewModel;
+using LeftNavigationPane.OpenWindows.Model;
+using LeftNavigationPane.QBShortCuts.Model;
+using Xunit;
+
+namespace Tests.Bridge
+{
+    /// <summary>
+    /// B2: what the host pushes through the bridge into the left navigation pane's models.
+    /// </summary>
+    public unsafe class LeftPaneBridgeTests
+    {
+        private static QBTransaction Bill(string id, string balance)
+        {
+            return new QBTransaction { TxnTypeStr = "BILL", QBUniqueID = id, BalanceRemaining = balance, PaidStr = "Open", DueDateStr = "2026-12-20", ObjectConstructed = true };
+        }
+
+        // As the host holds a transaction: a pointer to its wrapper, whose first word is the gcroot.
+        private static bool Push(QBTransaction transaction, delegate*<Module1.LeftNavPaneViewModel*, LNPQBTransaction*, bool> operation)
+        {
+            int root;
+            LNPQBTransactionWrapper* wrapper = Module1.LNPQBTransactionWrapper_Construct((LNPQBTransactionWrapper*)&root, transaction);
+            bool result = operation(null, (LNPQBTransaction*)&wrapper);
+            Module1.LNPQBTransactionWrapper_Destruct(wrapper);
+            return result;
+        }
+
+        [Fact]
+        public void AlertTransactionsAreAddedOnceUpdatedAndDeletedByTypeAndId()
+        {
+            AlertsAndNotificationsOperations alerts = AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations();
+            alerts.RemoveAll();
+
+            Assert.True(Push(Bill("42", "250.00"), &Module1.AddAlertTransaction));
+            Assert.False(Push(Bill("42", "250.00"), &Module1.AddAlertTransaction));
+            Assert.False(Push(Bill("0", "5.00"), &Module1.AddAlertTransaction));
+            Assert.True(Push(Bill("42", "100.00"), &Module1.UpdateAlertTransaction));
+            Assert.Equal("100.00", Assert.Single(alerts.Transactions).BalanceRemaining);
+            Assert.False(Push(Bill("43", "1.00"), &Module1.UpdateAlertTransaction));
+            Assert.True(Push(Bill("42", ""), &Module1.DeleteAlertTransaction));
+            Assert.Empty(alerts.Transactions);
+        }
+
+        [Fact]
+        public void AlertsDateTakesOnlyTheHostsDateForm()
+        {
+            fixed (char* today = "2026-01-05", wrong = "05/01/2026")
+            {
+                Assert.True(Module1.SetAlertsDateToday(null, today));
+                Assert.False(Module1.SetAlertsDateToday(null, wrong));
+            }
+            Assert.Equal(new System.DateTime(2026, 1, 5), AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations().Today);
+        }
+
+        [Fact]
+        public void CancelledShortcutChangesGoBackToTheConfirmedList()
+        {
+            QBIconBarOperations iconBar = QBShortcutsFactory.GetQBIconBarOperations();
+            Module1.RemoveAllShortcuts(null);
+            iconBar.Add(new ShortcutItem { Title = "Home" });
+            Module1.ConfirmShortcutChanges(null);
+
+            Module1.RemoveAllShortcuts(null);
+            iconBar.Add(new ShortcutItem { Title = "Bills" });
+            iconBar.Add(new ShortcutItem { Title = "Checks" });
+            Module1.CancelShortcutChanges(null);
+
+            Assert.Equal("Home", Assert.Single(iconBar.Shortcuts).Title);
+        }
+
+        [Fact]
+        public void BalancesKeepOneEntryPerAccountId()
+        {
+            AccountBalancesOperations balances = AccountBalancesFactory.AccountBalancesOperations();
+            balances.ClearAll();
+            balances.Add(new AccountDetails { AccountID = "7", AccountBalance = "10.00" });
+            balances.Add(new AccountDetails { AccountID = "7", AccountBalance = "99.00" });
+            balances.Update(new AccountDetails { AccountID = "7", AccountBalance = "20.00" });
+
+            Assert.Equal("20.00", Assert.Single(balances.Accounts).AccountBalance);
+            Assert.True(balances.IsAccountPresentInBalancesView(new AccountDetails { AccountID = "7" }));
+            balances.Delete(new AccountDetails { AccountID = "7" });
+            Assert.False(balances.IsAccountPresentInBalancesView(new AccountDetails { AccountID = "7" }));
+        }
+
+        [Fact]
+        public void OpenWindowsAreRenamedByWindowAndRemovedByLabelAndCleanupEmptiesThePane()
+        {
+            OpenWindowsModel openWindows = OpenWindowsModel.Instance;
+            openWindows.Items.Clear();
+            fixed (char* invoice = "Create Invoices", renamed = "Invoice 1001", check = "Write Checks")
+            {
+                Module1.AddOpenWindow(null, 11, invoice);
+                Module1.AddOpenWindow(null, 12, check);
+                Module1.RenameOpenWindow(null, 11, renamed);
+                Module1.RemoveOpenWindow(null, check);
+            }
+            Module1.FocusOpenWindow(null, 11);
+
+            OpenWindowItem item = Assert.Single(openWindows.Items);
+            Assert.Equal("Invoice 1001", item.Label);
+            Assert.Equal(11, openWindows.FocusedWindow);
+            Module1.CleanupLeftNavPane(null);
+            Assert.Empty(openWindows.Items);
+        }
+    }
+}
