@@ -302,12 +302,12 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpSearch
 
     public enum SearchType
     {
-        ALL, HELP, HOWTO ,COMMUNITY, TROUBLESHOOT, SERVERMODE, FEDERATED, ERROR
+        ALL, HELP, HOWTO ,COMMUNITY, TROUBLESHOOT, SERVERMODE, FEDERATED, ERROR, TOPIC
     }
 
     public enum Status
     {
-        SUCCESS, INTERNETDOWN, SUPPORTSITEDOWN, OFFLINE
+        SUCCESS, INTERNETDOWN, SUPPORTSITEDOWN, OFFLINE, INTERNET_UNAVAILABLE, NO_RESULT
     }
 
     public enum ServerModeType

@@ -8,9 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Panes;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Controls;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.TextSizeUtilityLibrary;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.JSCallableLibrary;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.CSHPanels;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Model;
 using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.ViewModel;
@@ -19,7 +17,6 @@ using Intuit.Jalrato.Map.HelpSystem.HelpInterfaces;
 using Intuit.Jalrato.Map.HelpSystem.HelpUtilities;
 using Intuit.Jalrato.Map.HelpSystem.HelpSearch;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Data;
-using HelpDataLibrary;
 
 /**************************************************
 *                                                 *

@@ -1,8 +1,5 @@
 using System;
-using Intuit.Jalrato.Map.HelpSystem.DebugLibrary;
-using Intuit.Jalrato.Map.HelpSystem.HelpUtilities.Resources;
 using Intuit.Jalrato.Map.HelpSystem.HelpUtilities;
-using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.UserTask;
 using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.Mapping;
 using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.Manager;
 using Intuit.Jalrato.Map.HelpSystem.HelpSearch;

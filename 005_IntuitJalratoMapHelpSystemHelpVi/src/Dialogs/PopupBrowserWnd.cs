@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using AxSHDocVw;
 using SHDocVw;
 using mshtml;
-using system;
 
 using Intuit.Jalrato.Map.HelpSystem.HelpViewer.Panes;
-using Intuit.Jalrato.Map.HelpSystem.DebugLibrary;
 
 namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer.Dialogs
 {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.Support;
 using Intuit.Jalrato.Map.HelpSystem.HelpUtilities.Configuration;
 using Intuit.Jalrato.Map.HelpSystem.HelpUtilities.Logging;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewer.Utilities;
 
 namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer.JSCallableLibrary
 {

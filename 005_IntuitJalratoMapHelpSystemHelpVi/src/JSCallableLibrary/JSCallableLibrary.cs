@@ -5,7 +5,6 @@ using System.Security.Permissions;
 using mshtml;
 using MSHTMLHost;
  
-using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.Utilities;
 using Intuit.Jalrato.Map.HelpSystem.HelpUtilities;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewer;
 using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.Manager;

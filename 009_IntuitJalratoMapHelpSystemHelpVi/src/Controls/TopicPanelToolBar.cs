@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Panes;
 using System.Collections.Generic;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Utilities;
 
 namespace Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Controls
 {

@@ -26,6 +26,7 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Data
         /// <summary>
         /// The error
         /// </summary>
-        ERROR
+        ERROR,
+        SUPPORTED
     }
 }

@@ -6,11 +6,6 @@ using System.Configuration;
 
 using Intuit.Jalrato.Map.HelpSystem;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Utility;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Management;
-using Intuit.Jalrato.Map.HelpData;
-using Intuit.Jalrato.Map.HelpSearch;
-using Intuit.Jalrato.Map.Utility;
 
 #endregion
 

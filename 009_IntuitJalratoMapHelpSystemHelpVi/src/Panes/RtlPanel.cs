@@ -1,16 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Intuit.Jalrato.Map.HelpControllers;
 using Intuit.Jalrato.Map.HelpSystem.HelpDataAccess.Manager;
 using Intuit.Jalrato.Map.HelpSystem.HelpSearch;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Entities;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Hosts.Pane;
 using Intuit.Jalrato.Map.HelpSystem.HelpUtilities;
 using System.Xml.Xsl;
 using System.Web;
 using System.Collections;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Interfaces;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Entities.ProductUpdate;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Controls;
 
 namespace Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Panes

@@ -3,11 +3,6 @@ using System.Windows.Forms;
 
 using Intuit.Jalrato.Map.HelpSystem;
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub;
-using Intuit.Jalrato.Map.HelpData;
-using Intuit.Jalrato.Map.Documents;
-using Intuit.Jalrato.Map.Utility;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Management;
-using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Utility;
 
 
 using Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Panes;
