@@ -1,0 +1,1 @@
+function ShowTopic(id) { window.external.ShowTopic(id); }
