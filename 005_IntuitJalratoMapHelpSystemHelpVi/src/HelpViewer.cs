@@ -41,6 +41,11 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer
             TopicPanel = new TopicPanel { Dock = DockStyle.Fill };
             ToolBar = new TopicPanelToolBar { Dock = DockStyle.Top, RelatedPanel = TopicPanel };
             TopicPanel.OnForwardOrBack += ToolBar.forwardOrBackStateChange;
+            // The toolbar fills its panel: at the toolbar's own height it does not lay itself out again.
+            foreach (Control panel in ToolBar.Controls)
+                foreach (Control bar in panel.Controls)
+                    if (bar is System.Windows.Forms.ToolBar)
+                        ToolBar.Height = ((System.Windows.Forms.ToolBar)bar).ButtonSize.Height + 2;
             var topicSide = new CustomPanelBase();
             topicSide.Controls.Add(TopicPanel);
             topicSide.Controls.Add(ToolBar);

@@ -26,7 +26,8 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer.Controls
 
         public void AddItem(TabbedSelectionItem item)
         {
-            var tab = new CheckBox { Appearance = Appearance.Button, Text = item.Text, Image = item.UnselectedImage, ImageAlign = ContentAlignment.MiddleLeft, AutoSize = true, Dock = DockStyle.Left };
+            var tab = new CheckBox { Appearance = Appearance.Button, Text = item.Text, Image = item.UnselectedImage, ImageAlign = ContentAlignment.MiddleLeft, Dock = DockStyle.Left };
+            tab.Width = TextRenderer.MeasureText(item.Text, tab.Font).Width + 24;
             tab.Click += (s, e) => Select(item.Id, true);
             mItems.Add(item);
             mTabs.Add(tab);
