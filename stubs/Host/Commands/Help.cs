@@ -210,8 +210,7 @@ namespace Host.Commands
             HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
             return Run(owner,
                 () => { viewer.ShowTopicByHapId("HAP_INVOICE"); viewer.Tabs.SelectNext(true); },
-                () => { Console.WriteLine("tab: " + viewer.Tabs.GetSelectedId() + " community visible: " + viewer.CommunityPanel.Visible); Show("community", Browser(viewer.CommunityPanel)); },
-                () => { viewer.Tabs.Select(1, true); Console.WriteLine("Help tab again, help visible: " + viewer.TabPanel.HelpPanel.Visible); });
+                () => { Console.WriteLine("tab: " + viewer.Tabs.GetSelectedId() + " community visible: " + viewer.CommunityPanel.Visible + ", help visible: " + viewer.TabPanel.HelpPanel.Visible); Show("community", Browser(viewer.CommunityPanel)); });
         }
 
         [Command("help-script", "[LINK...]  a topic whose page script asks the help system and the program for values and commands (H6)")]
