@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Host.Recommendations;
 using Intuit.FenriVex.RecommendationsLib;
@@ -64,7 +63,7 @@ namespace Host.Commands
                 Console.Error.WriteLine("an access point id is needed, e.g. 21");
                 return null;
             }
-            InitializeRecommendations();
+            Module1.InitializeRecommendations();
             IRecommendationsProvider provider = new RecommendationsProvider(args[0]);
             foreach (string pair in args.Skip(1).Where(a => a.Contains('=')))
                 provider = provider.AddKeyValuePair(pair.Substring(0, pair.IndexOf('=')), pair.Substring(pair.IndexOf('=') + 1));
@@ -86,11 +85,5 @@ namespace Host.Commands
             return provider;
         }
 
-        // The host starts the library through the bridge, which loads QBRecommendations.dll from beside itself.
-        private static void InitializeRecommendations()
-        {
-            Assembly.LoadFile(Path.Combine(Path.GetDirectoryName(typeof(RecommendationsProvider).Assembly.Location), "QBRecommendations.dll"))
-                .GetType("Intuit.FenriVex.QBRecommendations.QBRecommendationConfig").GetMethod("Initialize").Invoke(null, null);
-        }
     }
 }
