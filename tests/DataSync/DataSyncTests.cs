@@ -5,7 +5,6 @@ using Interop;
 using Interop.DataSync;
 using Intuit.IntuitSyncManager.SyncManagerClientLib;
 using Intuit.IntuitSyncManager.SyncManagerServiceCommonTypes;
-using Tests.Views;
 using Xunit;
 
 namespace Tests.DataSync
@@ -36,7 +35,7 @@ namespace Tests.DataSync
         [Fact]
         public void TokensCachedWithNoFileOpenAreReadBackAfterReopening()
         {
-            string output = HostCommand.Run("datasync-cache", "acme", "9130", "ak-77", "auth-5");
+            string output = HostCommand.Run("datasync-cache", "acme", "9130", "ak-77", "auth-5").Output;
 
             Assert.Contains("acme holds: IPPUserID=9130 OpaqueToken=opaque-9130 AccessKey=ak-77 AuthId=auth-5 LoginId=user9130", output);
             Assert.False(CompanyFileHost.TokensWaitingForFile);
@@ -45,10 +44,10 @@ namespace Tests.DataSync
         [Fact]
         public void SyncStartsWithTheCachedTokensAndFailsWithoutThem()
         {
-            Assert.StartsWith("exit 1", HostCommand.Run("datasync-start", "acme", "4620"));
+            Assert.Equal(1, HostCommand.Run("datasync-start", "acme", "4620").Code);
             HostCommand.Run("datasync-cache", "acme", "9130", "ak-77", "auth-5");
 
-            string output = HostCommand.Run("datasync-start", "acme", "4620");
+            string output = HostCommand.Run("datasync-start", "acme", "4620").Output;
 
             Assert.Contains("sync service: setup Acme Supplies realm=4620 accessKey=ak-77 flow=", output);
             Assert.DoesNotContain("FileUpgrade", output);

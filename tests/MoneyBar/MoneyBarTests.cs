@@ -5,7 +5,6 @@ using QBMoneyBar.Items;
 using QBMoneyBar.Model;
 using QBMoneyBar.Utils;
 using QBMoneyBar.ViewModel;
-using Tests.Views;
 using Xunit;
 
 namespace Tests.MoneyBar
@@ -22,7 +21,7 @@ namespace Tests.MoneyBar
         [Fact]
         public void TickedTransactionsAreSentPerCustomer()
         {
-            string output = HostCommand.Run("moneybar-email", "tick:102", "untick:101");
+            string output = HostCommand.Run("moneybar-email", "tick:102", "untick:101").Output;
 
             Assert.Contains("host: ExecuteQBCommand qbw:moneybar_sendconsolidatedemail?12,15", output);
             Assert.Contains("subject: Acme Supplies Invoices/Proposals/Sales Receipts", output);

@@ -1,5 +1,4 @@
 using System.Linq;
-using Host.Commands;
 using Xunit;
 
 namespace Tests.Payroll
@@ -37,7 +36,7 @@ namespace Tests.Payroll
 
         private static (int Code, string Output) Run(string args)
         {
-            return HostRun.Run(PayrollCommands.AccrualDate, args.Split(' ').ToArray());
+            return HostCommand.Run("payroll-accrual-date", args.Split(' ').ToArray());
         }
     }
 }

@@ -1,4 +1,3 @@
-using Host.Commands;
 using Xunit;
 
 namespace Tests.Payroll
@@ -15,7 +14,7 @@ namespace Tests.Payroll
         [Fact]
         public void P1_ValidateField_ReportsAZeroToken()
         {
-            var (code, output) = HostRun.Run(PayrollCommands.ValidateField, "0", "FieldID=Token", "IsNumericOnly=true", "IsRequired=true");
+            var (code, output) = HostCommand.Run("payroll-validate-field", "0", "FieldID=Token", "IsNumericOnly=true", "IsRequired=true");
             Assert.Equal(1, code);
             Assert.Contains("error: Enter a whole number other than zero.", output);
         }

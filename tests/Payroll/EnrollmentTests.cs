@@ -1,5 +1,4 @@
 using System.Linq;
-using Host.Commands;
 using Xunit;
 
 namespace Tests.Payroll
@@ -11,7 +10,7 @@ namespace Tests.Payroll
         [Fact]
         public void P2_ValidateEnrollment_AcceptsACompleteOne()
         {
-            var (code, output) = HostRun.Run(PayrollCommands.ValidateEnrollment, Valid);
+            var (code, output) = HostCommand.Run("payroll-validate-enrollment", Valid);
             Assert.Equal(0, code);
             Assert.Contains("enrollment: valid", output);
             Assert.Contains("agency credentials: valid", output);
@@ -26,7 +25,7 @@ namespace Tests.Payroll
         [InlineData("PIN", "agency credentials: refused")]
         public void EachMissingValue_IsRefused(string missing, string expected)
         {
-            var (code, output) = HostRun.Run(PayrollCommands.ValidateEnrollment, Valid.Where(a => !a.StartsWith(missing + "=")).ToArray());
+            var (code, output) = HostCommand.Run("payroll-validate-enrollment", Valid.Where(a => !a.StartsWith(missing + "=")).ToArray());
             Assert.Equal(1, code);
             Assert.Contains(expected, output);
         }
@@ -34,7 +33,7 @@ namespace Tests.Payroll
         [Fact]
         public void BlankValue_CountsAsMissing()
         {
-            var (code, output) = HostRun.Run(PayrollCommands.ValidateEnrollment, Valid.Select(a => a == "PIN=1" ? "PIN= " : a).ToArray());
+            var (code, output) = HostCommand.Run("payroll-validate-enrollment", Valid.Select(a => a == "PIN=1" ? "PIN= " : a).ToArray());
             Assert.Equal(1, code);
             Assert.Contains("agency credentials: refused", output);
         }

@@ -1,4 +1,3 @@
-using Host.Commands;
 using Xunit;
 
 namespace Tests.Payroll
@@ -8,7 +7,7 @@ namespace Tests.Payroll
         [Fact]
         public void P3_SoapTrace_TracesBothWaysWithoutTheBiWeeklyPeriod()
         {
-            var (code, output) = HostRun.Run(PayrollCommands.SoapTrace, "TransactionId=T7", "PeriodTypeCode=BiWeekly", "port=8779");
+            var (code, output) = HostCommand.Run("payroll-soap-trace", "TransactionId=T7", "PeriodTypeCode=BiWeekly", "port=8779");
             Assert.Equal(0, code);
             Assert.Contains("outbound: <?xml", output);
             Assert.DoesNotContain("BiWeekly", output);

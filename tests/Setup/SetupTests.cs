@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using SetUp.Utils;
 using SetUp.ViewModel;
 using SPASignupFlow;
-using Tests.Views;
 using Xunit;
 
 namespace Tests.Setup
@@ -22,7 +21,7 @@ namespace Tests.Setup
         [Fact]
         public void ExpressSetupStateReadsBackAsTheBridgeSetIt()
         {
-            string output = HostCommand.Run("setup-quick-state", "pro", "us", "C:/Company", "us", "true");
+            string output = HostCommand.Run("setup-quick-state", "pro", "us", "C:/Company", "us", "true").Output;
 
             Assert.Contains("SKU=pro flavor=us defaultFilePath=C:/Company defaultCountry=us showWarn=True", output);
         }
@@ -30,7 +29,7 @@ namespace Tests.Setup
         [Fact]
         public void SetupTasksRowsAreValidatedAndWrittenAsTheHostsXml()
         {
-            string output = HostCommand.Run("setup-tasks", "account|Bank:Main|1010|2500.5|2024-01-31", "account|CHECKING", "item|Widget||abc", "contact|Blue Cafe|Blue Cafe Ltd");
+            string output = HostCommand.Run("setup-tasks", "account|Bank:Main|1010|2500.5|2024-01-31", "account|CHECKING", "item|Widget||abc", "contact|Blue Cafe|Blue Cafe Ltd").Output;
 
             Assert.Contains("<QBAccount AccountName=\"BankMain\" AccountNo=\"1010\" AccountOpenBal=\"2500.5\" AccountOpenDay=\"31\" AccountOpenMon=\"1\" AccountOpenYear=\"2024\">", output);
             Assert.Contains("account 'CHECKING' rejected", output);
