@@ -1098,8 +1098,7 @@ partial class Module1
 
 	internal static unsafe void HomeBaseInit(std.cd* strHomeBaseInfo)
 	{
-
-
+		QBHomeBase.ViewModel.HomeBaseViewModel.Instance.SetCompanyInfo(new string((sbyte*)StringData(strHomeBaseInfo, 1)));
 	}
 
 	internal static unsafe HWND__* HomeBaseCreate(HWND__* parent, int x, int y, int width, int height)
@@ -1427,6 +1426,6 @@ partial class Module1
 
 	internal static void SetLeadCenterRunning([MarshalAs(UnmanagedType.U1)] bool isRunning)
 	{
-		tv = isRunning;
+		leadWindowOpen = isRunning;
 	}
 }
