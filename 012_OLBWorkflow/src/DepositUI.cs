@@ -31,12 +31,6 @@ namespace OLB_Workflow
             get { return "Record a Deposit"; }
         }
 
-        public override void Initialize()
-        {
-            base.Initialize();
-            DoRefreshDataBindingsAfterAddNew();
-        }
-
         public override void DoRefreshDataBindingsAfterAddNew()
         {
             UIDataProvider dataProvider = m_UICtrl_OLBWorkflow.GetDataProvider();

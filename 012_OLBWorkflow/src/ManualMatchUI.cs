@@ -84,7 +84,7 @@ namespace OLB_Workflow
             List<string[]> targets = new List<string[]>();
             foreach (DataGridViewRow row in m_ManualMatch.m_DataGridView.Rows)
             {
-                if (true.Equals(row.Cells["MMSelect"].Value))
+                if (true.Equals(row.Cells["SelectMM"].Value))
                 {
                     targets.Add(NewTarget("", CellText(row, "MMAmount"), "", CellText(row, "MMPayee"), CellText(row, "MMType"), CellText(row, "MMID"), ""));
                 }

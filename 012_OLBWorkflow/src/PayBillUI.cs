@@ -28,12 +28,6 @@ namespace OLB_Workflow
             get { return "Pay a Bill"; }
         }
 
-        public override void Initialize()
-        {
-            base.Initialize();
-            DoRefreshDataBindingsAfterAddNew();
-        }
-
         /// <summary>
         /// The vendors to pay, and the company's payables accounts.
         /// </summary>

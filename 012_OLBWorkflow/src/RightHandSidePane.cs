@@ -50,6 +50,7 @@ namespace OLB_Workflow
             IntPtr handle = m_Panel.Handle;
             m_UICtrl_OLBWorkflow.SetAcceptAdd2QBButtonText(Resource.StrBtnTxtAddToQB);
             m_UICtrl_OLBWorkflow.SetRightSideTitleLabelText(RHSTitle);
+            DoRefreshDataBindingsAfterAddNew();
         }
 
         public virtual void Show()

@@ -42,18 +42,8 @@ namespace PelbeTec
             m_CheckBoxThirtyDay.Checked = true;
             m_CheckBoxThirtyDay.CheckedChanged += delegate { if (ThirtyDayCheckBoxChanged != null) ThirtyDayCheckBoxChanged(); };
 
-            m_DataGridView = PaneBuilder.AddGrid(this, new DataGridViewCustomSort(), 10, 80, 560, 340);
-            m_DataGridView.SetPrimaryKeyColumnName("MMID");
-            m_DataGridView.AddCustomSortColumnInfo("Date", typeof(System.DateTime));
-            m_DataGridView.AddCustomSortColumnInfo("MMAmount", typeof(decimal));
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewCheckBoxColumn(), "MMSelect", "", false).FillWeight = 15;
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "Date", "Date", true);
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "MMNumber", "Number", true);
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "MMPayee", "Payee", true);
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "MMType", "Type", true);
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "MMAmount", "Amount", true);
-            PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "MMID", "", true).Visible = false;
-            m_DataGridView.CurrentCellDirtyStateChanged += delegate { m_DataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            m_DataGridView = PaneBuilder.AddSelectGrid(this, new System.Drawing.Rectangle(10, 80, 560, 340), "MM", "Date", "Amount",
+                "Number:Number", "Payee:Payee", "Type:Type");
             m_DataGridView.CellValueChanged += delegate (object sender, DataGridViewCellEventArgs e)
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex == 0 && GridSelectionChanged != null) GridSelectionChanged();
@@ -86,7 +76,7 @@ namespace PelbeTec
             List<string> ids = new List<string>();
             foreach (DataGridViewRow row in m_DataGridView.Rows)
             {
-                if (true.Equals(row.Cells["MMSelect"].Value))
+                if (true.Equals(row.Cells["SelectMM"].Value))
                 {
                     ids.Add(row.Cells["MMID"].Value.ToString());
                 }

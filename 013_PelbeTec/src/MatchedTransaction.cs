@@ -28,8 +28,7 @@ namespace PelbeTec
 
         private Label AddField(string strCaption, int nLine)
         {
-            PaneBuilder.AddLabel(this, strCaption, 10, 6 + 16 * nLine, 80, true);
-            return PaneBuilder.AddLabel(this, "", 95, 6 + 16 * nLine, 440, false);
+            return PaneBuilder.AddField(this, strCaption, 10, 6 + 16 * nLine, 80, PaneBuilder.NewLabel("", false), 440);
         }
 
         public string Date { get { return m_LabelDate.Text; } set { m_LabelDate.Text = value ?? ""; } }

@@ -82,18 +82,9 @@ namespace PelbeTec
         {
             TabPage page = new TabPage(strTitle);
             m_TabControlLinkableTransactions.TabPages.Add(page);
-            DataGridViewCustomSort grid = PaneBuilder.AddGrid(page, new DataGridViewCustomSort(), 0, 0, 550, 190);
+            DataGridViewCustomSort grid = PaneBuilder.AddSelectGrid(page, new System.Drawing.Rectangle(0, 0, 550, 190), strPrefix, strPrefix + "Date",
+                strAmountHeader, "Number:Number", "Name:" + strNameHeader);
             grid.Dock = DockStyle.Fill;
-            grid.SetPrimaryKeyColumnName(strPrefix + "ID");
-            grid.AddCustomSortColumnInfo(strPrefix + "Date", typeof(DateTime));
-            grid.AddCustomSortColumnInfo(strPrefix + "Amount", typeof(decimal));
-            PaneBuilder.AddColumn(grid, new DataGridViewCheckBoxColumn(), "Select" + strPrefix, "", false).FillWeight = 15;
-            PaneBuilder.AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Date", "Date", true);
-            PaneBuilder.AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Number", "Number", true);
-            PaneBuilder.AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Name", strNameHeader, true);
-            PaneBuilder.AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Amount", strAmountHeader, true);
-            PaneBuilder.AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "ID", "", true).Visible = false;
-            grid.CurrentCellDirtyStateChanged += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             grid.CellValueChanged += delegate { UpdateTotal(); };
             return grid;
         }

@@ -12,7 +12,7 @@ namespace PelbeTec
         public static readonly Font PaneFont = new Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point);
         public static readonly Font CaptionFont = new Font("Arial", 8.25F, FontStyle.Bold, GraphicsUnit.Point);
 
-        public static Label AddLabel(Control parent, string strText, int x, int y, int nWidth, bool bCaption)
+        public static Label NewLabel(string strText, bool bCaption)
         {
             Label label = new Label();
             label.AutoSize = false;
@@ -20,7 +20,46 @@ namespace PelbeTec
             label.Font = bCaption ? CaptionFont : PaneFont;
             label.Text = strText;
             label.TextAlign = ContentAlignment.MiddleLeft;
-            return Add(parent, label, x, y, nWidth);
+            return label;
+        }
+
+        public static Label AddLabel(Control parent, string strText, int x, int y, int nWidth, bool bCaption)
+        {
+            return Add(parent, NewLabel(strText, bCaption), x, y, nWidth);
+        }
+
+        /// <summary>
+        /// A field with its caption to the left.
+        /// </summary>
+        public static T AddField<T>(Control parent, string strCaption, int x, int y, int nCaptionWidth, T field, int nFieldWidth) where T : Control
+        {
+            AddLabel(parent, strCaption, x, y, nCaptionWidth, true);
+            return Add(parent, field, x + nCaptionWidth + 5, y, nFieldWidth);
+        }
+
+        /// <summary>
+        /// A grid of rows to tick: Select{prefix}, the date, the given columns ("Name:Header", each
+        /// name after the prefix), {prefix}Amount and a hidden {prefix}ID. A tick counts at once;
+        /// dates and amounts sort by value.
+        /// </summary>
+        public static DataGridViewCustomSort AddSelectGrid(Control parent, Rectangle bounds, string strPrefix, string strDateColumn,
+                                                           string strAmountHeader, params string[] columns)
+        {
+            DataGridViewCustomSort grid = AddGrid(parent, new DataGridViewCustomSort(), bounds.X, bounds.Y, bounds.Width, bounds.Height);
+            grid.SetPrimaryKeyColumnName(strPrefix + "ID");
+            grid.AddCustomSortColumnInfo(strDateColumn, typeof(System.DateTime));
+            grid.AddCustomSortColumnInfo(strPrefix + "Amount", typeof(decimal));
+            AddColumn(grid, new DataGridViewCheckBoxColumn(), "Select" + strPrefix, "", false).FillWeight = 15;
+            AddColumn(grid, new DataGridViewTextBoxColumn(), strDateColumn, "Date", true);
+            foreach (string strColumn in columns)
+            {
+                int nColon = strColumn.IndexOf(':');
+                AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + strColumn.Substring(0, nColon), strColumn.Substring(nColon + 1), true);
+            }
+            AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Amount", strAmountHeader, true);
+            AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "ID", "", true).Visible = false;
+            grid.CurrentCellDirtyStateChanged += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            return grid;
         }
 
         public static T Add<T>(Control parent, T control, int x, int y, int nWidth) where T : Control

@@ -22,8 +22,7 @@ namespace PelbeTec
 
         private ClipboardNotificationTextBox AddField(string strCaption, int nLine)
         {
-            PaneBuilder.AddLabel(this, strCaption, 10, 10 + 30 * nLine, 100, true);
-            return PaneBuilder.Add(this, new ClipboardNotificationTextBox(), 115, 10 + 30 * nLine, 230);
+            return PaneBuilder.AddField(this, strCaption, 10, 10 + 30 * nLine, 100, new ClipboardNotificationTextBox(), 230);
         }
 
         public string Date { get { return m_TextBoxDate.Text; } set { m_TextBoxDate.Text = value; } }
