@@ -1,4 +1,4 @@
-// Stand-in for the Intuit sign-in (identity) service as the bridge uses it: the account stored on this
+// Stand-in for the sign-in (identity) service as the bridge uses it: the account stored on this
 // machine (data/identity/identity.ini) is signed in, with its OAuth tokens; signing out drops it until
 // the next Login.
 using System.Collections.Generic;

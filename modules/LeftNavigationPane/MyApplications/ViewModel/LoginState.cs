@@ -5,7 +5,7 @@ namespace LeftNavigationPane.MyApplications.ViewModel
     using SetUp.QIM;
 
     /// <summary>
-    /// Works out whether the user is signed in to the Intuit account. A refresh after the first
+    /// Works out whether the user is signed in to the online account. A refresh after the first
     /// asks again only when isRefreshMandatory is set.
     /// </summary>
     public class LoginState
