@@ -6,6 +6,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 host=stubs/Host/bin/Release/net48/Host.exe
 if [ ! -f "$host" ] || [ -n "$(find 0*/src modules stubs -newer "$host" -type f -not -path '*/bin/*' -not -path '*/obj/*' -print -quit)" ]; then
-  dotnet build Enterprise.sln -c Release -nologo -v quiet -clp:NoSummary >&2
+  if ! out=$(dotnet build Enterprise.sln -c Release -nologo -v quiet 2>&1); then echo "$out" >&2; exit 1; fi
+  touch "$host"
 fi
 exec mono "$host" "$@"
