@@ -1,8 +1,12 @@
 /* Stand-in for the OLE automation string and variant functions the bridge (001) calls: BSTRs (a
-   4-byte byte length before the characters, two zero bytes after them) and VARIANT copies. */
+   4-byte byte length before the characters, two zero bytes after them, from the 32-bit process's
+   heap of crt32.c) and VARIANT copies. */
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+
+void *crt32_malloc(size_t size);
+void crt32_free(void *p);
 
 typedef uint16_t OLECHAR;
 typedef OLECHAR *BSTR;
@@ -17,7 +21,7 @@ typedef struct {
 
 BSTR SysAllocStringByteLen(const char *psz, uint32_t len)
 {
-    char *block = malloc(sizeof(uint32_t) + len + 2);
+    char *block = crt32_malloc(sizeof(uint32_t) + len + 2);
     if (!block)
         return NULL;
     *(uint32_t *)block = len;
@@ -45,7 +49,7 @@ uint32_t SysStringByteLen(BSTR bstr)
 void SysFreeString(BSTR bstr)
 {
     if (bstr)
-        free((uint32_t *)bstr - 1);
+        crt32_free((uint32_t *)bstr - 1);
 }
 
 /* Frees what the destination held, then copies the source; a BSTR is copied, not shared. */
