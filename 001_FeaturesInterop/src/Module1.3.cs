@@ -18,9 +18,8 @@ internal partial class Module1 {
     [System.Security.SecuritySafeCriticalAttribute()]
     internal static unsafe LeftNavigationPane.Balances.Model.AccountDetails   GetAccountDetails(AccountDetailsRoot* h)
     {
-        // The handle is stored as a 32-bit int in the first word of the root, so this read only
-        // round-trips on a 32-bit process. A root that was freed holds 0, and casting 0 to
-        // GCHandle throws InvalidOperationException.
+        // The handle is stored as a 32-bit int in the first word of the root. A root that was
+        // freed holds 0, and casting 0 to GCHandle throws InvalidOperationException.
         System.IntPtr ih = new System.IntPtr(*(int*)h);
         System.Runtime.InteropServices.GCHandle handle =
                 (System.Runtime.InteropServices.GCHandle)ih;
@@ -97,7 +96,7 @@ internal partial class Module1 {
         {
             // The transaction object's first word holds the wrapper pointer; that wrapper's first
             // word in turn holds the GCHandle read by GetQBTransaction.
-            LNPQBTransactionWrapper* ih = *((LNPQBTransactionWrapper**)pLNPQBTransaction);
+            LNPQBTransactionWrapper* ih = (LNPQBTransactionWrapper*)*(int*)pLNPQBTransaction;
             bResult = LeftNavigationPane.AlertsAndNotifications.Model.AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations().Add(GetQBTransaction((QBTransactionRoot*)ih));
         }
         
@@ -113,7 +112,7 @@ internal partial class Module1 {
 
         if (LeftNavigationPane.AlertsAndNotifications.Model.AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations() != null)
         {
-            LNPQBTransactionWrapper* ih = *((LNPQBTransactionWrapper**)pLNPQBTransaction);
+            LNPQBTransactionWrapper* ih = (LNPQBTransactionWrapper*)*(int*)pLNPQBTransaction;
             bResult = LeftNavigationPane.AlertsAndNotifications.Model.AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations().Update(GetQBTransaction((QBTransactionRoot*)ih));
         }
         
@@ -129,7 +128,7 @@ internal partial class Module1 {
 
         if (LeftNavigationPane.AlertsAndNotifications.Model.AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations() != null)
         {
-            LNPQBTransactionWrapper* ih = *((LNPQBTransactionWrapper**)pLNPQBTransaction);
+            LNPQBTransactionWrapper* ih = (LNPQBTransactionWrapper*)*(int*)pLNPQBTransaction;
             bResult = LeftNavigationPane.AlertsAndNotifications.Model.AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations().Delete(GetQBTransaction((QBTransactionRoot*)ih));
         }
         
@@ -542,9 +541,8 @@ internal partial class Module1 {
 internal partial class Module1 {
     internal static unsafe DocRecommendation* GetDocRecommendation(DocCenterCommonState* h) {
         // The recommendation slot sits 4 bytes in, right after the 4-byte common-state wrapper
-        // pointer at offset 0; this layout assumes 32-bit pointers, so on a 64-bit process the
-        // offset and the 4-byte allocations below would not match.
-        return *(DocRecommendation**)((byte*)h + 4);
+        // pointer at offset 0.
+        return (DocRecommendation*)*(int*)((byte*)h + 4);
     }
 }
 
@@ -573,7 +571,7 @@ internal partial class Module1 {
         // null root to SetDocCenterCommonStateRoot, which dereferences it.
         SetDocCenterCommonStateRoot((DocCenterCommonStateRoot*)p, DocCenterUI.ViewModel.DocCenterCommonState.Instance);
         
-        *(DocCenterCommonStateWrapper**)h = p;
+        *(int*)h = (int)p;
 
         // The recommendation wrapper follows the same allocate, init, release-on-throw sequence as
         // the common-state wrapper above.
@@ -602,10 +600,10 @@ internal partial class Module1 {
         DocRecommendation* t = (DocRecommendation*)@new(4u);
         if (t != null)
         {
-            *(DocRecommendationWrapper**)t = o;
+            *(int*)t = (int)o;
         }
         
-        *(DocRecommendation**)((byte*)h + 4) = t;
+        *(int*)((byte*)h + 4) = (int)t;
         return h;
     }
 }
@@ -629,13 +627,13 @@ internal partial class Module1 {
         // Teardown order mirrors construction: the common-state handle at offset 0 is freed and
         // its block deleted, then the recommendation at offset 4. Null slots are skipped, so a
         // partially built object can be destroyed.
-        DocCenterCommonStateWrapper* t = *(DocCenterCommonStateWrapper**)h;
+        DocCenterCommonStateWrapper* t = (DocCenterCommonStateWrapper*)*(int*)h;
         if (t != null)
         {
         FreeDocCenterCommonStateRoot((DocCenterCommonStateRoot*)t);
         delete(t);
         }
-        DocRecommendation* p = *(DocRecommendation**)((byte*)h + 4);
+        DocRecommendation* p = (DocRecommendation*)*(int*)((byte*)h + 4);
         if (p != null)
         {
         DestroyDocRecommendation(p);
@@ -780,8 +778,8 @@ internal partial class Module1 {
     [DebuggerStepThroughAttribute()]
     [SecuritySafeCriticalAttribute()]
     internal static unsafe DocCenterCommonStateRoot* InitDocCenterCommonStateRoot(DocCenterCommonStateRoot* h) {
-        // Same pattern as InitDocRecommendationRoot: an empty handle whose value is truncated to
-        // 32 bits and stored in the first word of the root.
+        // Same pattern as InitDocRecommendationRoot: an empty handle whose value is
+        // stored as 32 bits in the first word of the root.
         IntPtr ih = (IntPtr)GCHandle.Alloc(null);
         *((int*)h) = ih.ToInt32();
         return h;
@@ -816,7 +814,7 @@ internal partial class Module1 {
 
 internal partial class Module1 {
     internal static unsafe DocItemCollection* GetDocItemCollection(MiniDocCenterViewModel* h) {
-        return *(DocItemCollection**)h;
+        return (DocItemCollection*)*(int*)h;
     }
 }
 
@@ -848,10 +846,10 @@ internal partial class Module1 {
         DocItemCollection* t = (DocItemCollection*)@new(4u);
         if (t != null)
         {
-            *(DocItemCollectionWrapper**)t = p;
+            *(int*)t = (int)p;
         }
         
-        *(DocItemCollection**)h = t;
+        *(int*)h = (int)t;
         return h;
     }
 }
@@ -860,7 +858,7 @@ internal partial class Module1 {
     internal static unsafe void DestroyMiniDocCenterViewModel(MiniDocCenterViewModel* h) {
         // Null is skipped so a view model whose construction never set the slot can still be
         // destroyed.
-        DocItemCollection* p = *(DocItemCollection**)h;
+        DocItemCollection* p = (DocItemCollection*)*(int*)h;
         if (p != null)
         {
         DestroyDocItemCollection(p);
@@ -981,20 +979,20 @@ internal partial class Module1 {
 
 internal partial class Module1 {
     internal static unsafe QBAllIncomeTransactionWrapper* GetQBAllIncomeTransactionWrapper(QBAllIncomeTransaction* h) {
-        return *(QBAllIncomeTransactionWrapper**)h;
+        return (QBAllIncomeTransactionWrapper*)*(int*)h;
     }
 }
 
 internal partial class Module1 {
     internal static unsafe QBAllIncomeTransaction* InitQBAllIncomeTransaction(QBAllIncomeTransaction* h, QBAllIncomeTransactionWrapper* pItem) {
-        *(QBAllIncomeTransactionWrapper**)h = pItem;
+        *(int*)h = (int)pItem;
         return h;
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void DestroyQBAllIncomeTransaction(QBAllIncomeTransaction* h) {
-        QBAllIncomeTransactionWrapper* p = *(QBAllIncomeTransactionWrapper**)h;
+        QBAllIncomeTransactionWrapper* p = (QBAllIncomeTransactionWrapper*)*(int*)h;
         if (p != null)
         {
         FreeQBAllIncomeTransactionRoot((QBAllIncomeTransactionRoot*)p);
@@ -1023,80 +1021,80 @@ internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionId(QBAllIncomeTransaction* h, int id) {
         // Every accessor below reads the wrapper pointer from the first word of h, and it must be
         // non-null with a bound handle.
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).TransId = id;
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).TransId = id;
     }
 }
 
 internal partial class Module1 {
     internal static unsafe int GetIncomeTransactionId(QBAllIncomeTransaction* h) {
-        return GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).TransId;
+        return GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).TransId;
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionDate(QBAllIncomeTransaction* h, char* value) {
         // Dates, amounts and aging travel as strings; any parsing happens on the managed object.
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).DateAsString = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).DateAsString = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionType(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).Type = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).Type = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionName(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).Name = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).Name = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionDueDate(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).DueDateAsString = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).DueDateAsString = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionAmountDue(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).AmountDueAsString = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).AmountDueAsString = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionTotal(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).TotalAsString = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).TotalAsString = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionStatus(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).Status = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).Status = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionNum(QBAllIncomeTransaction* h, char* value) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).Num = new string(value);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).Num = new string(value);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionAging(QBAllIncomeTransaction* h, char* aging) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).AgingAsString = new string(aging);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).AgingAsString = new string(aging);
     }
 }
 
 internal partial class Module1 {
     internal static unsafe void SetIncomeTransactionPaid(QBAllIncomeTransaction* h, char* paid) {
-        GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).Paid = new string(paid);
+        GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).Paid = new string(paid);
     }
 }
 
 internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsIncomeTransactionActive(QBAllIncomeTransaction* h) {
-        return GetQBAllIncomeTransaction(*(QBAllIncomeTransactionWrapper**)h).IsActive;
+        return GetQBAllIncomeTransaction((QBAllIncomeTransactionWrapper*)*(int*)h).IsActive;
     }
 }
