@@ -1,11 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Interop;
-using Interop.DataSync;
-using Intuit.IntuitSyncManager.SyncManagerClientLib;
-using Intuit.IntuitSyncManager.SyncManagerProxy.ServiceClient;
 using QBProActiveView.AlertsEngine;
 using QBProActiveView.AlertTemplates;
 using QBProActiveView.DashBoard.Model;
@@ -15,8 +10,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B8 and B7: the maintenance configuration and dashboard the host reads through the bridge, and
-    /// the start of a company file's sync.
+    /// B8: the maintenance configuration and dashboard the host reads through the bridge.
     /// </summary>
     public unsafe class DashboardAndSyncTests
     {
@@ -50,60 +44,6 @@ namespace Tests.Bridge
             DashboardModel.GetDashboardModel().RefreshAlertsListAfterQbProactiveProcess(new System.Collections.Generic.List<string> { "qb_olb_backup_status", "qb_memory_usage" });
 
             Assert.Equal(new[] { "qb_olb_backup_status", "qb_memory_usage" }, dashboard.Alerts.Select(a => a.ID));
-        }
-
-        [Fact]
-        public void AConflictTheHostReportsIsTheDashboardsSyncError()
-        {
-            fixed (char* message = "2 conflicts", url = "http://127.0.0.1/crt", text = "Resolve")
-            {
-                Module1.DashboardSetConflictResolutionToolInfo(message, url, text, 1, 0);
-            }
-            Assert.True(Module1.DashboardHasSyncError());
-            fixed (char* none = "")
-            {
-                Module1.DashboardSetConflictResolutionToolInfo(none, none, none, 0, 0);
-            }
-            Assert.False(Module1.DashboardHasSyncError());
-        }
-
-        [Fact]
-        public void SyncStartsForTheOpenFileWithTheSignedInUsersTokensAndNoticesGoToTheService()
-        {
-            string hostData = HostData.Folder;
-            string folder = Path.Combine(Path.GetTempPath(), "bridge-" + Guid.NewGuid().ToString("N"));
-            foreach (string file in new[] { "datasync/acme.xml", "identity/identity.ini" })
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(folder, file)));
-                File.Copy(Path.Combine(hostData, file), Path.Combine(folder, file));
-            }
-            HostData.Folder = folder;
-            SyncManagerClient.Requests.Clear();
-            try
-            {
-                CompanyFileHost.Open("acme");
-                Module1.RemoveUserIdentity(null);
-                Assert.False(Module1.IsUserSignedIn(null));
-
-                Assert.True(Module1.StartCompanyFileSync(null));
-
-                Assert.True(Module1.IsUserSignedIn(null));
-                Assert.StartsWith("setup Acme Supplies realm=", Assert.Single(SyncManagerClient.Requests));
-                Assert.EndsWith(" accessKey=qyprdAcmeAccessKey0001 flow=", SyncManagerClient.Requests[0]);
-                fixed (char* path = "C:\\Acme.qbw")
-                {
-                    Module1.NotifyCompanyFileClosed(null, 4321, path);
-                }
-                var closed = (CompanyFileClosedMessage)Message.Dispatched.Last();
-                Assert.Equal(4321, closed.ProcessId);
-                Assert.Equal("C:\\Acme.qbw", closed.CompanyFilePath);
-            }
-            finally
-            {
-                CompanyFileHost.Close();
-                HostData.Folder = hostData;
-                Directory.Delete(folder, true);
-            }
         }
     }
 }

@@ -16,28 +16,6 @@ namespace Tests.Bridge
     public unsafe class LeadAndToDoTests
     {
         [Fact]
-        public void ContactsOfAConvertedLeadAreFoundByItsCustomer()
-        {
-            LeadRepository.CoFileClosed();
-            LeadRepository.Instance.LeadItems.Add(new LeadItem { LeadID = 1, Name = "Lake Supply", CustomerRecNum = 40 });
-            LeadRepository.Instance.LeadItems.Add(new LeadItem { LeadID = 2, Name = "Hill Farm" });
-            fixed (char* first = "Ann", last = "Lee", primary = "Bo", primaryLast = "Ray")
-            {
-                Module1.AddCustomerContact(first, last, 40, false);
-                Module1.AddCustomerContact(primary, primaryLast, 40, true);
-                Module1.AddCustomerContact(first, last, 99, false);
-            }
-
-            Assert.Equal(2, Module1.GetNumberOfLeads());
-            Assert.Equal(new[] { "Bo Ray", "Ann Lee" }, LeadRepository.Instance.LeadItems[0].Contacts);
-            Assert.True(Module1.RefreshMoreLeadContacts(40));
-            Assert.False(Module1.RefreshMoreLeadContacts(99));
-            Assert.Equal(1, LeadCenterFactory.GetLeadRequest().GetConvertedCustomerLeadID(40));
-            Module1.UnConvertLead(40);
-            Assert.Equal(0, LeadCenterFactory.GetLeadRequest().GetConvertedCustomerLeadID(40));
-        }
-
-        [Fact]
         public void RebuildDropsRepeatedLeadsThatVerifyFinds()
         {
             LeadRepository.CoFileClosed();

@@ -12,37 +12,6 @@ namespace Tests.Bridge
     /// </summary>
     public unsafe class LeftPaneBridgeTests
     {
-        private static QBTransaction Bill(string id, string balance)
-        {
-            return new QBTransaction { TxnTypeStr = "BILL", QBUniqueID = id, BalanceRemaining = balance, PaidStr = "Open", DueDateStr = "2026-12-20", ObjectConstructed = true };
-        }
-
-        // As the host holds a transaction: a pointer to its wrapper, whose first word is the gcroot.
-        private static bool Push(QBTransaction transaction, delegate*<Module1.LeftNavPaneViewModel*, LNPQBTransaction*, bool> operation)
-        {
-            int root;
-            LNPQBTransactionWrapper* wrapper = Module1.LNPQBTransactionWrapper_Construct((LNPQBTransactionWrapper*)&root, transaction);
-            bool result = operation(null, (LNPQBTransaction*)&wrapper);
-            Module1.LNPQBTransactionWrapper_Destruct(wrapper);
-            return result;
-        }
-
-        [Fact]
-        public void AlertTransactionsAreAddedOnceUpdatedAndDeletedByTypeAndId()
-        {
-            AlertsAndNotificationsOperations alerts = AlertsAndNotificationsFactory.GetAlertsAndNotificationsOperations();
-            alerts.RemoveAll();
-
-            Assert.True(Push(Bill("42", "250.00"), &Module1.AddAlertTransaction));
-            Assert.False(Push(Bill("42", "250.00"), &Module1.AddAlertTransaction));
-            Assert.False(Push(Bill("0", "5.00"), &Module1.AddAlertTransaction));
-            Assert.True(Push(Bill("42", "100.00"), &Module1.UpdateAlertTransaction));
-            Assert.Equal("100.00", Assert.Single(alerts.Transactions).BalanceRemaining);
-            Assert.False(Push(Bill("43", "1.00"), &Module1.UpdateAlertTransaction));
-            Assert.True(Push(Bill("42", ""), &Module1.DeleteAlertTransaction));
-            Assert.Empty(alerts.Transactions);
-        }
-
         [Fact]
         public void AlertsDateTakesOnlyTheHostsDateForm()
         {

@@ -42,14 +42,17 @@ namespace Tests.DataSync
         }
 
         [Fact]
-        public void SyncStartsWithTheCachedTokensAndFailsWithoutThem()
+        public void SyncStartsForTheSignedInUserAndFailsWithNoAccountOnTheMachine()
         {
-            Assert.Equal(1, HostCommand.Run("datasync-start", "acme", "4620").Code);
-            HostCommand.Run("datasync-cache", "acme", "9130", "ak-77", "auth-5");
+            SetUp.QIM.QBIdentityManager.Instance.RemoveUserIdentityInformation();
+            Assert.Equal(1, HostCommand.Run("datasync-start", "acme").Code);
+            Directory.CreateDirectory(Path.Combine(folder, "identity"));
+            File.Copy(Path.Combine(hostData, "identity", "identity.ini"), Path.Combine(folder, "identity", "identity.ini"));
 
-            string output = HostCommand.Run("datasync-start", "acme", "4620").Output;
+            string output = HostCommand.Run("datasync-start", "acme").Output;
 
-            Assert.Contains("sync service: setup Acme Supplies realm=4620 accessKey=ak-77 flow=", output);
+            Assert.Contains("sync service: setup Acme Supplies realm=", output);
+            Assert.Contains(" accessKey=qyprdAcmeAccessKey0001 flow=", output);
             Assert.DoesNotContain("FileUpgrade", output);
         }
 

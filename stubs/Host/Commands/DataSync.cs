@@ -42,18 +42,17 @@ namespace Host.Commands
             return 0;
         }
 
-        [Command("datasync-start", "COMPANY REALMID  start COMPANY's sync with the tokens it has cached, e.g. datasync-start acme 193514701")]
-        static int Start(string[] args)
+        [Command("datasync-start", "COMPANY  start COMPANY's sync for the signed-in user through the bridge (StartCompanyFileSync), e.g. datasync-start acme")]
+        static unsafe int Start(string[] args)
         {
-            var cache = new QBIdentityManagerCache();
             CompanyFileHost.Open(args[0]);
-            cache.CompanyFileOpened();
             Console.WriteLine("company: " + QBInformation.GetCurrentCompanyName());
-            CompanyFileSyncStarter.Instance().SetSyncParameters(cache.IsLoaded() ? cache.GetRecord().Credentials : null, args[1]);
-            CompanyFileSyncStarter.Instance().StartSetupForCompanyFileNow();
+            var identity = (Module1.QBIdentityManagerCPPWrapper*)Module1.@new(4);
+            bool started = Module1.StartCompanyFileSync(identity);
+            Module1.delete(identity);
             foreach (string request in SyncManagerClient.Requests)
                 Console.WriteLine("sync service: " + request);
-            return 0;
+            return started ? 0 : 1;
         }
 
         [Command("datasync-upgrade", "COMPANY on|off  mark or unmark COMPANY's upgrade flow (COMPANY - for no file open), e.g. datasync-upgrade acme on")]

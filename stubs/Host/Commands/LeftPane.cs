@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LeftNavigationPane.AlertsAndNotifications.Converters;
 using LeftNavigationPane.AlertsAndNotifications.Model;
 
@@ -9,35 +10,29 @@ namespace Host.Commands
     /// </summary>
     internal static class LeftPane
     {
-        [Command("leftpane-transaction", "Field=value ...  build an alerts-pane item from host strings (TxnTypeStr=BILL QBUniqueID=42 FullName=... BalanceRemaining=... DueDateStr=yyyy-MM-dd PaidStr=Open ...) and show it")]
-        private static int Transaction(string[] args)
+        [Command("leftpane-transaction", "Field=value ...  hand the alerts pane an item built from host strings (TxnTypeStr=BILL QBUniqueID=42 ReferenceNumber=... FullName=... EntityID=... Amount=... BalanceRemaining=... TxnDateStr=yyyy-MM-dd DueDateStr=yyyy-MM-dd Contact=... PaidStr=Open MemoString=... QtyBuiltString=... AccountName=... AccountTo=...; a field not given is a missing string) and show it")]
+        private static unsafe int Transaction(string[] args)
         {
-            // As the host's wrapper did: an empty item, then one setter per field it holds.
-            var transaction = new QBTransaction();
+            var fields = new Dictionary<string, string>();
             foreach (string arg in args)
             {
                 int split = arg.IndexOf('=');
-                var property = split > 0 ? typeof(QBTransaction).GetProperty(arg.Substring(0, split)) : null;
-                if (property == null || property.PropertyType != typeof(string))
+                if (split <= 0 || Array.IndexOf(Bridge.TxnFields, arg.Substring(0, split)) < 0)
                 {
                     Console.Error.WriteLine("not a string field of the item: " + arg);
                     return 2;
                 }
-                try
-                {
-                    property.SetValue(transaction, arg.Substring(split + 1));
-                }
-                catch (System.Reflection.TargetInvocationException e)
-                {
-                    Console.WriteLine("the item refuses " + arg + ": " + e.InnerException.Message);
-                    transaction.ObjectConstructed = false;
-                }
+                fields[arg.Substring(0, split)] = arg.Substring(split + 1);
             }
-            Console.WriteLine("valid: " + transaction.IsValidStr + ", due transaction: " + transaction.IsValidDueTxn + ", still due: " + transaction.IsTransactionDue());
+            // As the host did: the bridge builds the item from the strings, the pane's add takes it.
+            Module1.LeftNavPaneViewModel* pane = Bridge.NewLeftPane();
+            bool added;
+            QBTransaction transaction = Bridge.HandAlert(pane, "add", fields, out added);
+            Console.WriteLine("valid: " + transaction.IsValidStr + ", due transaction: " + transaction.IsValidDueTxn + ", still due: " + transaction.IsTransactionDue() + ", in the alerts pane: " + added);
             Console.WriteLine("type: " + LeftNavBarTypeConverters.ConvertQBTransactionTYPE2String(transaction.TxnType) + ", heading: " + LeftNavBarTypeConverters.GetLocalizedTransactionDisplayname(transaction.TxnType));
             Console.WriteLine("tree: " + transaction.GetStateLevelId() + " / " + transaction.GetTypeLevelId() + " / " + transaction.GetLeafLevelId() + ", sort " + transaction.GetSortingIndex());
             Console.WriteLine("text: [" + transaction + "]");
-            return 0;
+            return Bridge.EndLeftPane(pane);
         }
     }
 }
