@@ -180,8 +180,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Loads the recommendations of the access point that h (a string) names and appends one
-    /// RecommendationInterop per recommendation to the vector: its handle, at +4, is what ciq, cir
-    /// and cis read. Returns how many were appended.
+    /// RecommendationInterop per recommendation to the vector: its wrapper of the handle, at +4, is
+    /// what ciq, cir and cis read. Returns how many were appended.
     /// </summary>
     internal static int LoadRecommendations(RecommendationLibInterop* h, jg* recommendations)
     {
@@ -191,7 +191,7 @@ internal unsafe partial class Module1
         {
             RecommendationInterop* item = (RecommendationInterop*)@new(8);
             *(int*)item = 0;
-            cji((jc*)((byte*)item + 4), recommendation);
+            *(int*)((byte*)item + 4) = (int)cjg((RecommendationsWrapper*)@new(4), recommendation);
             cjj(recommendations, &item);
         }
         return provider.Recommendations.Count;

@@ -24,45 +24,45 @@ internal partial class Module1
 		cdm.Active = *((byte*)dto + 13) != 0;
 		cdm.Taxable = *((byte*)dto + 12) != 0;
 		cdm.AssetAccountRef = new AccountRef();
-		cdm.AssetAccountRef.AccountName = BSTR_To_String(*(char**)((byte*)dto + 40));
+		cdm.AssetAccountRef.AccountName = BSTR_To_String((char*)*(int*)((byte*)dto + 40));
 		cdm.COGSAccountRef = new AccountRef();
-		cdm.COGSAccountRef.AccountName = BSTR_To_String(*(char**)((byte*)dto + 36));
+		cdm.COGSAccountRef.AccountName = BSTR_To_String((char*)*(int*)((byte*)dto + 36));
 		cdm.ExpenseAccountRef = new AccountRef();
-		cdm.ExpenseAccountRef.AccountName = BSTR_To_String(*(char**)((byte*)dto + 32));
+		cdm.ExpenseAccountRef.AccountName = BSTR_To_String((char*)*(int*)((byte*)dto + 32));
 		cdm.IncomeAccountRef = new AccountRef();
-		cdm.IncomeAccountRef.AccountName = BSTR_To_String(*(char**)((byte*)dto + 24));
-		cdm.Desc = BSTR_To_String(*(char**)((byte*)dto + 8));
+		cdm.IncomeAccountRef.AccountName = BSTR_To_String((char*)*(int*)((byte*)dto + 24));
+		cdm.Desc = BSTR_To_String((char*)*(int*)((byte*)dto + 8));
 		cdm.AvgCost = new Money();
 		// Numeric fields arrive as strings and are parsed, and every amount is marked specified,
 		// even when the source string is empty.
-		decimal num = BSTR_To_Decimal(*(char**)((byte*)dto + 56));
+		decimal num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 56));
 		cdm.AvgCost.Amount = num;
 		cdm.AvgCost.AmountSpecified = true;
-		cdm.ItemParentName = BSTR_To_String(*(char**)dto);
-		cdm.Name = BSTR_To_String(*(char**)((byte*)dto + 4));
-		cdm.ManPartNum = BSTR_To_String(*(char**)((byte*)dto + 20));
+		cdm.ItemParentName = BSTR_To_String((char*)*(int*)dto);
+		cdm.Name = BSTR_To_String((char*)*(int*)((byte*)dto + 4));
+		cdm.ManPartNum = BSTR_To_String((char*)*(int*)((byte*)dto + 20));
 		cdm.PurchaseCost = new Money();
-		num = BSTR_To_Decimal(*(char**)((byte*)dto + 48));
+		num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 48));
 		cdm.PurchaseCost.Amount = num;
 		cdm.PurchaseCost.AmountSpecified = true;
-		num = BSTR_To_Decimal(*(char**)((byte*)dto + 60));
+		num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 60));
 		cdm.QtyOnHand = num;
 		cdm.QtyOnHandSpecified = true;
-		num = BSTR_To_Decimal(*(char**)((byte*)dto + 64));
+		num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 64));
 		cdm.QtyOnPurchaseOrder = num;
 		cdm.QtyOnPurchaseOrderSpecified = true;
-		num = BSTR_To_Decimal(*(char**)((byte*)dto + 68));
+		num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 68));
 		cdm.QtyOnSalesOrder = num;
 		cdm.QtyOnSalesOrderSpecified = true;
-		num = BSTR_To_Decimal(*(char**)((byte*)dto + 72));
+		num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 72));
 		cdm.ReorderPoint = num;
 		cdm.ReorderPointSpecified = true;
-		cdm.UOMAbbrv = BSTR_To_String(*(char**)((byte*)dto + 16));
+		cdm.UOMAbbrv = BSTR_To_String((char*)*(int*)((byte*)dto + 16));
 		cdm.PrefVendorRef = new VendorRef();
-		cdm.PrefVendorRef.VendorName = BSTR_To_String(*(char**)((byte*)dto + 44));
-		cdm.PurchaseDesc = BSTR_To_String(*(char**)((byte*)dto + 28));
+		cdm.PrefVendorRef.VendorName = BSTR_To_String((char*)*(int*)((byte*)dto + 44));
+		cdm.PurchaseDesc = BSTR_To_String((char*)*(int*)((byte*)dto + 28));
 		money = new Money();
-		num = BSTR_To_Decimal(*(char**)((byte*)dto + 52));
+		num = BSTR_To_Decimal((char*)*(int*)((byte*)dto + 52));
 		money.Amount = num;
 		money.AmountSpecified = true;
 		cdm.Item1 = money;
@@ -80,11 +80,11 @@ internal partial class Module1
 		hTMLWidgetConfiguration.AceVariableList = new HTMLWidgetConfigurationAceVariable[2];
 		industryVariable = new HTMLWidgetConfigurationAceVariable();
 		industryVariable.name = "Company.Industry";
-		industryVariable.value = BSTR_To_String(*(char**)((byte*)dto + 80));
+		industryVariable.value = BSTR_To_String((char*)*(int*)((byte*)dto + 80));
 		hTMLWidgetConfiguration.AceVariableList[0] = industryVariable;
 		licenseVariable = new HTMLWidgetConfigurationAceVariable();
 		licenseVariable.name = "Application.LicenseNumber";
-		licenseVariable.value = BSTR_To_String(*(char**)((byte*)dto + 84));
+		licenseVariable.value = BSTR_To_String((char*)*(int*)((byte*)dto + 84));
 		hTMLWidgetConfiguration.AceVariableList[1] = licenseVariable;
 		hTMLWidgetConfiguration.ItemList = new Item[1];
 		item = new Item();
@@ -122,7 +122,7 @@ internal partial class Module1
 		viewFromParentHWND = Globals.GetViewModel(hWnd);
 		// The posting address is always set; only the item and company data depend on the sharing
 		// flag.
-		viewFromParentHWND.PostURL = BSTR_To_String(*(char**)((byte*)data + 76));
+		viewFromParentHWND.PostURL = BSTR_To_String((char*)*(int*)((byte*)data + 76));
 		if (dataSharing != 0)
 		{
 			viewFromParentHWND.Data = EasySaverDTO_To_ViewModel(data);

@@ -27,17 +27,10 @@ namespace Host.Commands
             return 0;
         }
 
-        [Command("setup-quick-state", "SKU FLAVOR FILEPATH COUNTRY EXPRESS  set the express-setup state as the bridge does and read it back, e.g. setup-quick-state pro us C:/Company us true")]
+        [Command("setup-quick-state", "SKU FLAVOR FILEPATH COUNTRY EXPRESS  set the express-setup state through the bridge and read it back, e.g. setup-quick-state pro us C:/Company us true")]
         static int QuickState(string[] args)
         {
-            QuickSetupViewModel state = QuickSetupViewModel.Instance;
-            state.SKU = args[0];
-            state.flavor = args[1];
-            state.defaultFilePath = args[2];
-            state.defaultCountry = args[3];
-            state.showWarn = bool.Parse(args[4]);
-            Console.WriteLine("SKU={0} flavor={1} defaultFilePath={2} defaultCountry={3} showWarn={4}",
-                state.SKU, state.flavor, state.defaultFilePath, state.defaultCountry, state.showWarn);
+            BridgeWindows.SetQuickSetupState(args[0], args[1], args[2], args[3], bool.Parse(args[4]), null);
             return 0;
         }
 
