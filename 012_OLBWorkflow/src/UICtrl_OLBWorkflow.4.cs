@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -35,6 +36,7 @@ namespace OLB_Workflow
         private bool m_bTextSelected;
         private bool m_bPastableComponentFocused;
         private string m_strFilledPayee = "";
+        private readonly List<ComboBoxQB> m_ListBoxes = new List<ComboBoxQB>();
 
         public UICtrl_OLBWorkflow(UIMasterContorller masterController, UIDataProvider dataProvider)
         {
@@ -64,6 +66,7 @@ namespace OLB_Workflow
                 m_ProxyQBOLB.OpenQBContactInfo(ref strArray);
             };
             BuildTabOrder();
+            HookAddNew(this);
         }
 
         protected override void Dispose(bool disposing)
@@ -610,6 +613,49 @@ namespace OLB_Workflow
         {
             string[] strArray = { strOLBIDsXML };
             return RunHostCommand(m_ProxyQBOLB.DeleteQBTransactions(ref strArray));
+        }
+
+        private void HookAddNew(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                ComboBoxQB comboBox = child as ComboBoxQB;
+                if (comboBox != null)
+                {
+                    m_ListBoxes.Add(comboBox);
+                    comboBox.AddNewChosen += delegate { BeginInvoke(new MethodInvoker(delegate { DoAddNew(comboBox); })); };
+                }
+                HookAddNew(child);
+            }
+        }
+
+        /// <summary>
+        /// "Add new" chosen in a list box of a pane: the host asks for the entry in its New dialog
+        /// (a vendor or an expense account first, a customer or an income account for money in),
+        /// adds it to its list and tells the window, which binds the panes again; the boxes shown
+        /// then keep what they held and the chosen one takes the new entry, or stays empty when
+        /// the user cancelled.
+        /// </summary>
+        private void DoAddNew(ComboBoxQB comboBox)
+        {
+            string strList = ((DataTable)comboBox.DataSource).TableName;
+            bool bMoneyIn = GetLHSSelectedItemDeposit().Length > 0;
+            Dictionary<ComboBoxQB, string> texts = new Dictionary<ComboBoxQB, string>();
+            foreach (ComboBoxQB box in m_ListBoxes)
+            {
+                if (box.Visible && box != comboBox)
+                {
+                    texts[box] = box.GetFormattedText();
+                }
+            }
+            string[] strArray = { "<AddNew><Type>" + (strList == "Account" ? (bMoneyIn ? "Income" : "Expense") : bMoneyIn ? "Customer" : "Vendor") + "</Type></AddNew>" };
+            bool bAdded = strList == "Account" ? m_ProxyQBOLB.RunQBAddNewQBAccount(ref strArray)
+                : strList == "Class" ? m_ProxyQBOLB.RunQBAddNewQBClass(ref strArray) : m_ProxyQBOLB.RunQBAddNewQBName(ref strArray);
+            texts[comboBox] = bAdded ? strArray[0] : "";
+            foreach (KeyValuePair<ComboBoxQB, string> text in texts)
+            {
+                OLBUIUtility.SetComboBoxValue(text.Key, text.Value);
+            }
         }
 
         /// <summary>
@@ -1191,11 +1237,12 @@ namespace OLB_Workflow
                 simple.m_TextBoxMemo, simple.m_DataGridViewExpenses, simple.m_BtnRemove, simple.HideDetailsLink, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] ccPayment = { m_ctrlDownloadedTransactions, m_ctrlCCPaymentTransaction.m_ComboBoxQBAccount, m_ctrlCCPaymentTransaction.m_ComboBoxQBName,
                 m_ctrlCCPaymentTransaction.m_TextBoxNumber, m_ctrlCCPaymentTransaction.m_TextBoxMemo, m_LinkShowOptions, m_BtnAcceptAddToQB };
-            Control[] deposit = { m_ctrlDownloadedTransactions, m_ctrlDeposit.m_DataGridViewDepositList, m_ctrlDeposit.m_BtnRemove, m_LinkShowOptions, m_BtnAcceptAddToQB };
-            Control[] depositLinkable = { m_ctrlDownloadedTransactions, m_ctrlDeposit.m_DataGridViewDepositList, m_ctrlDeposit.m_BtnRemove,
+            Control[] deposit = { m_ctrlDownloadedTransactions, m_ctrlDeposit.m_TextBoxMemo, m_ctrlDeposit.m_DataGridViewDepositList, m_ctrlDeposit.m_BtnRemove,
+                m_LinkShowOptions, m_BtnAcceptAddToQB };
+            Control[] depositLinkable = { m_ctrlDownloadedTransactions, m_ctrlDeposit.m_TextBoxMemo, m_ctrlDeposit.m_DataGridViewDepositList, m_ctrlDeposit.m_BtnRemove,
                 m_ctrlDeposit.m_DataGridViewOpenInvoices, m_ctrlDeposit.m_DataGridViewUndepositedFunds, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] billPayment = { m_ctrlDownloadedTransactions, m_ctrlBillPaymentTable.m_ComboBoxVendor, m_ctrlBillPaymentTable.m_ComboBoxAccount,
-                m_ctrlBillPaymentTable.m_DataGridView, m_LinkShowOptions, m_BtnAcceptAddToQB };
+                m_ctrlBillPaymentTable.m_TextBoxNumber, m_ctrlBillPaymentTable.m_TextBoxMemo, m_ctrlBillPaymentTable.m_DataGridView, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] manualMatch = { m_ctrlDownloadedTransactions, m_ctrlManualMatch.m_DataGridView, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] other = { m_ctrlDownloadedTransactions, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] noData = { m_ctrlDownloadedTransactions, m_LinkShowMatched, m_LinkShowRenamed };

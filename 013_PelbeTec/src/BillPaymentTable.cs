@@ -31,8 +31,8 @@ namespace PelbeTec
         private readonly Label m_LabelAmount;
         private readonly Label m_LabelDownloadedName;
         private readonly Label m_LabelTotalPayment;
-        private readonly ClipboardNotificationTextBox m_TextBoxNumber;
-        private readonly ClipboardNotificationTextBox m_TextBoxMemo;
+        public readonly ClipboardNotificationTextBox m_TextBoxNumber;
+        public readonly ClipboardNotificationTextBox m_TextBoxMemo;
 
         public BillPaymentTable()
         {

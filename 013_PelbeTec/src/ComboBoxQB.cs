@@ -17,6 +17,12 @@ namespace PelbeTec
 
         public event D_TextProgrammaticallyChanged TextProgrammaticallyChanged;
 
+        /// <summary>
+        /// Raised, instead of a change of selection, when the user chooses the "add new" entry;
+        /// the owner has the entry added and put in the box.
+        /// </summary>
+        public event EventHandler AddNewChosen;
+
         public D_GetComboBoxTopIndex FuncGetTopIndex { get; set; }
 
         /// <summary>
@@ -79,6 +85,11 @@ namespace PelbeTec
 
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {
+            if (IsAddNew(SelectedIndex) && AddNewChosen != null)
+            {
+                AddNewChosen(this, e);
+                return;
+            }
             // The workflow's own account cannot be the other side of its transactions.
             if (IsThisAccount(SelectedIndex))
             {

@@ -34,7 +34,7 @@ namespace PelbeTec
         private readonly Label m_LabelDate;
         private readonly Label m_LabelDownloadedAmount;
         private readonly Label m_LabelTotal;
-        private readonly ClipboardNotificationTextBox m_TextBoxMemo;
+        public readonly ClipboardNotificationTextBox m_TextBoxMemo;
 
         public MoneyInDeposit()
         {

@@ -59,6 +59,8 @@ namespace PelbeTec
             AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Amount", strAmountHeader, true);
             AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "ID", "", true).Visible = false;
             grid.CurrentCellDirtyStateChanged += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            // Mono ticks a check box cell by a click without telling its dirty state.
+            grid.CellContentClick += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             return grid;
         }
 

@@ -1,8 +1,10 @@
 /* Stand-in for the user32.dll window functions that the help viewer's frames call (through the
- * project's Win32 class). Mono's WinForms windows are X11 windows, so each function does its work on
- * the window through libX11 (loaded at run time): ownership becomes the transient-for hint, position,
- * size, stacking and visibility act on the top-level window, key messages are sent as X key events and
- * the keyboard state is read from the server. X has no system menus, so the menu functions find none. */
+ * project's Win32 class) and the clipboard messages the downloaded-transactions windows send to an edit
+ * box. Mono's WinForms windows are X11 windows, so each function does its work on the window through
+ * libX11 (loaded at run time): ownership becomes the transient-for hint, position, size, stacking and
+ * visibility act on the top-level window, key messages (and the clipboard messages, as their keys) are
+ * sent as X key events and the keyboard state is read from the server. X has no system menus, so the
+ * menu functions find none. */
 #include <dlfcn.h>
 #include <stdint.h>
 #include <string.h>
@@ -183,6 +185,32 @@ int PostMessage(intptr_t hWnd, unsigned int msg, intptr_t wParam, intptr_t lPara
         return 0;
     pXSendEvent(dpy, ep->window, 1, ep->type == 2 ? 1L : 2L, ep);       /* KeyPressMask, KeyReleaseMask */
     return done();
+}
+
+/* WM_CUT, WM_COPY and WM_PASTE to an edit box: sent as the keys that do them there (Ctrl+X, Ctrl+C,
+ * Ctrl+V, with Ctrl held), which the box acts on as it reads its queue. Other messages are not sent. */
+int SendMessage(intptr_t hWnd, unsigned int msg, intptr_t wParam, intptr_t lParam)
+{
+    static const unsigned long letters[] = { 'x', 'c', 'v' };
+    union { XKeyEvent k; long pad[24]; } ev;
+    (void)wParam;
+    (void)lParam;
+    if (msg < 0x0300 || msg > 0x0302 || !exists((Window)hWnd))
+        return 0;
+    unsigned char ctrl = pXKeysymToKeycode(dpy, 0xffe3), key = pXKeysymToKeycode(dpy, letters[msg - 0x0300]);
+    unsigned char codes[4] = { ctrl, key, key, ctrl };
+    for (int i = 0; i < 4; i++) {
+        memset(&ev, 0, sizeof ev);
+        ev.k.type = i < 2 ? 2 : 3;                                          /* KeyPress, KeyRelease */
+        ev.k.display = dpy;
+        ev.k.window = (Window)hWnd;
+        ev.k.same_screen = 1;
+        ev.k.keycode = codes[i];
+        ev.k.state = i == 0 ? 0 : 4;                                        /* ControlMask once Ctrl is down */
+        pXSendEvent(dpy, ev.k.window, 1, ev.k.type == 2 ? 1L : 2L, &ev);
+    }
+    done();
+    return 0;
 }
 
 int GetKeyboardState(unsigned char *state)

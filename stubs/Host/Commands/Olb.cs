@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Interop.Olb;
@@ -8,12 +9,28 @@ namespace Host.Commands
 {
     /// <summary>
     /// Downloaded bank transactions: the host pushes one account's downloaded rows to the workflow,
-    /// embeds the window it gets back, and answers the workflow's commands from its data.
+    /// embeds the window it gets back, passes it the host's keys and Edit menu commands, answers the
+    /// workflow's commands from its data and prints what it did on each.
     /// </summary>
-    internal static class Olb
+    public static class Olb
     {
+        private const int WM_KEYDOWN = 0x0100;
         private const int WM_SYSKEYDOWN = 0x0104;
-        private const int ALT_S = 257 + 66 + 18;
+        private const int WM_COMMAND = 0x0111;
+        private const int WM_HELP = 0x0053;
+        private const int FIRST_ACCEL = 257 + 66;
+
+        /// <summary>
+        /// The host's Edit menu commands the workflow answers, by their menu ids.
+        /// </summary>
+        public const int MI_CUT = 123, MI_COPY = 125, MI_PASTE = 127, MI_EDIT = 129, MI_DELETELINE = 355;
+
+        private static readonly string[] NameTypes = { "Vendor", "Customer", "Employee", "Other" };
+        private static readonly string[] AccountTypes =
+        {
+            "Expense", "Income", "Cost of Goods Sold", "Other Expense", "Other Income", "Bank", "Credit Card", "Other Current Asset",
+            "Fixed Asset", "Other Asset", "Other Current Liability", "Long Term Liability", "Equity",
+        };
 
         [Command("olb-open", "FILE  open the downloaded transactions window on a download file of data/olb (checking.xml, visa.xml) and print its list, counts and logo")]
         private static int Open(string[] args)
@@ -66,11 +83,24 @@ namespace Host.Commands
             OlbHost host = OlbHost.Load(strDownloadFile);
             string strSchema, strXml;
             host.GetWorkflowData(out strSchema, out strXml);
+            host.Recorded = delegate (string strLine) { Console.WriteLine("host: " + strLine); };
             IntPtr hWnd = AgentOLBWorkflow.GetInstance.RunOLB_Workflow(strSchema, strXml, 0);
             workflow = (UICtrl_OLBWorkflow)Control.FromHandle(hWnd);
             Form form = Program.HostForm(workflow, "Online Banking - " + host.AccountName, 1120, 760);
+            MenuStrip menu = EditMenu(host, workflow);
+            form.Controls.Add(menu);
+            form.MainMenuStrip = menu;
             Control panelMain = workflow.Controls.Find("m_PanelMain", true)[0];
-            form.Shown += delegate { form.ClientSize = new System.Drawing.Size(panelMain.Right + 20, panelMain.Bottom + 20); };
+            form.Shown += delegate { form.ClientSize = new Size(panelMain.Right + 20, menu.Height + panelMain.Bottom + 20); };
+            host.NewListItemDialog = delegate (string strList, string strType) { return AskNewListItem(host, strList, strType); };
+            host.ListChanged = delegate (string strList) { AgentOLBWorkflow.GetInstance.HandleDataChange(strList, "Add"); };
+            KeyForwarder keys = new KeyForwarder();
+            Application.AddMessageFilter(keys);
+            form.FormClosed += delegate
+            {
+                Application.RemoveMessageFilter(keys);
+                AgentOLBWorkflow.GetInstance.CleanOLBWorkflow();
+            };
             host.HostWindowHandler = delegate (string strWindow)
             {
                 if (strWindow == "OnUIClose")
@@ -82,12 +112,135 @@ namespace Host.Commands
                 {
                     host.GetWorkflowData(out strSchema, out strXml);
                     Control addMultiple = Control.FromHandle(AgentOLBWorkflow.GetInstance.RunAddMultiple(strSchema, strXml, 0));
-                    Program.HostForm(addMultiple, "Add Multiple", 800, 620).Show(form);
+                    Form addMultipleForm = Program.HostForm(addMultiple, "Add Multiple", 800, 620);
+                    MenuStrip addMultipleMenu = EditMenu(host, addMultiple);
+                    addMultipleForm.Controls.Add(addMultipleMenu);
+                    addMultipleForm.MainMenuStrip = addMultipleMenu;
+                    addMultipleForm.Show(form);
                     return 0;
                 }
                 return 1;
             };
             return form;
+        }
+
+        /// <summary>
+        /// The host's Edit menu over a hosted window: each item is sent to the window as the
+        /// command of its id; Delete Line while the workflow says a split line is active.
+        /// </summary>
+        private static MenuStrip EditMenu(OlbHost host, Control window)
+        {
+            ToolStripMenuItem edit = new ToolStripMenuItem("Edit");
+            foreach (Tuple<string, int> item in new[] { Tuple.Create("Cut", MI_CUT), Tuple.Create("Copy", MI_COPY), Tuple.Create("Paste", MI_PASTE),
+                Tuple.Create("Delete Line", MI_DELETELINE), Tuple.Create("Edit Transaction", MI_EDIT) })
+            {
+                int nCommand = item.Item2;
+                edit.DropDownItems.Add(item.Item1, null, delegate { SendCommand(window, nCommand); }).Name = item.Item1;
+            }
+            edit.DropDownOpening += delegate { edit.DropDownItems["Delete Line"].Enabled = host.GridRowActive; };
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add(edit);
+            return menu;
+        }
+
+        public static void SendCommand(Control window, int nCommand)
+        {
+            Message message = Message.Create(window.Handle, WM_COMMAND, (IntPtr)nCommand, IntPtr.Zero);
+            window.WindowTarget.OnMessage(ref message);
+        }
+
+        /// <summary>
+        /// The host's keys to a hosted window: Tab, Enter and Esc as key messages whose lParam is
+        /// the modifier held (Shift with Tab, Ctrl with Enter); Alt with a letter or digit as the
+        /// host's accelerator (the workflow) or as the key itself (Add Multiple); F1 as Windows
+        /// turns it into a help request. False for other keys, which the window's controls take.
+        /// </summary>
+        public static bool SendKey(Control window, Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            bool bLetterOrDigit = key >= Keys.A && key <= Keys.Z || key >= Keys.D0 && key <= Keys.D9;
+            Message message;
+            if ((keyData & Keys.Alt) != 0 && bLetterOrDigit)
+            {
+                int nAccelerator = key >= Keys.A ? FIRST_ACCEL + (key - Keys.A) : FIRST_ACCEL + 26 + (key - Keys.D0);
+                message = Message.Create(window.Handle, WM_SYSKEYDOWN, (IntPtr)(window is UICtrl_OLBWorkflow ? nAccelerator : (int)key), IntPtr.Zero);
+            }
+            else if (key == Keys.Tab || key == Keys.Enter || key == Keys.Escape)
+            {
+                Keys modifier = key == Keys.Tab ? Keys.Shift : key == Keys.Enter ? Keys.Control : Keys.None;
+                Keys modifierKey = key == Keys.Tab ? Keys.ShiftKey : Keys.ControlKey;
+                message = Message.Create(window.Handle, WM_KEYDOWN, (IntPtr)(int)key,
+                    (IntPtr)(modifier != Keys.None && (keyData & modifier) != 0 ? (int)modifierKey : 0));
+            }
+            else if (keyData == Keys.F1)
+            {
+                message = Message.Create(window.Handle, WM_HELP, IntPtr.Zero, IntPtr.Zero);
+            }
+            else
+            {
+                return false;
+            }
+            window.WindowTarget.OnMessage(ref message);
+            return true;
+        }
+
+        /// <summary>
+        /// Takes the host's keys pressed in a hosted window before its controls do, as the host's
+        /// message loop did; an open drop-down list keeps Enter and Esc.
+        /// </summary>
+        private class KeyForwarder : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)
+                {
+                    return false;
+                }
+                Control window = Control.FromChildHandle(m.HWnd);
+                ComboBox comboBox = window as ComboBox ?? (window == null ? null : window.Parent as ComboBox);
+                while (window != null && !(window is UICtrl_OLBWorkflow) && !(window is UICtrl_AddMultiple))
+                {
+                    window = window.Parent;
+                }
+                Keys key = (Keys)(int)m.WParam & Keys.KeyCode;
+                if (window == null || comboBox != null && comboBox.DroppedDown && key != Keys.Tab)
+                {
+                    return false;
+                }
+                return SendKey(window, key | Control.ModifierKeys);
+            }
+        }
+
+        /// <summary>
+        /// The host's New dialog for a list: the new entry's name and, for accounts and names, its
+        /// type (strType offered first); null when cancelled. A name the list holds is refused.
+        /// </summary>
+        private static string[] AskNewListItem(OlbHost host, string strList, string strType)
+        {
+            string[] types = strList == "Account" ? AccountTypes : strList == "Name" ? NameTypes : new string[0];
+            using (Form dialog = new Form { Text = "New " + strList, ClientSize = new Size(340, 110), FormBorderStyle = FormBorderStyle.FixedDialog,
+                MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent })
+            {
+                TextBox name = new TextBox { Location = new Point(90, 12), Width = 238 };
+                ComboBox type = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(90, 42), Width = 238, Enabled = types.Length > 0 };
+                type.Items.AddRange(types);
+                type.SelectedItem = types.Contains(strType) ? strType : types.FirstOrDefault();
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(172, 76) };
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(254, 76) };
+                dialog.Controls.AddRange(new Control[] { new Label { Text = "Name", Location = new Point(8, 15), AutoSize = true }, name,
+                    new Label { Text = "Type", Location = new Point(8, 45), AutoSize = true }, type, ok, cancel });
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                dialog.FormClosing += delegate (object sender, FormClosingEventArgs e)
+                {
+                    if (dialog.DialogResult == DialogResult.OK && (name.Text.Trim().Length == 0 || host.HasListItem(strList, name.Text.Trim())))
+                    {
+                        MessageBox.Show(name.Text.Trim().Length == 0 ? "Enter a name." : "\"" + name.Text.Trim() + "\" is already in the list.", dialog.Text);
+                        e.Cancel = true;
+                    }
+                };
+                return dialog.ShowDialog() == DialogResult.OK ? new[] { name.Text.Trim(), type.SelectedItem as string ?? "" } : null;
+            }
         }
 
         /// <summary>
@@ -99,8 +252,7 @@ namespace Host.Commands
             DataGridView grid = FindGrid(workflow);
             for (int nTries = 0; FindRow(grid, strID) == null && nTries < 2; nTries++)
             {
-                Message message = Message.Create(workflow.Handle, WM_SYSKEYDOWN, (IntPtr)ALT_S, IntPtr.Zero);
-                workflow.WindowTarget.OnMessage(ref message);
+                SendKey(workflow, Keys.Alt | Keys.S);
             }
             DataGridViewRow row = FindRow(grid, strID);
             if (row == null)

@@ -2,7 +2,8 @@
 // commands (QBONLI32). It holds a company file (accounts, names, classes, renaming rules, register,
 // preferences) and one account's downloaded bank rows, both from stubs/Host/data/olb, matches and
 // renames the rows as the host does, and records, matches, deletes and refreshes on the workflow's
-// commands. Windows that only the host shows are passed to HostWindowHandler.
+// commands, telling what it did (Recorded). Windows that only the host shows are passed to
+// HostWindowHandler, its New dialog to NewListItemDialog.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -29,9 +30,31 @@ namespace Interop.Olb
         public static OlbHost Current { get; set; } = new OlbHost();
 
         /// <summary>
-        /// What the host did that is not data: its windows and messages, in order.
+        /// What the host did on the workflow's commands and calls, in order, one line each.
         /// </summary>
         public List<string> Actions { get; } = new List<string>();
+
+        /// <summary>
+        /// Told each line of Actions as it is recorded.
+        /// </summary>
+        public Action<string> Recorded { get; set; }
+
+        /// <summary>
+        /// The host's New dialog for a list (Account, Name, Class) with the type it offers first:
+        /// answers the name and type entered, or null when the user cancelled.
+        /// </summary>
+        public Func<string, string, string[]> NewListItemDialog { get; set; }
+
+        /// <summary>
+        /// Told the list (Accounts, Names, Classes) the host added to, to pass on to the workflow.
+        /// </summary>
+        public Action<string> ListChanged { get; set; }
+
+        /// <summary>
+        /// Whether a line of a split grid is active, as the workflow last said: the host's Delete
+        /// Line applies to it.
+        /// </summary>
+        public bool GridRowActive { get; private set; }
 
         /// <summary>
         /// Shows a host window (AddMultiple, RenamingRules) or closes the workflow (OnUIClose);
@@ -63,6 +86,7 @@ namespace Interop.Olb
         public void Record(string strAction)
         {
             Actions.Add(strAction);
+            Recorded?.Invoke(strAction);
         }
 
         public int RunHostWindow(string strWindow)
@@ -352,6 +376,7 @@ namespace Interop.Olb
             }
             catch (HostError e)
             {
+                Record(strCmd + " refused: " + e.Message);
                 data = e.Message;
                 return 2;
             }
@@ -364,7 +389,7 @@ namespace Interop.Olb
 
         private string Answer(string strCmd, string strRequest)
         {
-            XElement row;
+            XElement row, match;
             switch (strCmd)
             {
                 case "GetQBAccounts": return AccountsXml();
@@ -401,15 +426,15 @@ namespace Interop.Olb
                     return strXml;
                 case "GetQBDataForSelectedDownloadedTxnItem":
                     row = FindRow(strRequest);
-                    XElement match = row == null ? null : FindMatch(row);
+                    match = row == null ? null : FindMatch(row);
                     return match == null ? null : MatchedXml(match);
                 case "AcceptMatch":
-                    AcceptMatch(strRequest);
+                    AcceptMatch(strCmd, strRequest);
                     return "";
                 case "AcceptMultipleMatches":
                     foreach (string strID in IDs(strRequest).ToList())
                     {
-                        AcceptMatch(strID);
+                        AcceptMatch(strCmd, strID);
                     }
                     return "";
                 case "UnmatchDownloadedTransaction":
@@ -418,13 +443,17 @@ namespace Interop.Olb
                     {
                         return null;
                     }
+                    match = FindMatch(row);
                     row.SetAttributeValue("NotAMatch", "true");
+                    Record(strCmd + " " + strRequest + ": not a match" + (match == null ? "" : " to " + Describe(match)) + ", now unmatched");
                     return "";
                 case "DeleteDownloadedTransactions":
-                    foreach (string strID in IDs(strRequest).ToList())
+                    List<string> deleted = IDs(strRequest).Where(id => FindRow(id) != null).ToList();
+                    foreach (string strID in deleted)
                     {
-                        FindRow(strID)?.Remove();
+                        FindRow(strID).Remove();
                     }
+                    Record(strCmd + " " + string.Join(", ", deleted) + ": taken off the list");
                     return "";
                 case "CreateTransaction":
                 case "CreateTransactionAddMultiple":
@@ -432,27 +461,39 @@ namespace Interop.Olb
                 case "CreateMultipleTransactionsAddMultiple":
                     foreach (XElement transaction in XElement.Parse(strRequest).Elements("OLBTransaction"))
                     {
-                        CreateTransaction(transaction);
+                        CreateTransaction(strCmd, transaction);
                     }
                     return "";
                 case "UpdateTransaction":
                     foreach (XElement transaction in XElement.Parse(strRequest).Elements("OLBTransaction"))
                     {
-                        UpdateMatched(transaction);
+                        UpdateMatched(strCmd, transaction);
                     }
                     return "";
                 case "AcceptManualMatch":
                 case "UpdateManualMatchTransaction":
-                    AcceptManualMatch(XElement.Parse(strRequest));
+                    AcceptManualMatch(strCmd, XElement.Parse(strRequest));
                     return "";
                 case "ReadQBRegisterTransactions": return RegisterXml(XElement.Parse(strRequest));
                 case "GetQBOpenAPTransactions": return OpenItemsXml("Bill", strRequest);
                 case "GetQBOpenARTransactions": return OpenItemsXml("Invoice", strRequest);
-                case "RunQBAddNewQBAccount": return AddListItem("Account", strRequest, "Accounts");
-                case "RunQBAddNewQBName": return AddListItem("Name", strRequest, "Names");
-                case "RunQBAddNewQBClass": return AddListItem("Class", strRequest, "Classes");
+                case "RunQBAddNewQBAccount": return AddListItem(strCmd, "Account", strRequest, "Accounts");
+                case "RunQBAddNewQBName": return AddListItem(strCmd, "Name", strRequest, "Names");
+                case "RunQBAddNewQBClass": return AddListItem(strCmd, "Class", strRequest, "Classes");
                 case "OnUIClose":
                     RunHostWindow(strCmd);
+                    return "";
+                case "SetRHSGridRowActiveState":
+                    GridRowActive = strRequest == "Yes";
+                    return "";
+                case "OpenPrefilledQBForm":
+                    XElement edit = XElement.Parse(strRequest);
+                    foreach (XElement transaction in edit.Descendants("OLBTransaction"))
+                    {
+                        Record(strCmd + " " + (string)transaction.Element("OLBTxnID") + ": opens the host's form for the " + (string)edit.Attribute("Pane")
+                            + ", filled with " + (string)transaction.Element("Type") + " " + (string)transaction.Element("Date") + " "
+                            + (string)transaction.Element("Name") + " " + (string)transaction.Element("Amount"));
+                    }
                     return "";
                 default:
                     Record(strCmd + (strRequest.Length > 0 ? " " + strRequest : ""));
@@ -480,9 +521,26 @@ namespace Interop.Olb
         }
 
         /// <summary>
+        /// A register transaction as the host's lines tell it: id, type, date, number, name,
+        /// signed amount, memo and its split lines.
+        /// </summary>
+        private static string Describe(XElement txn)
+        {
+            string strNumber = (string)txn.Attribute("Number") ?? "";
+            string strMemo = (string)txn.Attribute("Memo") ?? "";
+            string strText = (string)txn.Attribute("ID") + " " + (string)txn.Attribute("Type") + " " + (string)txn.Attribute("Date")
+                + (strNumber.Length > 0 ? " #" + strNumber : "") + " " + ((string)txn.Attribute("Name") ?? "") + " " + (string)txn.Attribute("Amount")
+                + (strMemo.Length > 0 ? " \"" + strMemo + "\"" : "");
+            List<string> lines = txn.Elements("Line").Select(l => string.Join(" ", new[] { (string)l.Attribute("Account"), (string)l.Attribute("Amount"),
+                (string)l.Attribute("Name"), (string)l.Attribute("Class"), l.Attribute("Pays") == null ? "" : "pays " + (string)l.Attribute("Pays") }
+                .Where(v => !string.IsNullOrEmpty(v)))).ToList();
+            return strText + (lines.Count > 0 ? " [" + string.Join("; ", lines) + "]" : "");
+        }
+
+        /// <summary>
         /// Clears the register transaction a row matches and takes the row off the list.
         /// </summary>
-        private void AcceptMatch(string strID)
+        private void AcceptMatch(string strCmd, string strID)
         {
             XElement row = FindRow(strID);
             XElement match = row == null ? null : FindMatch(row);
@@ -493,9 +551,10 @@ namespace Interop.Olb
             match.SetAttributeValue("Cleared", "true");
             match.SetAttributeValue("DownloadID", strID);
             row.Remove();
+            Record(strCmd + " " + strID + ": cleared " + Describe(match));
         }
 
-        private void UpdateMatched(XElement transaction)
+        private void UpdateMatched(string strCmd, XElement transaction)
         {
             string strID = (string)transaction.Element("OLBTxnID");
             XElement row = FindRow(strID);
@@ -509,10 +568,10 @@ namespace Interop.Olb
             {
                 match.SetAttributeValue("Name", (string)transaction.Element("Name"));
             }
-            AcceptMatch(strID);
+            AcceptMatch(strCmd, strID);
         }
 
-        private void AcceptManualMatch(XElement manualMatch)
+        private void AcceptManualMatch(string strCmd, XElement manualMatch)
         {
             string strID = (string)manualMatch.Element("OLBTxnID");
             XElement row = FindRow(strID);
@@ -529,16 +588,18 @@ namespace Interop.Olb
                 }
                 txn.SetAttributeValue("Cleared", "true");
                 txn.SetAttributeValue("DownloadID", strID);
+                Record(strCmd + " " + strID + ": cleared " + Describe(txn));
             }
             row.Remove();
         }
 
         /// <summary>
         /// Records a transaction the workflow created for a downloaded row in the account's
-        /// register, with its split lines; bills and invoices it pays are paid down, undeposited
-        /// payments it takes in are deposited, and a payee renamed by the user becomes a rule.
+        /// register, with the date and amount the pane sent (on the row's side of the account) and
+        /// its split lines; bills and invoices it pays are paid down, undeposited payments it takes
+        /// in are deposited, and a payee renamed by the user becomes a rule.
         /// </summary>
-        private void CreateTransaction(XElement transaction)
+        private void CreateTransaction(string strCmd, XElement transaction)
         {
             string strID = (string)transaction.Element("OLBTxnID");
             XElement row = FindRow(strID);
@@ -546,11 +607,13 @@ namespace Interop.Olb
             {
                 throw new HostError("RECORD_DELETED: The downloaded transaction no longer exists.");
             }
-            decimal amount = Amount(row);
+            string strDate = (string)transaction.Element("Date") ?? "";
+            string strAmount = (string)transaction.Element("Amount") ?? "";
+            decimal amount = strAmount.Length == 0 ? Amount(row) : Math.Sign(Amount(row)) * decimal.Parse(strAmount, NumberStyles.Number, CultureInfo.InvariantCulture);
             string strName = (string)transaction.Element("Name") ?? "";
-            string strSpecial = (string)transaction.Element("SpecialInstructions") ?? "";
+            XElement special = transaction.Element("SpecialInstructions");
             XElement txn = new XElement("Txn", new XAttribute("ID", "R" + (1000 + m_nNextID++)), new XAttribute("Account", AccountName),
-                new XAttribute("Type", (string)transaction.Element("Type")), new XAttribute("Date", (string)row.Attribute("Date")),
+                new XAttribute("Type", (string)transaction.Element("Type")), new XAttribute("Date", strDate.Length > 0 ? strDate : (string)row.Attribute("Date")),
                 new XAttribute("Number", (string)transaction.Element("Number") ?? ""), new XAttribute("Name", strName),
                 new XAttribute("Amount", Text(amount)), new XAttribute("Memo", (string)transaction.Element("Memo") ?? ""),
                 new XAttribute("Cleared", "true"), new XAttribute("DownloadID", strID));
@@ -564,8 +627,8 @@ namespace Interop.Olb
                 }
                 else if (strAccount.Length == 0)
                 {
-                    strAccount = strSpecial.Contains("UseUncategorizedIncomeAccount") ? UncategorizedAccount("Uncategorized Income", "Income")
-                        : strSpecial.Contains("UseUncategorizedExpenseAccount") ? UncategorizedAccount("Uncategorized Expenses", "Expense") : "";
+                    strAccount = (string)special?.Element("UseUncategorizedIncomeAccount") == "TRUE" ? UncategorizedAccount("Uncategorized Income", "Income")
+                        : (string)special?.Element("UseUncategorizedExpenseAccount") == "TRUE" ? UncategorizedAccount("Uncategorized Expenses", "Expense") : "";
                     strAccount = strAccount.Replace("::::CREATED", "");
                 }
                 else if (FindAccount(strAccount) == null)
@@ -574,7 +637,8 @@ namespace Interop.Olb
                 }
                 txn.Add(new XElement("Line", new XAttribute("Account", strAccount), new XAttribute("Amount", (string)line.Element("Amount")),
                     new XAttribute("Memo", (string)line.Element("Memo") ?? ""), new XAttribute("Name", (string)line.Element("Name") ?? ""),
-                    new XAttribute("Class", (string)line.Element("Class") ?? ""), new XAttribute("Billable", (string)line.Element("Billable") ?? "False")));
+                    new XAttribute("Class", (string)line.Element("Class") ?? ""), new XAttribute("Billable", (string)line.Element("Billable") ?? "False"),
+                    strRecNum.Length > 0 ? new XAttribute("Pays", strRecNum) : null));
             }
             m_Company.Add(txn);
             if (strName.Length > 0 && FindName(strName) == null)
@@ -589,6 +653,7 @@ namespace Interop.Olb
                 m_Company.Add(new XElement("Rule", new XAttribute("Contains", strDownloaded), new XAttribute("Name", strRenamed)));
             }
             row.Remove();
+            Record(strCmd + " " + strID + ": wrote " + Describe(txn));
         }
 
         private void PayDown(string strTxnID, decimal payment)
@@ -655,24 +720,38 @@ namespace Interop.Olb
             return ToXml(table);
         }
 
+        public bool HasListItem(string strElement, string strLongName)
+        {
+            return m_Company.Elements(strElement).Any(e => LongName(e) == strLongName);
+        }
+
         /// <summary>
-        /// The host's New dialog, filled from the request (Name, Type, Parent): adds the entry
-        /// to its list and answers its long name.
+        /// The host's New dialog for a list, offering the request's Type first: adds the entry
+        /// the user gives (without a dialog, the request's Name, Type and Parent) to its list,
+        /// tells the workflow and answers its long name; nothing when the user cancelled.
         /// </summary>
-        private string AddListItem(string strElement, string strRequest, string strList)
+        private string AddListItem(string strCmd, string strElement, string strRequest, string strList)
         {
             XElement request = XElement.Parse(strRequest);
-            XElement item = new XElement(strElement, new XAttribute("Name", (string)request.Element("Name")));
-            foreach (string strAttribute in new[] { "Type", "Parent" })
+            string[] entry = { (string)request.Element("Name") ?? "", (string)request.Element("Type") ?? "" };
+            if (NewListItemDialog != null && (entry = NewListItemDialog(strElement, entry[1])) == null)
             {
-                if (!string.IsNullOrEmpty((string)request.Element(strAttribute)))
-                {
-                    item.SetAttributeValue(strAttribute, (string)request.Element(strAttribute));
-                }
+                Record(strCmd + ": cancelled");
+                return null;
+            }
+            XElement item = new XElement(strElement, new XAttribute("Name", entry[0]));
+            if (entry[1].Length > 0)
+            {
+                item.SetAttributeValue("Type", entry[1]);
+            }
+            if (!string.IsNullOrEmpty((string)request.Element("Parent")))
+            {
+                item.SetAttributeValue("Parent", (string)request.Element("Parent"));
             }
             m_Company.Add(item);
             m_ChangedLists.Add(strList);
-            Record("New " + strElement + " " + LongName(item));
+            Record(strCmd + ": added " + LongName(item) + (entry[1].Length > 0 ? " (" + entry[1] + ")" : "") + " to the " + strList.ToLowerInvariant());
+            ListChanged?.Invoke(strList);
             return LongName(item);
         }
 
