@@ -264,7 +264,7 @@ namespace Host.Commands
             return true;
         }
 
-        private static DataGridView FindGrid(UICtrl_OLBWorkflow workflow)
+        public static DataGridView FindGrid(UICtrl_OLBWorkflow workflow)
         {
             return (DataGridView)workflow.Controls.Find("m_ctrlDownloadedTransactions", true)[0].Controls.Find("m_DataGridView", true)[0];
         }

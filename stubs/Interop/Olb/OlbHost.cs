@@ -490,9 +490,8 @@ namespace Interop.Olb
                     XElement edit = XElement.Parse(strRequest);
                     foreach (XElement transaction in edit.Descendants("OLBTransaction"))
                     {
-                        Record(strCmd + " " + (string)transaction.Element("OLBTxnID") + ": opens the host's form for the " + (string)edit.Attribute("Pane")
-                            + ", filled with " + (string)transaction.Element("Type") + " " + (string)transaction.Element("Date") + " "
-                            + (string)transaction.Element("Name") + " " + (string)transaction.Element("Amount"));
+                        Record(strCmd + " " + (string)transaction.Element("OLBTxnID") + ": the " + (string)edit.Attribute("Pane") + " goes on in the host's own form, filled with "
+                            + string.Join(" ", new[] { "Type", "Date", "Name", "Amount" }.Select(e => (string)transaction.Element(e)).Where(v => !string.IsNullOrEmpty(v))));
                     }
                     return "";
                 default:
