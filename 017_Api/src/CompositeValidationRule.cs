@@ -1,7 +1,8 @@
 using System.Collections.Generic;
+using Intuit.Payroll.ServiceGateway.Util;
 
 /// <summary>
-/// Runs the rules it holds on a value; an empty value fails only when the field is required.
+/// Runs the rules it holds on a value; an empty value fails only when it or one of its rules is required.
 /// </summary>
 internal class CompositeValidationRule : StringValidationRule
 {
@@ -21,9 +22,9 @@ internal class CompositeValidationRule : StringValidationRule
                 rule.IsValid(inputs, ref result);
             }
         }
-        else
+        else if (Required || rules.Exists(rule => rule.Required))
         {
-            this.ValidateCommon(inputs, ref result);
+            result.Add(ResourceHelper.GetString(IDS_STRVAL_REQUIRED));
         }
     }
 }

@@ -49,6 +49,7 @@ namespace Tests.Payroll
         public void EmptyValue_FailsOnlyWhenRequired()
         {
             Assert.Equal(new[] { "This field is required." }, Validate("", new CredentialFormInputField { FieldID = GatewayCredentialField.Password, IsRequired = true, MinimumLength = 4 }));
+            Assert.Equal(new[] { "This field is required." }, Validate("", new CredentialFormInputField { FieldID = GatewayCredentialField.Token, IsRequired = true, IsNumericOnly = true, MinimumLength = 4 }));
             Assert.Empty(Validate("", new CredentialFormInputField { FieldID = GatewayCredentialField.Password, MinimumLength = 4, RegexText = "x" }));
         }
     }
