@@ -103,11 +103,12 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer
             HelpLog.LogInfo(message);
         }
 
-        /// <summary>Shows the frame at the given place, owned by the program's window.</summary>
+        /// <summary>Shows the frame at the given place, owned by the program's window (not scaled to the font, which would widen it).</summary>
         public void Show(IntPtr owner, int left, int top, int width, int height)
         {
             Frame.StayHidden = false;
             Frame.StartPosition = FormStartPosition.Manual;
+            Frame.AutoScale = false;
             Frame.Bounds = new Rectangle(left, top, width, height);
             Frame.Show();
             Frame.ClientsTopWindow = owner;

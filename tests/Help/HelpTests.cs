@@ -63,7 +63,9 @@ namespace Tests.Help
             Assert.True(viewer.Frame.Visible);
             Assert.Equal(Intuit.Jalrato.Map.HelpSystem.HelpViewer.Panes.TabControlPanel.ID_HELP_PANEL, viewer.Tabs.GetSelectedId());
             Assert.Contains("Search help", Text(viewer.SearchPanel));
-            Assert.Contains(client.Calls, c => c.StartsWith("viewer at"));
+            Assert.Equal(new System.Drawing.Rectangle(10, 10, 700, 500), viewer.Frame.Bounds);
+            viewer.Frame.Left = 20;
+            Assert.Contains("viewer at 20,10 700x500 Normal", client.Calls);
             viewer.Close();
             Assert.Contains("viewer closed", client.Calls);
             Assert.False(viewer.Frame.Visible);
@@ -158,6 +160,12 @@ namespace Tests.Help
             article.FetchResult(DataAccessManager.UrlFromHelpItemId("HELP_INVOICE_CREATE"), HelpType.SUPPORTED, "1", "HELP_INVOICE_CREATE");
             AxWebBrowser topic = Host.Commands.Help.Browser(TopicDetailsViewer.TopicPanelInstance);
             Assert.StartsWith("Create an invoice", topic.DocumentText);
+            foreach (Button answer in article.Controls.OfType<Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Controls.BottomEndPanel>().Single().Controls.OfType<Button>())
+            {
+                var shot = new System.Drawing.Bitmap(answer.Width, answer.Height);
+                answer.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, answer.Width, answer.Height));
+                Assert.Contains(Enumerable.Range(4, answer.Width - 8).SelectMany(x => Enumerable.Range(4, answer.Height - 8).Select(y => shot.GetPixel(x, y))), pixel => pixel.GetBrightness() < 0.5);
+            }
             using (var service = new HelpService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data/help/service")))
             {
                 article.FetchResult(service.BaseUrl + "topic/fed_1099.html", HelpType.FEDERATED, "1099", "FED_1099");

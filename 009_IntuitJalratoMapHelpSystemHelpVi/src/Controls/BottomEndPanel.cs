@@ -12,8 +12,8 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.Controls
     public class BottomEndPanel : UserControl
     {
         private readonly Label mQuestion = new Label { Text = "Was this article helpful?", AutoSize = true, Location = new Point(8, 10) };
-        private readonly Button mYes = new Button { Text = "Yes", Location = new Point(8, 34), Width = 60 };
-        private readonly Button mNo = new Button { Text = "No", Location = new Point(74, 34), Width = 60 };
+        private readonly Button mYes = new Button { Text = "Yes", Location = new Point(8, 34), Width = 60, AutoSize = true };
+        private readonly Button mNo = new Button { Text = "No", Location = new Point(74, 34), Width = 60, AutoSize = true };
         private string mUri;
         private SearchType mType;
         private string mUrlPosition;

@@ -156,7 +156,7 @@ namespace Host.Commands
             owner.Shown += (s, e) => { viewer = new HelpViewer(new HostHelpClient(), InstallFolder, style, 430, 200); Console.WriteLine("viewer: " + viewer.Frame.GetType().Name + ", loading message shown"); };
             return Run(owner,
                 () => { },
-                () => { viewer.Show(owner.Handle, 420, 0, 840, 620); Console.WriteLine("viewer shown, owned by the host window: " + (viewer.Frame.ClientsTopWindow == owner.Handle)); },
+                () => { viewer.Show(owner.Handle, 420, 0, 840, 620); Console.WriteLine("viewer shown at " + viewer.Frame.Bounds + ", owned by the host window: " + (viewer.Frame.ClientsTopWindow == owner.Handle)); },
                 () => Console.WriteLine("topic for " + (args.Length > 1 ? args[1] : "HAP_INVOICE") + ": " + viewer.ShowTopicByHapId(args.Length > 1 ? args[1] : "HAP_INVOICE")),
                 () => Show("topic", Browser(viewer.TopicPanel)),
                 () => { if (viewer.SearchPanel != null) Show("search", Browser(viewer.SearchPanel)); });
