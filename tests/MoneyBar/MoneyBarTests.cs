@@ -21,14 +21,13 @@ namespace Tests.MoneyBar
         [Fact]
         public void TickedTransactionsAreSentPerCustomer()
         {
-            string output = HostCommand.Run("moneybar-email", "tick:102", "untick:101").Output;
+            string output = HostCommand.Run("moneybar-email", "tick:102", "untick:101", "untick:201").Output;
 
             Assert.Contains("host: ExecuteQBCommand qbw:moneybar_sendconsolidatedemail?12,15", output);
             Assert.Contains("subject: Acme Supplies Invoices/Proposals/Sales Receipts", output);
             Assert.Contains("<Transaction TxnId=\"102\" Type=\"ESTIMATE\" Num=\"E-17\" Date=\"03/04/2024\" Amount=\"980.00\" Attachment=\"Estimate_E-17.pdf\" /></QBEmailInfo>", output);
             Assert.DoesNotContain("TxnId=\"101\"", output);
-            Assert.Contains("12/102/ESTIMATE", ProxyToQb.MailMessage);
-            Assert.DoesNotContain("12/101/INVOICE", ProxyToQb.MailMessage);
+            Assert.Equal(new[] { "15/202", "12/102" }, ProxyToQb.MailMessage);
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace Host.Commands
                 new QBAllCustomerNameEntity { CustomerFullName = (string)c.Attribute("Name"), RecNum = (int)c.Attribute("RecNum") }));
             ProxyToQb.MailMessage.Clear();
             ProxyToQb.MailMessage.AddRange(customers.SelectMany(c => c.Elements("Transaction").Where(t => (int)t.Attribute("Locked") == 1)
-                .Select(t => c.Attribute("RecNum").Value + "/" + t.Attribute("TransId").Value + "/" + t.Attribute("Type").Value)));
+                .Select(t => c.Attribute("RecNum").Value + "/" + t.Attribute("TransId").Value)));
             EmailCModelXml.Instance.RawEmailCInformation = File.ReadAllText(Interop.HostData.PathOf("moneybar/emailinfo.xml"));
             var groups = customers.Select(c => new CustomerGroup((string)c.Attribute("Name"), c.Elements("Transaction").Select(t => new QBAllIncomeTransactionEntity
             {

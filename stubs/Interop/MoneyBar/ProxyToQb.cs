@@ -10,7 +10,7 @@ namespace QBMoneyBar.Utils
 {
     public class ProxyToQb
     {
-        /// <summary>The host's mail message: "customer record number/transaction id/type" entries.</summary>
+        /// <summary>The host's mail message: "customer record number/transaction id" entries, as the host keys them.</summary>
         public static readonly List<string> MailMessage = new List<string>();
 
         public bool AddTransactionToMailMessage(int emailGroupNumber, int transactionId, string transactionType)
@@ -18,7 +18,7 @@ namespace QBMoneyBar.Utils
             bool known = XDocument.Load(HostData.PathOf("moneybar/transactions.xml")).Root.Elements("Customer")
                 .Where(c => (int)c.Attribute("RecNum") == emailGroupNumber)
                 .Elements("Transaction").Any(t => (int)t.Attribute("TransId") == transactionId);
-            string entry = emailGroupNumber + "/" + transactionId + "/" + transactionType;
+            string entry = emailGroupNumber + "/" + transactionId;
             if (known && !MailMessage.Contains(entry))
                 MailMessage.Add(entry);
             return known;
@@ -26,7 +26,7 @@ namespace QBMoneyBar.Utils
 
         public void RemoveTransactionFromMailMessage(int emailGroupNumber, int transactionId, string transactionType)
         {
-            MailMessage.Remove(emailGroupNumber + "/" + transactionId + "/" + transactionType);
+            MailMessage.Remove(emailGroupNumber + "/" + transactionId);
         }
     }
 }
