@@ -56,8 +56,7 @@ namespace OLB_Workflow
             {
                 m_UICtrl_OLBWorkflow.GetAccountAssociationText(strName, ref strAccount);
             }
-            m_Deposit.m_DataGridViewDepositList.Rows.Add(strName, strAccount, "", m_Deposit.DownloadedAmount);
-            m_Deposit.m_DataGridViewDepositList.Rows.Add();
+            m_Deposit.m_DataGridViewDepositList.Rows.Insert(0, strName, strAccount, "", m_Deposit.DownloadedAmount);
             m_Deposit.LoadLinkableTransactions(
                 m_UICtrl_OLBWorkflow.GetHostTable("GetQBOpenARTransactions", strName),
                 m_UICtrl_OLBWorkflow.GetHostTable("ReadQBRegisterTransactions", "<Filter><SpecialType>" + UIData.strAccountSpecialTypeUndepositedFunds + "</SpecialType></Filter>"));

@@ -41,17 +41,18 @@ namespace OLB_Workflow
         }
 
         /// <summary>
-        /// The vendor is the name a rule gave the row; the payables account is the first one; the
-        /// vendor's open bills follow.
+        /// The vendor is the one whose open bills the user chose to pay, else the name a rule gave
+        /// the row; the payables account is the first one; the vendor's open bills follow.
         /// </summary>
         public override void Fill()
         {
+            string strVendor = m_UICtrl_OLBWorkflow.TakeVendorWithOpenBills();
             m_BillPayment.Date = m_UICtrl_OLBWorkflow.GetLHSSelectedItemDate();
             m_BillPayment.Amount = m_UICtrl_OLBWorkflow.GetLHSSelectedItemPayment();
             m_BillPayment.DownloadedName = m_UICtrl_OLBWorkflow.GetLHSSelectedItemPayee();
             m_BillPayment.Number = m_UICtrl_OLBWorkflow.GetLHSSelectedItemNumber();
             m_BillPayment.Memo = m_UICtrl_OLBWorkflow.GetLHSSelectedItemMemo();
-            OLBUIUtility.SetComboBoxValue(m_BillPayment.m_ComboBoxVendor, m_UICtrl_OLBWorkflow.GetLHSSelectedItemQBLongName());
+            OLBUIUtility.SetComboBoxValue(m_BillPayment.m_ComboBoxVendor, strVendor.Length > 0 ? strVendor : m_UICtrl_OLBWorkflow.GetLHSSelectedItemQBLongName());
             if (m_BillPayment.m_ComboBoxAccount.Items.Count > 0)
             {
                 m_BillPayment.m_ComboBoxAccount.SelectedIndex = 0;

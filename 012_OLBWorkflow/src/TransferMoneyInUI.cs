@@ -87,9 +87,11 @@ namespace OLB_Workflow
 
         public void Fill()
         {
-            // Filled from the left-hand selection: the deposit value becomes the amount.
+            // Filled from the left-hand selection: the deposit value becomes the amount, and the
+            // money comes into this account.
             m_UICtrl_OLBWorkflow.m_ctrlTransfer.Date = m_UICtrl_OLBWorkflow.GetLHSSelectedItemDate();
             m_UICtrl_OLBWorkflow.m_ctrlTransfer.Amount = m_UICtrl_OLBWorkflow.GetLHSSelectedItemDeposit();
+            m_UICtrl_OLBWorkflow.m_ctrlTransfer.ToAccount = m_UICtrl_OLBWorkflow.GetOLBAccountLongName();
         }
 
         public void SaveCurrentView()
@@ -111,8 +113,8 @@ namespace OLB_Workflow
         {
             bool bReturnValue = false;
             TransactionCreator transactionCreator = new TransactionCreator();
-            // The XML is built from this object's ITransaction getters, most of which return empty
-            // strings.
+            // The XML is built from this object's ITransaction getters: the pane's date and amount,
+            // and the account typed as the one the money comes from.
             transactionCreator.AddTransaction(this, strOLBTxnID, renamingRulesData);
 
             String strXML;
@@ -202,7 +204,7 @@ namespace OLB_Workflow
         #region ITransaction_Create Transaction data
         public string GetDate()
         {
-            string strReturnValue = "";
+            string strReturnValue = m_UICtrl_OLBWorkflow.m_ctrlTransfer.Date;
 
             return strReturnValue;
         }
@@ -223,13 +225,13 @@ namespace OLB_Workflow
 
         public string GetAmount()
         {
-            String strReturnValue = "";
+            String strReturnValue = m_UICtrl_OLBWorkflow.m_ctrlTransfer.Amount;
 
             return strReturnValue;
         }
         public string GetAccount()
         {
-            String strReturnValue = "";
+            String strReturnValue = m_UICtrl_OLBWorkflow.m_ctrlTransfer.FromAccount;
 
             return strReturnValue;
         }
@@ -292,14 +294,14 @@ namespace OLB_Workflow
         }
         public string GetTargetAccount()
         {
-            String strValue = "";
+            String strValue = m_UICtrl_OLBWorkflow.m_ctrlTransfer.FromAccount;
 
             return strValue;
         }
 
         public string GetTargetAmount()
         {
-            String strValue = "";
+            String strValue = m_UICtrl_OLBWorkflow.m_ctrlTransfer.Amount;
 
             return strValue;
         }

@@ -98,11 +98,12 @@ namespace OLB_Workflow
 
         public void Fill()
         {
-            // Date and amount come from the row selected on the left-hand list; the matching
-            // fields are set read-only in Initialize, so these values are only ever set from that
-            // row.
+            // Date and amount come from the row selected on the left-hand list, the money leaves
+            // this account; the matching fields are set read-only in Initialize, so these values
+            // are only ever set from that row.
             m_UICtrl_OLBWorkflow.m_ctrlTransfer.Date = m_UICtrl_OLBWorkflow.GetLHSSelectedItemDate();
             m_UICtrl_OLBWorkflow.m_ctrlTransfer.Amount = m_UICtrl_OLBWorkflow.GetLHSSelectedItemPayment();
+            m_UICtrl_OLBWorkflow.m_ctrlTransfer.FromAccount = m_UICtrl_OLBWorkflow.GetOLBAccountLongName();
             
         }
 
@@ -139,7 +140,7 @@ namespace OLB_Workflow
             bool bSaveSuccess = false;
             TransactionCreator transactionCreator = new TransactionCreator();
             // This object is passed as the ITransaction, so the XML is built from the getters
-            // below, most of which return empty strings for this panel.
+            // below: the pane's date and amount, and the account typed as the one to transfer to.
             transactionCreator.AddTransaction(this, strOLBTxnID, renamingRulesData);
             string strQBTransaction = transactionCreator.CreateXMLTransactionString();
             bSaveSuccess = m_UICtrl_OLBWorkflow.CreateQBTransaction(strOLBTxnID, strQBTransaction, renamingRulesData);
@@ -239,7 +240,7 @@ namespace OLB_Workflow
 
         public string GetDate()
         {
-            string date = "";
+            string date = m_UICtrl_OLBWorkflow.m_ctrlTransfer.Date;
             return date;
         }
 
@@ -257,13 +258,13 @@ namespace OLB_Workflow
 
         public string GetAmount()
         {
-            string strAmount="";
+            string strAmount = m_UICtrl_OLBWorkflow.m_ctrlTransfer.Amount;
             return strAmount;
         }
 
         public string GetAccount()
         {
-            string strAccount = "";
+            string strAccount = m_UICtrl_OLBWorkflow.m_ctrlTransfer.ToAccount;
             return strAccount;
         }
 
@@ -301,13 +302,13 @@ namespace OLB_Workflow
 
         public string GetTargetAccount()
         {
-            string strPriorAccount = "";
+            string strPriorAccount = m_UICtrl_OLBWorkflow.m_ctrlTransfer.ToAccount;
             return strPriorAccount;
         }
 
         public string GetTargetAmount()
         {
-            string strAmount = "";
+            string strAmount = m_UICtrl_OLBWorkflow.m_ctrlTransfer.Amount;
             return strAmount;
         }
 

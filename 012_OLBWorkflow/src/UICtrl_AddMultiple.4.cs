@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
 using PelbeTec;
 
 namespace OLB_Workflow
@@ -71,7 +73,56 @@ namespace OLB_Workflow
 
         private static DataGridViewCheckBoxColumn NewAddColumn()
         {
-            return new DataGridViewCheckBoxColumn { ValueType = typeof(string), TrueValue = bool.TrueString, FalseValue = bool.FalseString, FillWeight = 20 };
+            return new DataGridViewCheckBoxColumn { CellTemplate = new AddCell(), ValueType = typeof(string), TrueValue = bool.TrueString, FalseValue = bool.FalseString, FillWeight = 20 };
+        }
+
+        /// <summary>
+        /// The Add tick, held as the string of its TrueValue or FalseValue however it is made:
+        /// Mono's check box cell ignores both, shows only bool values ticked and stores a click
+        /// or Space as bool.
+        /// </summary>
+        private class AddCell : DataGridViewCheckBoxCell
+        {
+            private bool IsTicked { get { return TrueValue.Equals(Value); } }
+
+            protected override bool SetValue(int rowIndex, object value)
+            {
+                return base.SetValue(rowIndex, value is bool ? ((bool)value ? TrueValue : FalseValue) : value);
+            }
+
+            public override object GetEditingCellFormattedValue(DataGridViewDataErrorContexts context)
+            {
+                return IsTicked;
+            }
+
+            protected override void OnContentClick(DataGridViewCellEventArgs e)
+            {
+                if (!ReadOnly)
+                {
+                    Value = IsTicked ? FalseValue : TrueValue;
+                }
+            }
+
+            protected override void OnKeyUp(KeyEventArgs e, int rowIndex)
+            {
+                if (e.KeyData == Keys.Space && !ReadOnly)
+                {
+                    Value = IsTicked ? FalseValue : TrueValue;
+                }
+            }
+
+            protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState,
+                object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle,
+                DataGridViewPaintParts paintParts)
+            {
+                base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle,
+                    paintParts & ~DataGridViewPaintParts.ContentForeground);
+                if ((paintParts & DataGridViewPaintParts.ContentForeground) != 0)
+                {
+                    CheckBoxRenderer.DrawCheckBox(graphics, new Point(cellBounds.X + (cellBounds.Width - 13) / 2, cellBounds.Y + (cellBounds.Height - 13) / 2),
+                        TrueValue.Equals(value) ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
+                }
+            }
         }
 
         private void AddColumns()
@@ -157,6 +208,12 @@ namespace OLB_Workflow
             UpdateSelectAllRenamedOrUnmatchedCheckBox();
             SetSelectAllCheckBoxCheckState(UIData.strStatusTypeMatched, IsAllChecked(m_DataGridViewQBEntryMatched, UIData.strAddMultipleColumnNameMatchedAdd, null));
             SetBtnAddSelectedState();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            UICtrl_OLBWorkflow.RestoreWindowPlacement(this, "DlgAddMultipleDialogSize", "DlgAddMultipleDialogPosition", true);
         }
 
         private void RestoreLayout()

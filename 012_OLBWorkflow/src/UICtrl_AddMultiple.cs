@@ -150,7 +150,7 @@ namespace OLB_Workflow
             }
 
             Properties.Settings.Default.DlgAddMultipleDialogSize = this.Size;
-            Properties.Settings.Default.DlgAddMultipleDialogPosition = this.Location;
+            Properties.Settings.Default.DlgAddMultipleDialogPosition = ParentForm == null ? this.Location : ParentForm.Location;
 			Properties.Settings.Default.DlgAddMultipleSplitterDistance = m_MainSplitContainer.SplitterDistance;
 
             // Current Column used for sorting

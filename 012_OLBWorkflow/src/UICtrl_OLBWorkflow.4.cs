@@ -35,6 +35,7 @@ namespace OLB_Workflow
         private bool m_bTextSelected;
         private bool m_bPastableComponentFocused;
         private string m_strFilledPayee = "";
+        private string m_strVendorWithOpenBills = "";
 
         public UICtrl_OLBWorkflow(UIMasterContorller masterController, UIDataProvider dataProvider)
         {
@@ -64,6 +65,17 @@ namespace OLB_Workflow
                 m_ProxyQBOLB.OpenQBContactInfo(ref strArray);
             };
             BuildTabOrder();
+            // The total lines up with the counts above it, clear of its label as they are; the
+            // Show/Hide links keep inside the list's box, whose right edge follows the splitter.
+            m_LabelTotalDownloadedTranscationsCount.Width = m_LabelNumberMatched.Width;
+            // The split view's Remove button is as tall as the window's other buttons: at 21
+            // pixels Mono has no room to draw its text.
+            m_ctrlSimpleTransaction.m_BtnRemove.Height = m_BtnFinishLater.Height;
+            foreach (LinkLabel link in new[] { m_LinkShowMatched, m_LinkShowRenamed })
+            {
+                link.Left = m_ctrlDownloadedTransactions.Right - 40;
+                link.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -92,6 +104,8 @@ namespace OLB_Workflow
             m_ctrlDownloadedTransactions.ChangeColumnHeaderText(m_MasterController.GetQBAccountType());
             ApplyLHSFilter();
             RestoreLayoutLHS();
+            RestoreLayoutRHS();
+            RestoreWindowPlacement(this, "DlgMainDialogSize", "DlgMainDialogPosition", false);
             m_bProcessing = false;
             UpdateDatasetStats();
             m_strLHSLastSelectedItemIDBeforeRefresh = "";
@@ -479,6 +493,7 @@ namespace OLB_Workflow
             IRightHandSideUI pane = m_MasterController.GetCurrentRHS();
             pane.SaveCurrentView();
             pane.Clear();
+            m_InitialTransactionInfo = GetCurrentTransactionInfo();
             m_bPreserveRHSViewStateWhenUpdating = true;
         }
 
@@ -982,6 +997,108 @@ namespace OLB_Workflow
             }
         }
 
+        /// <summary>
+        /// The right-hand grids' column widths and sorts as the user left them; a grid sorts its
+        /// rows again each time they are loaded.
+        /// </summary>
+        private void RestoreLayoutRHS()
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            RestoreGridLayout(m_ctrlBillPaymentTable.m_DataGridView, settings.DlgMainRHSBillPaymentTableGridColumnSizes,
+                "DlgMainRHSBillPaymentTableGridSortedColumn", settings.DlgMainRHSBillPaymentTableGridSortOrder);
+            RestoreGridLayout(m_ctrlManualMatch.m_DataGridView, settings.DlgMainRHSManualMatchGridColumnSizes,
+                "DlgMainRHSManualMatchGridSortedColumn", settings.DlgMainRHSManualMatchGridSortOrder);
+            RestoreGridLayout(m_ctrlDeposit.m_DataGridViewOpenInvoices, settings.DlgMainRHSMoneyInDepositOpenInvoicesGridColumnSizes,
+                "DlgMainRHSMoneyInDepositOpenInvoicesGridSortedColumn", settings.DlgMainRHSMoneyInDepositOpenInvoicesGridSortOrder);
+            RestoreGridLayout(m_ctrlDeposit.m_DataGridViewUndepositedFunds, settings.DlgMainRHSMoneyInDepositUndepositedFundsGridColumnSizes,
+                "DlgMainRHSMoneyInDepositUndepositedFundsGridSortedColumn", settings.DlgMainRHSMoneyInDepositUndepositedFundsGridSortOrder);
+            RestoreGridLayout(m_ctrlDeposit.m_DataGridViewDepositList, settings.DlgMainRHSMoneyInDepositListGridColumnSizes, null,
+                System.ComponentModel.ListSortDirection.Ascending);
+        }
+
+        /// <summary>
+        /// The split grid takes its columns from the host's dictionary each time an expense pane
+        /// opens; the widths the user left come after.
+        /// </summary>
+        public void RestoreLayoutRHSExpenses()
+        {
+            RestoreGridLayout(m_ctrlSimpleTransaction.m_DataGridViewExpenses, Properties.Settings.Default.DlgMainRHSSimpleTransactionGridColumnSizes, null,
+                System.ComponentModel.ListSortDirection.Ascending);
+        }
+
+        private static void RestoreGridLayout(DataGridViewCustomSort grid, Hashtable widths, string strSortSetting, System.ComponentModel.ListSortDirection direction)
+        {
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                if (widths != null && widths[column.Name] is int)
+                {
+                    column.FillWeight = Math.Max(1, (int)widths[column.Name]);
+                }
+            }
+            OLBUIUtility.RefreshColumnFill(grid);
+            DataGridViewColumn sortColumn = strSortSetting == null ? null : grid.Columns[(string)Properties.Settings.Default[strSortSetting]];
+            if (sortColumn != null && IsSaved(strSortSetting))
+            {
+                grid.Sort(sortColumn, direction);
+            }
+        }
+
+        /// <summary>
+        /// A window opens again where the user left it and as large (its outer size, or with
+        /// bClientSize that of its content), once the host has placed it; a window not closed
+        /// before keeps the host's placement. The host may embed the content after it loaded, and
+        /// size its window as it shows it.
+        /// </summary>
+        internal static void RestoreWindowPlacement(Control content, string strSizeSetting, string strPositionSetting, bool bClientSize)
+        {
+            Size size = (Size)Properties.Settings.Default[strSizeSetting];
+            Form form = content.FindForm();
+            if (!IsSaved(strSizeSetting))
+            {
+                return;
+            }
+            if (form == null)
+            {
+                EventHandler onParentChanged = null;
+                onParentChanged = delegate
+                {
+                    content.ParentChanged -= onParentChanged;
+                    RestoreWindowPlacement(content, strSizeSetting, strPositionSetting, bClientSize);
+                };
+                content.ParentChanged += onParentChanged;
+                return;
+            }
+            form.Location = (Point)Properties.Settings.Default[strPositionSetting];
+            EventHandler resize = delegate
+            {
+                if (bClientSize)
+                {
+                    form.ClientSize = size;
+                }
+                else
+                {
+                    form.Size = size;
+                }
+            };
+            if (form.Visible)
+            {
+                resize(form, EventArgs.Empty);
+            }
+            else
+            {
+                form.Shown += delegate { form.BeginInvoke(resize, form, EventArgs.Empty); };
+            }
+        }
+
+        /// <summary>
+        /// Whether a setting holds a value the window saved, not its default.
+        /// </summary>
+        private static bool IsSaved(string strSetting)
+        {
+            System.Configuration.SettingsPropertyValue value = Properties.Settings.Default.PropertyValues[strSetting];
+            return value != null && !value.UsingDefaultValue;
+        }
+
         private void SaveLayoutGeneralLHSandRHS()
         {
             Properties.Settings.Default.DlgMainSplitterDistance = m_MainSplitContainer.SplitterDistance * DesignWidth / m_PanelMain.Width;
@@ -1035,15 +1152,28 @@ namespace OLB_Workflow
         }
 
         /// <summary>
-        /// The vendor chosen has open bills: the user may pay one of them instead.
+        /// The vendor chosen has open bills: the user may pay one of them instead, and Pay a Bill
+        /// opens on that vendor, the expense entered being given up by that answer.
         /// </summary>
         private void DisplayOpenBillsMessage()
         {
             if (DialogResult.Yes == MessageBox.Show(m_ctrlSimpleTransaction.GetPayeeName() + " has open bills. Do you want to pay one of them instead?",
                 "Open Bills", MessageBoxButtons.YesNo))
             {
+                m_strVendorWithOpenBills = m_ctrlSimpleTransaction.GetPayeeName();
+                m_InitialTransactionInfo = null;
                 m_ctrlTransactionOptions.SetSelection(2);
             }
+        }
+
+        /// <summary>
+        /// The vendor whose open bills the user chose to pay, once; else "".
+        /// </summary>
+        public string TakeVendorWithOpenBills()
+        {
+            string strVendor = m_strVendorWithOpenBills;
+            m_strVendorWithOpenBills = "";
+            return strVendor;
         }
 
         private void billPaymentTable_VendorComboBoxChanged()

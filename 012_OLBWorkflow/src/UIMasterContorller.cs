@@ -492,6 +492,7 @@ namespace OLB_Workflow
             m_UICtrl_OLBWorkflow.SetRHSInitilizing(true);
             pane.Clear();
             pane.Initialize();
+            m_UICtrl_OLBWorkflow.RestoreLayoutRHSExpenses();
             m_UICtrl_OLBWorkflow.SetRHSInitilizing(true);
             pane.Fill();
             pane.Show();

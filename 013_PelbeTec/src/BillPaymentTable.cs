@@ -74,6 +74,11 @@ namespace PelbeTec
             {
                 if (m_DataGridView.CurrentCell is DataGridViewCheckBoxCell) m_DataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
+            // Mono says a clicked tick is dirty before it changes it: the click commits it too.
+            m_DataGridView.CellContentClick += delegate
+            {
+                if (m_DataGridView.CurrentCell is DataGridViewCheckBoxCell) m_DataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
             m_DataGridView.CellValueChanged += OnBillCellValueChanged;
             m_DataGridView.Enter += delegate { if (BillPaymentGridEnter != null) BillPaymentGridEnter(); };
             m_DataGridView.Leave += delegate { if (BillPaymentGridLeave != null) BillPaymentGridLeave(); };
@@ -106,6 +111,7 @@ namespace PelbeTec
             {
                 m_DataGridView.Rows.Add(false, row["Date"], row["Number"], row["Amount"], "", row["ID"]);
             }
+            m_DataGridView.ReapplySort();
             UpdateTotalPayment();
         }
 

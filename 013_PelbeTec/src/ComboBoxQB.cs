@@ -88,6 +88,20 @@ namespace PelbeTec
             base.OnSelectionChangeCommitted(e);
         }
 
+        /// <summary>
+        /// Text typed to the letter of an entry chooses that entry, as picking it from the list
+        /// does.
+        /// </summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            int nIndex = SelectedIndex < 0 && DataSource != null && GetFormattedText().Length > 0 ? FindStringExact(GetFormattedText()) : -1;
+            if (nIndex >= 0 && !IsThisAccount(nIndex))
+            {
+                SelectedIndex = nIndex;
+            }
+            base.OnLeave(e);
+        }
+
         protected override void OnTextUpdate(EventArgs e)
         {
             m_bInternalTextReset = false;

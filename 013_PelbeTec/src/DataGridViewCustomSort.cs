@@ -69,6 +69,17 @@ namespace PelbeTec
             }
         }
 
+        /// <summary>
+        /// Sorts rows just loaded as the grid was last sorted.
+        /// </summary>
+        public void ReapplySort()
+        {
+            if (m_SortColumn != null && Rows.Count > 1)
+            {
+                Sort(m_SortColumn, m_SortDirection);
+            }
+        }
+
         protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
         {
             if (e.Column.Name.StartsWith(SortKeyPrefix, StringComparison.Ordinal))

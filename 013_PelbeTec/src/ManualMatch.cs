@@ -69,6 +69,7 @@ namespace PelbeTec
             {
                 m_DataGridView.Rows.Add(false, row["Date"], row["Number"], row["Name"], row["Type"], row["Amount"], row["ID"]);
             }
+            m_DataGridView.ReapplySort();
         }
 
         public List<string> GetSelectedTransactionIDs()

@@ -60,6 +60,7 @@ namespace PelbeTec
 
             m_BtnRemove = PaneBuilder.Add(this, new Button(), 10, 215, 80);
             m_BtnRemove.Text = "Remove";
+            m_BtnRemove.Height = 23;
             m_BtnRemove.Enabled = false;
             m_BtnRemove.Click += delegate { RemoveCurrentLine(); };
             m_BtnRemove.EnabledChanged += delegate { if (RemoveButtonEnabledChanged != null) RemoveButtonEnabledChanged(); };
@@ -106,7 +107,7 @@ namespace PelbeTec
             UpdateTotal();
         }
 
-        private static void FillLinkable(DataGridView grid, DataTable table)
+        private static void FillLinkable(DataGridViewCustomSort grid, DataTable table)
         {
             grid.Rows.Clear();
             if (table == null)
@@ -117,6 +118,7 @@ namespace PelbeTec
             {
                 grid.Rows.Add(false, row["Date"], row["Number"], row["Name"], row["Amount"], row["ID"]);
             }
+            grid.ReapplySort();
         }
 
         public decimal GetTotal()

@@ -59,6 +59,8 @@ namespace PelbeTec
             AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "Amount", strAmountHeader, true);
             AddColumn(grid, new DataGridViewTextBoxColumn(), strPrefix + "ID", "", true).Visible = false;
             grid.CurrentCellDirtyStateChanged += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            // Mono says a clicked tick is dirty before it changes it: the click commits it too.
+            grid.CellContentClick += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             return grid;
         }
 

@@ -13,17 +13,24 @@ namespace PelbeTec
         public event LinkClickedHandler TutorialClicked;
         public event LinkClickedHandler ContactInfoClicked;
 
+        private int m_nNextLinkX;
+
         public VerticalPalette()
         {
-            AddLink("Renaming Rules", 0, delegate { if (RenamingRulesClicked != null) RenamingRulesClicked(); });
-            AddLink("Tutorial", 100, delegate { if (TutorialClicked != null) TutorialClicked(); });
-            AddLink("Bank Contact Info", 170, delegate { if (ContactInfoClicked != null) ContactInfoClicked(); });
+            AddLink("Renaming Rules", delegate { if (RenamingRulesClicked != null) RenamingRulesClicked(); });
+            AddLink("Tutorial", delegate { if (TutorialClicked != null) TutorialClicked(); });
+            AddLink("Bank Contact Info", delegate { if (ContactInfoClicked != null) ContactInfoClicked(); });
         }
 
-        private void AddLink(string strText, int x, LinkLabelLinkClickedEventHandler handler)
+        /// <summary>
+        /// Each link as wide as its text, after the one before.
+        /// </summary>
+        private void AddLink(string strText, LinkLabelLinkClickedEventHandler handler)
         {
-            LinkLabel link = PaneBuilder.Add(this, new LinkLabel(), x, 0, 95);
+            LinkLabel link = PaneBuilder.Add(this, new LinkLabel(), m_nNextLinkX, 0, 95);
+            link.AutoSize = true;
             link.Text = strText;
+            m_nNextLinkX = link.Right + 15;
             link.LinkColor = System.Drawing.Color.White;
             link.BackColor = System.Drawing.Color.Transparent;
             link.TabStop = false;
