@@ -21,7 +21,8 @@ namespace OLB_Workflow
 
         /// <summary>
         /// The width the layout was designed at; the saved splitter position is kept in design
-        /// units, so that it means the same once the window is scaled to its font.
+        /// units, so that it means the same once the window is scaled to its font; both ways
+        /// round, so that it does not creep each time the window closes.
         /// </summary>
         private const int DesignWidth = 1000;
 
@@ -95,7 +96,7 @@ namespace OLB_Workflow
         {
             m_LabelQBAcctName.Text = m_MasterController.FindQBAccountLongName();
             SetFILogo(m_MasterController.GetFILogoPath());
-            m_MainSplitContainer.SplitterDistance = Properties.Settings.Default.DlgMainSplitterDistance * m_PanelMain.Width / DesignWidth;
+            m_MainSplitContainer.SplitterDistance = (Properties.Settings.Default.DlgMainSplitterDistance * m_PanelMain.Width + DesignWidth / 2) / DesignWidth;
             m_ctrlDownloadedTransactions.SetButton1Text("Add &Multiple");
             m_ctrlDownloadedTransactions.SetButton2Text("&Delete...");
             m_bProcessing = true;
@@ -1101,7 +1102,7 @@ namespace OLB_Workflow
 
         private void SaveLayoutGeneralLHSandRHS()
         {
-            Properties.Settings.Default.DlgMainSplitterDistance = m_MainSplitContainer.SplitterDistance * DesignWidth / m_PanelMain.Width;
+            Properties.Settings.Default.DlgMainSplitterDistance = (m_MainSplitContainer.SplitterDistance * DesignWidth + m_PanelMain.Width / 2) / m_PanelMain.Width;
             Properties.Settings.Default.DlgMainRHSShowOptions = m_MasterController.IsOptionsShown();
             if (ParentForm != null)
             {
