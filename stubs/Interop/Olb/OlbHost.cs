@@ -626,8 +626,16 @@ namespace Interop.Olb
                 }
                 else if (strAccount.Length == 0)
                 {
-                    strAccount = (string)special?.Element("UseUncategorizedIncomeAccount") == "TRUE" ? UncategorizedAccount("Uncategorized Income", "Income")
-                        : (string)special?.Element("UseUncategorizedExpenseAccount") == "TRUE" ? UncategorizedAccount("Uncategorized Expenses", "Expense") : "";
+                    // Asked for by the pane, or, where the company does not require accounts, by the side of the line.
+                    bool bIncome = (string)special?.Element("UseUncategorizedIncomeAccount") == "TRUE";
+                    bool bExpense = (string)special?.Element("UseUncategorizedExpenseAccount") == "TRUE";
+                    if (!bIncome && !bExpense && !GetPreference("RequireAccounts"))
+                    {
+                        bIncome = amount > 0;
+                        bExpense = !bIncome;
+                    }
+                    strAccount = bIncome ? UncategorizedAccount("Uncategorized Income", "Income")
+                        : bExpense ? UncategorizedAccount("Uncategorized Expenses", "Expense") : "";
                     strAccount = strAccount.Replace("::::CREATED", "");
                 }
                 else if (FindAccount(strAccount) == null)
