@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 using PelbeTec;
@@ -195,8 +196,7 @@ namespace OLB_Workflow
                 // true without moving the cell, and focus stays on the grid.
                 if (m_ctrlSimpleTransaction.m_DataGridViewExpenses.Rows.Count - 1 == iRowIndex)
                 {
-                    int iLastColIndex = m_ctrlSimpleTransaction.m_DataGridViewExpenses.Columns.
-                        GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
+                    int iLastColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlSimpleTransaction.m_DataGridViewExpenses).Last().Index;
                     if (iColumnIndex == iLastColIndex)
                     {
                         // Tab from the last visible column of the last row leaves the grid.
@@ -214,8 +214,7 @@ namespace OLB_Workflow
             {
                 if (iRowIndex == 0)
                 {
-                    int iFirstColIndex = m_ctrlSimpleTransaction.m_DataGridViewExpenses.Columns.
-                        GetFirstColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
+                    int iFirstColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlSimpleTransaction.m_DataGridViewExpenses).First().Index;
                     if (iColumnIndex == iFirstColIndex)
                     {
                         // The first Shift+Tab at the top-left cell only sets the flag; the second
@@ -488,10 +487,8 @@ namespace OLB_Workflow
             int iRowIndex = m_CurrentDepositListGridCellForTabbing.RowIndex;
             int iColumnIndex = m_CurrentDepositListGridCellForTabbing.ColumnIndex;
 
-            int iLastColIndex = m_ctrlDeposit.m_DataGridViewDepositList.Columns.
-                GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
-            int iFirstColIndex = m_ctrlDeposit.m_DataGridViewDepositList.Columns.
-                GetFirstColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
+            int iLastColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlDeposit.m_DataGridViewDepositList).Last().Index;
+            int iFirstColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlDeposit.m_DataGridViewDepositList).First().Index;
 
             // go forward
             if (bForward)
@@ -545,10 +542,8 @@ namespace OLB_Workflow
             int iRowIndex = m_CurrentDepositOpenInvoiceGridCellForTabbing.RowIndex;
             int iColumnIndex = m_CurrentDepositOpenInvoiceGridCellForTabbing.ColumnIndex;
 
-            int iLastColIndex = m_ctrlDeposit.m_DataGridViewOpenInvoices.Columns.
-                GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
-            int iFirstColIndex = m_ctrlDeposit.m_DataGridViewOpenInvoices.Columns.
-                GetFirstColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
+            int iLastColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlDeposit.m_DataGridViewOpenInvoices).Last().Index;
+            int iFirstColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlDeposit.m_DataGridViewOpenInvoices).First().Index;
 
             bool bIsOnlyOneRow = m_ctrlDeposit.m_DataGridViewOpenInvoices.Rows.Count == 1;
 
@@ -622,10 +617,8 @@ namespace OLB_Workflow
             int iRowIndex = m_CurrentDepositUndepositedFundsGridCellForTabbing.RowIndex;
             int iColumnIndex = m_CurrentDepositUndepositedFundsGridCellForTabbing.ColumnIndex;
 
-            int iLastColIndex = m_ctrlDeposit.m_DataGridViewUndepositedFunds.Columns.
-                GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
-            int iFirstColIndex = m_ctrlDeposit.m_DataGridViewUndepositedFunds.Columns.
-                GetFirstColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None).Index;
+            int iLastColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlDeposit.m_DataGridViewUndepositedFunds).Last().Index;
+            int iFirstColIndex = OLBUIUtility.GetVisibleColumns(m_ctrlDeposit.m_DataGridViewUndepositedFunds).First().Index;
 
             // Same row-by-row rules as the open invoices grid, with a flag of its own.
             bool bIsOnlyOneRow = m_ctrlDeposit.m_DataGridViewUndepositedFunds.Rows.Count == 1;

@@ -1362,7 +1362,10 @@ namespace OLB_Workflow
         private void BuildTabOrder()
         {
             SimpleTransaction simple = m_ctrlSimpleTransaction;
+            // With the splits shown the pane keeps the name Expense (the Hide splits link stays
+            // hidden), so its fields are here too; the hidden ones are passed over.
             Control[] expense = { m_ctrlDownloadedTransactions, simple.m_ComboBoxQBNames, simple.m_ComboBoxAccounts, simple.ShowDetailsLink,
+                simple.m_DateTimePicker, simple.m_TextBoxNumber, simple.m_TextBoxMemo, simple.m_DataGridViewExpenses, simple.m_BtnRemove,
                 m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] expenseDetails = { m_ctrlDownloadedTransactions, simple.m_ComboBoxQBNames, simple.m_DateTimePicker, simple.m_TextBoxNumber,
                 simple.m_TextBoxMemo, simple.m_DataGridViewExpenses, simple.m_BtnRemove, simple.HideDetailsLink, m_LinkShowOptions, m_BtnAcceptAddToQB };

@@ -684,6 +684,8 @@ namespace OLB_Workflow
 				active_size = m_ctrlCCPaymentTransaction.Size;
 		  else if (m_ctrlMatchedTransaction.Visible == true)
                 active_size = m_ctrlMatchedTransaction.Size;
+          else if (m_ctrlTransfer.Visible == true)
+                active_size = m_ctrlTransfer.Size;
           else
                 active_size = m_ctrlDeposit.Size;
 
@@ -710,6 +712,8 @@ namespace OLB_Workflow
 			active_point = m_ctrlCCPaymentTransaction.Location;
 		else if (m_ctrlMatchedTransaction.Visible == true)
             active_point = m_ctrlMatchedTransaction.Location;
+        else if (m_ctrlTransfer.Visible == true)
+          active_point = m_ctrlTransfer.Location;
         else
           active_point = m_ctrlDeposit.Location;
 

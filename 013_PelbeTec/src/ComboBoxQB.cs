@@ -101,12 +101,16 @@ namespace PelbeTec
 
         /// <summary>
         /// Text typed to the letter of an entry chooses that entry, as picking it from the list
-        /// does.
+        /// does; so does leaving the "add new" entry in the box, typed or reached by the keys.
         /// </summary>
         protected override void OnLeave(EventArgs e)
         {
             int nIndex = SelectedIndex < 0 && DataSource != null && GetFormattedText().Length > 0 ? FindStringExact(GetFormattedText()) : -1;
-            if (nIndex >= 0 && !IsThisAccount(nIndex))
+            if (IsAddNew(nIndex < 0 ? SelectedIndex : nIndex) && AddNewChosen != null)
+            {
+                AddNewChosen(this, e);
+            }
+            else if (nIndex >= 0 && !IsThisAccount(nIndex))
             {
                 SelectedIndex = nIndex;
             }

@@ -27,6 +27,20 @@ namespace PelbeTec
         private string m_strSavedSortColumnName;
         private ListSortDirection m_SavedSortDirection = ListSortDirection.Ascending;
 
+        /// <summary>
+        /// Entered with no current cell, the grid makes its first shown cell current, as the
+        /// Windows grid does (Mono's leaves none).
+        /// </summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            DataGridViewColumn[] columns = OLBUIUtility.GetVisibleColumns(this);
+            if (CurrentCell == null && Rows.Count > 0 && columns.Length > 0)
+            {
+                CurrentCell = Rows[0].Cells[columns[0].Index];
+            }
+        }
+
         public void SetPrimaryKeyColumnName(string strColumnName)
         {
             m_strPrimaryKeyColumnName = strColumnName;

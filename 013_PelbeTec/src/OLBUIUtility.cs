@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
@@ -178,6 +179,24 @@ namespace PelbeTec
                 }
             }
             RefreshColumnFill(dgv);
+        }
+
+        /// <summary>
+        /// A grid's shown columns in display order, as its column collection's GetFirstColumn and
+        /// GetLastColumn walk them (Mono's collection answers those with null).
+        /// </summary>
+        public static DataGridViewColumn[] GetVisibleColumns(DataGridView dgv)
+        {
+            List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+            foreach (DataGridViewColumn column in dgv.Columns)
+            {
+                if (column.Visible)
+                {
+                    columns.Add(column);
+                }
+            }
+            columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+            return columns.ToArray();
         }
 
         /// <summary>

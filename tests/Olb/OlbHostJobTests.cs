@@ -192,6 +192,38 @@ namespace Tests.Olb
             bill.m_TextBoxNumber.Focus();
             OLB.SendCommand(m_Workflow, OLB.MI_PASTE);
             Assert.True(WaitFor(() => bill.m_TextBoxNumber.Text == "PAY"));
+
+            // Tab through the deposit lines: the grid moves to its next cell, the window on from it.
+            Answering(Click("Yes"), () => Select("CK-7"));
+            DataGridView lines = m_Workflow.m_ctrlDeposit.m_DataGridViewDepositList;
+            m_Workflow.m_ctrlDeposit.m_TextBoxMemo.Focus();
+            IMessageFilter keys = (IMessageFilter)Activator.CreateInstance(typeof(OLB).GetNestedType("KeyForwarder", BindingFlags.NonPublic), true);
+            bool bFault = false;
+            Answering(dialog => { bFault = true; dialog.Close(); }, delegate
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Control focused = lines.ContainsFocus ? (Control)lines : m_Workflow.m_ctrlDeposit.m_TextBoxMemo;
+                    Message tab = Message.Create(focused.Handle, 0x0100, (IntPtr)(int)Keys.Tab, IntPtr.Zero);
+                    keys.PreFilterMessage(ref tab);
+                }
+            });
+            Assert.False(bFault);
+            Assert.True(lines.ContainsFocus);
+            Assert.Equal(PelbeTec.OLBUIUtility.GetVisibleColumns(lines)[1], lines.CurrentCell.OwningColumn);
+
+            // An open Edit menu keeps the keys: Esc is the menu's, not the window's.
+            ToolStripMenuItem edit = (ToolStripMenuItem)m_Form.MainMenuStrip.Items[0];
+            edit.ShowDropDown();
+            Message esc = Message.Create(lines.Handle, 0x0100, (IntPtr)(int)Keys.Escape, IntPtr.Zero);
+            Answering(dialog => dialog.Close(), () => Assert.False(keys.PreFilterMessage(ref esc)));
+            edit.HideDropDown();
+
+            // With the splits shown, Tab goes from the number to the memo.
+            Answering(Click("Yes"), () => Select("CK-4"));
+            m_Workflow.m_ctrlSimpleTransaction.m_TextBoxNumber.Focus();
+            OLB.SendKey(m_Workflow, Keys.Tab);
+            Assert.True(m_Workflow.m_ctrlSimpleTransaction.m_TextBoxMemo.Focused);
         }
     }
 }

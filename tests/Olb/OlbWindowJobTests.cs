@@ -120,7 +120,11 @@ namespace Tests.Olb
         {
             using (Window window = new Window("checking.xml"))
             {
+                // With the options shown on a deposit, the transfer's Add button stays under it.
+                window.Select("CK-7");
+                Host.Commands.Olb.SendKey(window.Workflow, Keys.Alt | Keys.N);
                 window.Select("CK-6");
+                Assert.Equal(window.Workflow.m_ctrlTransfer.Bottom + 10, window.Workflow.m_BtnAcceptAddToQB.Top);
                 window.Workflow.m_ctrlTransfer.ToAccount = "Savings";
                 window.Workflow.m_BtnAcceptAddToQB.PerformClick();
 

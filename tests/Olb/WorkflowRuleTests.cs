@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using Interop.Olb;
@@ -84,6 +85,8 @@ namespace Tests.Olb
         {
             DataTable names = new DataTable();
             names.Columns.Add("LongName");
+            names.Columns.Add("Type");
+            names.Rows.Add("<Add New>", "AddNew");
             names.Rows.Add("City Power");
             names.Rows.Add("Shell");
             ComboBoxQB comboBox = new ComboBoxQB();
@@ -94,6 +97,14 @@ namespace Tests.Olb
             Assert.False(OLBUIUtility.SetComboBoxValue(comboBox, "Blue Door Bistro"));
             Assert.Equal("Shell", comboBox.GetFormattedText());
             Assert.False(comboBox.IsInternalTextReset());
+
+            // Leaving the box with the "add new" entry typed in chooses it, as picking it does.
+            bool bAddNewChosen = false;
+            comboBox.AddNewChosen += delegate { bAddNewChosen = true; };
+            OLBUIUtility.SetComboBoxValue(comboBox, "");
+            comboBox.SetFormattedText("<Add New>");
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(comboBox, new object[] { EventArgs.Empty });
+            Assert.True(bAddNewChosen);
         }
 
         private class Lines : ITransaction

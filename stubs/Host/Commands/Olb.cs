@@ -186,7 +186,7 @@ namespace Host.Commands
 
         /// <summary>
         /// Takes the host's keys pressed in a hosted window before its controls do, as the host's
-        /// message loop did; an open drop-down list keeps Enter and Esc.
+        /// message loop did; an open drop-down list keeps Enter and Esc, an open host menu all keys.
         /// </summary>
         private class KeyForwarder : IMessageFilter
         {
@@ -198,16 +198,45 @@ namespace Host.Commands
                 }
                 Control window = Control.FromChildHandle(m.HWnd);
                 ComboBox comboBox = window as ComboBox ?? (window == null ? null : window.Parent as ComboBox);
+                DataGridView grid = null;
                 while (window != null && !(window is UICtrl_OLBWorkflow) && !(window is UICtrl_AddMultiple))
                 {
+                    grid = grid ?? window as DataGridView;
                     window = window.Parent;
                 }
                 Keys key = (Keys)(int)m.WParam & Keys.KeyCode;
-                if (window == null || comboBox != null && comboBox.DroppedDown && key != Keys.Tab)
+                Form form = window == null ? null : window.FindForm();
+                if (window == null || comboBox != null && comboBox.DroppedDown && key != Keys.Tab
+                    || form.MainMenuStrip != null && form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Any(i => i.DropDown.Visible))
                 {
                     return false;
                 }
+                if (key == Keys.Tab && grid != null && !grid.StandardTab && grid.CurrentCell != null)
+                {
+                    MoveToNextCell(grid, (Control.ModifierKeys & Keys.Shift) == 0);
+                }
                 return SendKey(window, key | Control.ModifierKeys);
+            }
+
+            /// <summary>
+            /// As under the native host, a grid takes Tab to its next visible cell (the first of
+            /// the next row after the last) before the window's key message goes on from there.
+            /// </summary>
+            private static void MoveToNextCell(DataGridView grid, bool bForward)
+            {
+                DataGridViewColumn[] columns = PelbeTec.OLBUIUtility.GetVisibleColumns(grid);
+                int nColumn = Array.IndexOf(columns, grid.CurrentCell.OwningColumn) + (bForward ? 1 : -1);
+                int nRow = grid.CurrentCell.RowIndex;
+                if (nColumn < 0 || nColumn >= columns.Length)
+                {
+                    nRow += bForward ? 1 : -1;
+                    nColumn = bForward ? 0 : columns.Length - 1;
+                }
+                if (nRow >= 0 && nRow < grid.Rows.Count)
+                {
+                    grid.EndEdit();
+                    grid.CurrentCell = grid.Rows[nRow].Cells[columns[nColumn].Index];
+                }
             }
         }
 
