@@ -117,11 +117,17 @@ namespace Host.Commands
         [DllImport("FeaturesBridge.dll")]
         private static extern void FeaturesBridgeSetHiddenAlerts(string alerts);
 
+        /// <summary>Prints what the bridge called back in the host, each after prefix.</summary>
+        internal static void PrintHostCalls(string prefix)
+        {
+            foreach (string call in Marshal.PtrToStringAnsi(FeaturesBridgeLog()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                Console.WriteLine(prefix + call);
+        }
+
         /// <summary>Prints what the bridge called back in the host, and frees the host's strings.</summary>
         private static int Done()
         {
-            foreach (string call in Marshal.PtrToStringAnsi(FeaturesBridgeLog()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
-                Console.WriteLine("host callback: " + call);
+            PrintHostCalls("host callback: ");
             foreach (IntPtr p in strings)
                 Module1.delete((void*)p);
             strings.Clear();

@@ -32,9 +32,6 @@ namespace Host.Commands
 
         private delegate IntPtr WindowHook(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled);
 
-        [DllImport("FeaturesBridge.dll")]
-        private static extern IntPtr FeaturesBridgeLog();
-
         [Command("bridge-invoice", "Field=value ... [then Field=value ...]  build a transaction left pane invoice through the bridge (fields " +
             "CustomerName InvoiceID DueDateStr AmountStr PaidStr MasterStr DateStr VoidStr PendingStr; one left out is passed as null), " +
             "change those after 'then' through its setters and print it, e.g. bridge-invoice CustomerName=Ann InvoiceID=7 DueDateStr=2026-01-31 " +
@@ -112,7 +109,7 @@ namespace Host.Commands
             Module1.cnv(h);
             Module1.delete(h);
             Module1.delete(text);
-            PrintHostCalls();
+            Bridge.PrintHostCalls("host: ");
             return 0;
         }
 
@@ -405,7 +402,7 @@ namespace Host.Commands
                 buffer[0] = '\0';
             }
             Module1.delete(buffer);
-            PrintHostCalls();
+            Bridge.PrintHostCalls("host: ");
             return 0;
         }
 
@@ -489,12 +486,6 @@ namespace Host.Commands
         {
             Module1.AnsiStringTidy(s);
             Module1.delete(s);
-        }
-
-        private static void PrintHostCalls()
-        {
-            foreach (string call in Marshal.PtrToStringAnsi(FeaturesBridgeLog()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
-                Console.WriteLine("host: " + call);
         }
     }
 }
