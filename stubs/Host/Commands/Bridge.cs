@@ -527,13 +527,11 @@ namespace Host.Commands
             if (args.Contains("signout"))
                 Module1.RemoveUserIdentity(identity);
             Console.WriteLine("signed in: " + Module1.IsUserSignedIn(identity));
-            var tokens = (std.cd*)Module1.@new(28);
-            Module1.AnsiStringConstruct(tokens, A(""));
+            std.cd* tokens = BridgeWindows.StdString("");
             bool hasTokens = Module1.GetOauthTokenString(identity, tokens);
             byte* text = *(uint*)((byte*)tokens + 20) >= 16 ? (byte*)*(int*)tokens : (byte*)tokens;
             Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)text, 0, *(int*)((byte*)tokens + 16)) : "none"));
-            Module1.AnsiStringTidy(tokens);
-            Module1.delete(tokens);
+            BridgeWindows.Free(tokens);
             Console.WriteLine("sync started: " + Module1.StartCompanyFileSync(identity) + ", signed in: " + Module1.IsUserSignedIn(identity));
             foreach (string request in SyncManagerClient.Requests)
                 Console.WriteLine("sync service: " + request);

@@ -474,7 +474,7 @@ namespace Host.Commands
         }
 
         // An MSVC std::string (28 bytes) holding text.
-        private static std.cd* StdString(string text)
+        internal static std.cd* StdString(string text)
         {
             sbyte* ansi = Ansi(text);
             std.cd* s = Module1.AnsiStringConstruct((std.cd*)Module1.@new(28), ansi);
@@ -482,7 +482,7 @@ namespace Host.Commands
             return s;
         }
 
-        private static void Free(std.cd* s)
+        internal static void Free(std.cd* s)
         {
             Module1.AnsiStringTidy(s);
             Module1.delete(s);
