@@ -117,11 +117,17 @@ namespace Host.Commands
         [DllImport("FeaturesBridge.dll")]
         private static extern void FeaturesBridgeSetHiddenAlerts(string alerts);
 
+        /// <summary>Prints what the bridge called back in the host, each after prefix.</summary>
+        internal static void PrintHostCalls(string prefix)
+        {
+            foreach (string call in Marshal.PtrToStringAnsi(FeaturesBridgeLog()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                Console.WriteLine(prefix + call);
+        }
+
         /// <summary>Prints what the bridge called back in the host, and frees the host's strings.</summary>
         private static int Done()
         {
-            foreach (string call in Marshal.PtrToStringAnsi(FeaturesBridgeLog()).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
-                Console.WriteLine("host callback: " + call);
+            PrintHostCalls("host callback: ");
             foreach (IntPtr p in strings)
                 Module1.delete((void*)p);
             strings.Clear();
@@ -521,13 +527,11 @@ namespace Host.Commands
             if (args.Contains("signout"))
                 Module1.RemoveUserIdentity(identity);
             Console.WriteLine("signed in: " + Module1.IsUserSignedIn(identity));
-            var tokens = (std.cd*)Module1.@new(28);
-            Module1.AnsiStringConstruct(tokens, A(""));
+            std.cd* tokens = BridgeWindows.StdString("");
             bool hasTokens = Module1.GetOauthTokenString(identity, tokens);
             byte* text = *(uint*)((byte*)tokens + 20) >= 16 ? (byte*)*(int*)tokens : (byte*)tokens;
             Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)text, 0, *(int*)((byte*)tokens + 16)) : "none"));
-            Module1.AnsiStringTidy(tokens);
-            Module1.delete(tokens);
+            BridgeWindows.Free(tokens);
             Console.WriteLine("sync started: " + Module1.StartCompanyFileSync(identity) + ", signed in: " + Module1.IsUserSignedIn(identity));
             foreach (string request in SyncManagerClient.Requests)
                 Console.WriteLine("sync service: " + request);
