@@ -24,6 +24,16 @@ namespace Tests.Bridge
         }
 
         [Fact]
+        public void AToDosNotesFromTheHostAreItsText()
+        {
+            string output = HostRunner.Run("bridge-leftpane", "add", "TxnTypeStr=TODO", "QBUniqueID=5", "ReferenceNumber=", "FullName=", "EntityID=7", "Amount=", "BalanceRemaining=",
+                "TxnDateStr=", "DueDateStr=2026-01-31", "Contact=", "PaidStr=Open", "MemoString=", "QtyBuiltString=", "AccountName=", "AccountTo=", "Notes=Call Lake Supply",
+                "update", "Notes=Call Lake Supply again");
+
+            Assert.Contains("alert TODO 5, still due: True: [    Call Lake Supply again    TODO   01/31/2026]", output);
+        }
+
+        [Fact]
         public void CancelledShortcutChangesGoBackToTheConfirmedList()
         {
             QBIconBarOperations iconBar = QBShortcutsFactory.GetQBIconBarOperations();

@@ -194,7 +194,7 @@ namespace Host.Commands
         /// </summary>
         internal static AlertTransaction HandAlert(Module1.LeftNavPaneViewModel* pane, string operation, Dictionary<string, string> fields, out bool taken)
         {
-            string unknown = fields.Keys.FirstOrDefault(k => !TxnFields.Contains(k));
+            string unknown = fields.Keys.FirstOrDefault(k => !TxnFields.Contains(k) && k != "Notes");
             if (unknown != null)
                 throw new ArgumentException("not a field of the host's transaction: " + unknown);
             var f = new char*[TxnFields.Length];
@@ -202,6 +202,8 @@ namespace Host.Commands
                 f[i] = fields.ContainsKey(TxnFields[i]) ? W(fields[TxnFields[i]]) : null;
             var item = (LNPQBTransaction*)Module1.@new(4);
             Module1.LNPQBTransaction_Construct(item, f[0], f[1], f[2], f[3], f[4], f[5], f[6], f[7], f[8], f[9], f[10], f[11], f[12], f[13], f[14]);
+            if (fields.ContainsKey("Notes"))
+                Module1.LNPQBTransaction_SetNotes(item, W(fields["Notes"]));
             taken = operation == "add" ? Module1.AddAlertTransaction(pane, item)
                 : operation == "update" ? Module1.UpdateAlertTransaction(pane, item)
                 : Module1.DeleteAlertTransaction(pane, item);
@@ -223,7 +225,7 @@ namespace Host.Commands
             return Done();
         }
 
-        [Command("bridge-leftpane", "[add|update|delete Field=value...] [shortcut:TITLE:COMMAND] [balance:ID:NAME:BALANCE] [window:ID:LABEL] [close:LABEL] [report:ID:TYPE:TITLE]...  hand the left pane its alerts (fields as leftpane-transaction; one sent again keeps the fields it had, a new one those of the one before), shortcuts, balances, open windows and favorite reports, e.g. bridge-leftpane add TxnTypeStr=BILL QBUniqueID=42 ReferenceNumber=1001 FullName=Lake EntityID=7 Amount=250.00 BalanceRemaining=250.00 TxnDateStr= DueDateStr=2026-12-20 Contact= PaidStr=Open MemoString= QtyBuiltString= AccountName=Payables AccountTo= update BalanceRemaining=100.00 shortcut:Home:qbw:home balance:7:Checking:1200.00 window:11:Invoice report:R1:1:Profit")]
+        [Command("bridge-leftpane", "[add|update|delete Field=value...] [shortcut:TITLE:COMMAND] [balance:ID:NAME:BALANCE] [window:ID:LABEL] [close:LABEL] [report:ID:TYPE:TITLE]...  hand the left pane its alerts (fields as leftpane-transaction, Notes= a to-do's text; one sent again keeps the fields it had, a new one those of the one before), shortcuts, balances, open windows and favorite reports, e.g. bridge-leftpane add TxnTypeStr=BILL QBUniqueID=42 ReferenceNumber=1001 FullName=Lake EntityID=7 Amount=250.00 BalanceRemaining=250.00 TxnDateStr= DueDateStr=2026-12-20 Contact= PaidStr=Open MemoString= QtyBuiltString= AccountName=Payables AccountTo= update BalanceRemaining=100.00 shortcut:Home:qbw:home balance:7:Checking:1200.00 window:11:Invoice report:R1:1:Profit")]
         private static int LeftPaneCommand(string[] args)
         {
             Module1.LeftNavPaneViewModel* pane = NewLeftPane();
@@ -470,7 +472,7 @@ namespace Host.Commands
             return Done();
         }
 
-        [Command("bridge-calendar", "[today:YYYY-MM-DD] [entered|due|added|modified|deleted Field=value...]...  hand the calendar the host's date and its transactions (fields as leftpane-transaction but EntityID; one sent again keeps the fields it had, a new one those of the one before), e.g. bridge-calendar today:2026-12-01 entered TxnTypeStr=INVOICE QBUniqueID=8 ReferenceNumber=1001 FullName=\"Blue Cafe\" Amount=250.00 BalanceRemaining=250.00 TxnDateStr=2026-12-01 DueDateStr=2026-12-31 Contact= PaidStr=Open MemoString= QtyBuiltString= AccountName=Receivables AccountTo= due modified QBUniqueID=8 PaidStr=Paid")]
+        [Command("bridge-calendar", "[today:YYYY-MM-DD] [entered|due|added|modified|deleted Field=value...]...  hand the calendar the host's date and its transactions (fields as leftpane-transaction but EntityID, Notes= a to-do's text; one sent again keeps the fields it had, a new one those of the one before), e.g. bridge-calendar today:2026-12-01 entered TxnTypeStr=INVOICE QBUniqueID=8 ReferenceNumber=1001 FullName=\"Blue Cafe\" Amount=250.00 BalanceRemaining=250.00 TxnDateStr=2026-12-01 DueDateStr=2026-12-31 Contact= PaidStr=Open MemoString= QtyBuiltString= AccountName=Receivables AccountTo= due modified QBUniqueID=8 PaidStr=Paid")]
         private static int Calendar(string[] args)
         {
             var calendar = Module1.InitCalendarViewModel((Module1.QBCalendarViewModel*)Module1.@new(4));
@@ -484,12 +486,14 @@ namespace Host.Commands
                     continue;
                 }
                 fields = Carry(sent, fields, op, "QBUniqueID");
-                string unknown = fields.Keys.FirstOrDefault(k => k == "EntityID" || !TxnFields.Contains(k));
+                string unknown = fields.Keys.FirstOrDefault(k => k == "EntityID" || !TxnFields.Contains(k) && k != "Notes");
                 if (unknown != null)
                     throw new ArgumentException("not a field of the calendar's transaction: " + unknown);
                 var f = TxnFields.Where(k => k != "EntityID").Select(k => fields.ContainsKey(k) ? (IntPtr)W(fields[k]) : IntPtr.Zero).ToArray();
                 var item = (Module1.QBTransaction*)Module1.@new(4);
                 Module1.cfw(item, (char*)f[0], (char*)f[1], (char*)f[2], (char*)f[3], (char*)f[4], (char*)f[5], (char*)f[6], (char*)f[7], (char*)f[8], (char*)f[9], (char*)f[10], (char*)f[11], (char*)f[12], (char*)f[13]);
+                if (fields.ContainsKey("Notes"))
+                    Module1.cgk(item, W(fields["Notes"]));
                 bool taken;
                 switch (op.Verb)
                 {

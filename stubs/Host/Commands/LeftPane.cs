@@ -10,14 +10,14 @@ namespace Host.Commands
     /// </summary>
     internal static class LeftPane
     {
-        [Command("leftpane-transaction", "Field=value ...  hand the alerts pane an item built from host strings (TxnTypeStr=BILL QBUniqueID=42 ReferenceNumber=... FullName=... EntityID=... Amount=... BalanceRemaining=... TxnDateStr=yyyy-MM-dd DueDateStr=yyyy-MM-dd Contact=... PaidStr=Open MemoString=... QtyBuiltString=... AccountName=... AccountTo=...; a field not given is a missing string) and show it")]
+        [Command("leftpane-transaction", "Field=value ...  hand the alerts pane an item built from host strings (TxnTypeStr=BILL QBUniqueID=42 ReferenceNumber=... FullName=... EntityID=... Amount=... BalanceRemaining=... TxnDateStr=yyyy-MM-dd DueDateStr=yyyy-MM-dd Contact=... PaidStr=Open MemoString=... QtyBuiltString=... AccountName=... AccountTo=... [Notes=...]; a field not given is a missing string) and show it")]
         private static unsafe int Transaction(string[] args)
         {
             var fields = new Dictionary<string, string>();
             foreach (string arg in args)
             {
                 int split = arg.IndexOf('=');
-                if (split <= 0 || Array.IndexOf(Bridge.TxnFields, arg.Substring(0, split)) < 0)
+                if (split <= 0 || Array.IndexOf(Bridge.TxnFields, arg.Substring(0, split)) < 0 && arg.Substring(0, split) != "Notes")
                 {
                     Console.Error.WriteLine("not a string field of the item: " + arg);
                     return 2;
