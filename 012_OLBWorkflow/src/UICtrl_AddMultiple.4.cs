@@ -196,7 +196,7 @@ namespace OLB_Workflow
                 }
                 bool bChecked = m_DataProvider.IsPreFill(row) && strAccount.Length > 0 && strAssociation != UIData.strSplit;
                 int nIndex = m_DataGridViewQBEntryUnmatched.Rows.Add(bChecked ? bool.TrueString : bool.FalseString, strStatus,
-                    TxnTypeHelper.GetInstance().GetTranscationType(m_DataProvider.GetTransactionType(row, strAccountType)),
+                    TxnTypeHelper.GetInstance().GetTranscationType(m_DataProvider.GetAddMultipleTransactionType(row, strAccountType)),
                     row[UIData.GetDownloadedPayeeDateColumnName()], row[UIData.GetDownloadedPayeeNumberColumnName()],
                     row[UIData.GetDownloadedPayeeNameColumnName()], strPayee, strAccount, "",
                     row[UIData.strLHSDataColumnNamePayment], row[UIData.strLHSDataColumnNameDeposit], strID, strAssociation,

@@ -1378,7 +1378,8 @@ namespace OLB_Workflow
             Control[] billPayment = { m_ctrlDownloadedTransactions, m_ctrlBillPaymentTable.m_ComboBoxVendor, m_ctrlBillPaymentTable.m_ComboBoxAccount,
                 m_ctrlBillPaymentTable.m_TextBoxNumber, m_ctrlBillPaymentTable.m_TextBoxMemo, m_ctrlBillPaymentTable.m_DataGridView, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] manualMatch = { m_ctrlDownloadedTransactions, m_ctrlManualMatch.m_DataGridView, m_LinkShowOptions, m_BtnAcceptAddToQB };
-            Control[] other = { m_ctrlDownloadedTransactions, m_LinkShowOptions, m_BtnAcceptAddToQB };
+            Control[] transfer = { m_ctrlDownloadedTransactions, m_ctrlTransfer.m_TextBoxDate, m_ctrlTransfer.m_TextBoxFromAccount, m_ctrlTransfer.m_TextBoxToAccount,
+                m_ctrlTransfer.m_TextBoxAmount, m_LinkShowOptions, m_BtnAcceptAddToQB };
             Control[] noData = { m_ctrlDownloadedTransactions, m_LinkShowMatched, m_LinkShowRenamed };
             m_MapCtrlLists = new Hashtable
             {
@@ -1395,8 +1396,8 @@ namespace OLB_Workflow
                 { Resource.StrPayQBBill, new ListOfControls(billPayment) },
                 { Resource.StrFindAMatchMoneyIn, new ListOfControls(manualMatch) },
                 { Resource.StrFindAMatchMoneyOut, new ListOfControls(manualMatch) },
-                { Resource.StrTransferMoneyIn, new ListOfControls(other) },
-                { Resource.StrTransferMoneyOut, new ListOfControls(other) },
+                { Resource.StrTransferMoneyIn, new ListOfControls(transfer) },
+                { Resource.StrTransferMoneyOut, new ListOfControls(transfer) },
                 { Resource.StrMatchedTransaction, new ListOfControls(m_ctrlDownloadedTransactions, m_BtnNotAMatch, m_BtnAcceptAddToQB) },
                 { Resource.StrNoDataToDisplay, new ListOfControls(noData) },
                 { Resource.StrFirstTimePanel, new ListOfControls(noData) },

@@ -149,7 +149,17 @@ namespace OLB_Workflow
         {
             object id = row.Cells[UIData.strAddMultipleColumnNameUnmatchedDownloadedTxnID].Value;
             DataRow dataRow = id == null ? null : FindRow(id.ToString());
-            return dataRow == null ? TxnType.None : GetTransactionType(dataRow, strQBAccountType);
+            return dataRow == null ? TxnType.None : GetAddMultipleTransactionType(dataRow, strQBAccountType);
+        }
+
+        /// <summary>
+        /// Add Multiple's grid holds a payee and an account and no bills to apply, so a row that
+        /// would pay a bill is recorded there as the check its grid holds.
+        /// </summary>
+        public TxnType GetAddMultipleTransactionType(DataRow row, string strQBAccountType)
+        {
+            TxnType txnType = GetTransactionType(row, strQBAccountType);
+            return txnType == TxnType.MOBillPayment ? TxnType.MOPayment : txnType;
         }
 
         /// <summary>

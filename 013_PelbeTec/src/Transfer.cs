@@ -7,10 +7,10 @@ namespace PelbeTec
     /// </summary>
     public class Transfer : UserControl
     {
-        private readonly ClipboardNotificationTextBox m_TextBoxDate;
-        private readonly ClipboardNotificationTextBox m_TextBoxAmount;
-        private readonly ClipboardNotificationTextBox m_TextBoxFromAccount;
-        private readonly ClipboardNotificationTextBox m_TextBoxToAccount;
+        public readonly ClipboardNotificationTextBox m_TextBoxDate;
+        public readonly ClipboardNotificationTextBox m_TextBoxAmount;
+        public readonly ClipboardNotificationTextBox m_TextBoxFromAccount;
+        public readonly ClipboardNotificationTextBox m_TextBoxToAccount;
 
         public Transfer()
         {

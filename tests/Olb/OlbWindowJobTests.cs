@@ -125,6 +125,9 @@ namespace Tests.Olb
                 Host.Commands.Olb.SendKey(window.Workflow, Keys.Alt | Keys.N);
                 window.Select("CK-6");
                 Assert.Equal(window.Workflow.m_ctrlTransfer.Bottom + 10, window.Workflow.m_BtnAcceptAddToQB.Top);
+                window.Workflow.m_ctrlTransfer.m_TextBoxFromAccount.Focus();
+                Host.Commands.Olb.SendKey(window.Workflow, Keys.Tab);
+                Assert.True(window.Workflow.m_ctrlTransfer.m_TextBoxToAccount.Focused);
                 window.Workflow.m_ctrlTransfer.ToAccount = "Savings";
                 window.Workflow.m_BtnAcceptAddToQB.PerformClick();
 
@@ -154,11 +157,14 @@ namespace Tests.Olb
                 int nRow = unmatched.Rows.Cast<DataGridViewRow>().First(r => "CK-8".Equals(r.Cells[UIData.strAddMultipleColumnNameUnmatchedDownloadedTxnID].Value)).Index;
 
                 Click(unmatched, 0, nRow);
+                // A bank PAYMENT row is recorded as the check its grid holds, not as a bill payment.
+                Click(unmatched, 0, unmatched.Rows.Cast<DataGridViewRow>().First(r => "CK-5".Equals(r.Cells[UIData.strAddMultipleColumnNameUnmatchedDownloadedTxnID].Value)).Index);
                 window.Find<Button>(addMultiple, "m_BtnAddSelected").PerformClick();
 
                 Assert.Equal(bool.TrueString, unmatched.Rows[nRow].Cells[0].Value);
                 Assert.Equal("15.00", (string)window.Recorded("CK-8").Element("Line").Attribute("Amount"));
                 Assert.NotNull(window.Recorded("CK-2"));
+                Assert.Equal("Check", (string)window.Recorded("CK-5").Attribute("Type"));
                 Assert.Null(window.Recorded("CK-9"));
             }
         }
