@@ -120,7 +120,8 @@ namespace OLB_Workflow
 
         /// <summary>
         /// After the host's data changed: the rows again, the selection kept where it can be, and
-        /// the right-hand pane shown again when its row went or changed.
+        /// the right-hand pane shown again when its row went or changed, or when it was cleared for
+        /// the host's own form; then once in the view it had.
         /// </summary>
         public void RefreshLHS()
         {
@@ -136,10 +137,16 @@ namespace OLB_Workflow
             UpdateDatasetStats();
             RestoreLHSGridStateWhenHandlingShowHideMatchedOrPrefilledTransactions();
             string strID = GetLHSSelectedItemID();
-            if (strID != m_strRHSDisplayedID || GetLHSSelectedItemValue(UIData.strLHSDataColumnNameStatus) != m_strRHSDisplayedStatus)
+            if (strID != m_strRHSDisplayedID || GetLHSSelectedItemValue(UIData.strLHSDataColumnNameStatus) != m_strRHSDisplayedStatus
+                || m_bPreserveRHSViewStateWhenUpdating)
             {
                 ClearCurrentRHS();
                 DisplayRightSideUIForLHSSelectedItem(true);
+            }
+            if (m_bPreserveRHSViewStateWhenUpdating)
+            {
+                m_bPreserveRHSViewStateWhenUpdating = false;
+                m_MasterController.GetCurrentRHS().RestoreCurrentView();
             }
         }
 

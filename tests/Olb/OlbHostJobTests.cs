@@ -101,6 +101,18 @@ namespace Tests.Olb
         }
 
         [Fact]
+        public void O4_EditTransactionRecordsTheFormSavedAsFilledAndLeavesTheNextRowsPaneToAdd()
+        {
+            Select("CK-8");
+            Answering(Click("Yes"), () => OLB.SendCommand(m_Workflow, OLB.MI_EDIT));
+            Assert.Equal("8", m_Workflow.m_LabelTotalDownloadedTranscationsCount.Text);
+            m_Workflow.m_BtnAcceptAddToQB.PerformClick();
+
+            Assert.Equal(new[] { "OpenPrefilledQBForm CK-8: wrote R1001 Check 03-12-2024  -15.00 [Uncategorized Expenses 15.00]",
+                "CreateTransaction CK-9: wrote R1002 Check 03-13-2024  -100.00 \"ATM WITHDRAWAL 4471\" [Uncategorized Expenses 100.00]" }, m_Host.Actions);
+        }
+
+        [Fact]
         public void O5_ARowMatchedByHandClearsTheRegisterTransactionTicked()
         {
             Select("CK-3");

@@ -94,6 +94,11 @@ namespace Host.Commands
             form.Shown += delegate { form.ClientSize = new Size(panelMain.Right + 20, menu.Height + panelMain.Bottom + 20); };
             host.NewListItemDialog = delegate (string strList, string strType) { return AskNewListItem(host, strList, strType); };
             host.ListChanged = delegate (string strList) { AgentOLBWorkflow.GetInstance.HandleDataChange(strList, "Add"); };
+            host.TransactionsChanged = delegate
+            {
+                host.GetWorkflowData(out strSchema, out strXml);
+                AgentOLBWorkflow.GetInstance.HandleNotification(strSchema, strXml);
+            };
             KeyForwarder keys = new KeyForwarder();
             Application.AddMessageFilter(keys);
             form.FormClosed += delegate

@@ -51,6 +51,11 @@ namespace Interop.Olb
         public Action<string> ListChanged { get; set; }
 
         /// <summary>
+        /// Told when the host's own form changed its transactions, to send the workflow its data.
+        /// </summary>
+        public Action TransactionsChanged { get; set; }
+
+        /// <summary>
         /// Whether a line of a split grid is active, as the workflow last said: the host's Delete
         /// Line applies to it.
         /// </summary>
@@ -487,12 +492,12 @@ namespace Interop.Olb
                     GridRowActive = strRequest == "Yes";
                     return "";
                 case "OpenPrefilledQBForm":
-                    XElement edit = XElement.Parse(strRequest);
-                    foreach (XElement transaction in edit.Descendants("OLBTransaction"))
+                    // The host's own form, saved by the user as it was filled.
+                    foreach (XElement transaction in XElement.Parse(strRequest).Descendants("OLBTransaction"))
                     {
-                        Record(strCmd + " " + (string)transaction.Element("OLBTxnID") + ": the " + (string)edit.Attribute("Pane") + " goes on in the host's own form, filled with "
-                            + string.Join(" ", new[] { "Type", "Date", "Name", "Amount" }.Select(e => (string)transaction.Element(e)).Where(v => !string.IsNullOrEmpty(v))));
+                        CreateTransaction(strCmd, transaction);
                     }
+                    TransactionsChanged?.Invoke();
                     return "";
                 default:
                     Record(strCmd + (strRequest.Length > 0 ? " " + strRequest : ""));
