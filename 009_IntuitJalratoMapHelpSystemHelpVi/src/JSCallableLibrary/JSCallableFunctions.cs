@@ -38,13 +38,10 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewerSub.JSCallableLibrary
         }
     }
 
-    public class ShowTopicEventArgs : EventArgs
+    public class ShowTopicEventArgs : HelpViewer.JSCallableLibrary.ShowTopicEventArgs
     {
-        public String helpItemID;
-
-        public ShowTopicEventArgs(String helpItemID)
+        public ShowTopicEventArgs(String helpItemID) : base(helpItemID)
         {
-            this.helpItemID = helpItemID;
         }
     }
 
