@@ -15,7 +15,7 @@ internal class CompositeValidationRule : StringValidationRule
 
     public override void IsValid(string[] inputs, ref ErrorList result)
     {
-        if (inputs != null && inputs.Length > 0 && IsNumeric(inputs[0]))
+        if (HasValue(inputs))
         {
             foreach (ValidationRule rule in rules)
             {

@@ -27,7 +27,7 @@ internal class ParameterizedRule : StringValidationRule
 
     public override void IsValid(string[] inputs, ref ErrorList result)
     {
-        if (inputs != null && inputs.Length > 0 && IsNumeric(inputs[0]))
+        if (HasValue(inputs))
         {
             int length = inputs[0].Length;
             switch (kind)

@@ -29,11 +29,19 @@ internal abstract class StringValidationRule : ValidationRule
     }
 
     /// <summary>
+    /// True when the first input string has a value to check.
+    /// </summary>
+    protected bool HasValue(string[] inputs)
+    {
+        return inputs != null && inputs.Length > 0 && IsNumeric(inputs[0]);
+    }
+
+    /// <summary>
     /// The check every rule shares: a required field must have a value.
     /// </summary>
     protected void ValidateCommon(string[] inputs, ref ErrorList result)
     {
-        if (Required && (inputs == null || inputs.Length == 0 || !IsNumeric(inputs[0])))
+        if (Required && !HasValue(inputs))
         {
             result.Add(ResourceHelper.GetString(IDS_STRVAL_REQUIRED));
         }
