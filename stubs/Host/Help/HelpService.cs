@@ -5,7 +5,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 
 namespace Host.Help
 {
@@ -23,37 +22,24 @@ namespace Host.Help
             probe.Stop();
             BaseUrl = "http://127.0.0.1:" + port + "/";
             mListener.Prefixes.Add(BaseUrl);
-            mListener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            LocalHttp.Serve(mListener, Reply);
         }
 
         public string BaseUrl { get; }
 
-        private void Serve()
+        private void Reply(HttpListenerContext context, string request)
         {
-            while (mListener.IsListening)
+            string path = Path.Combine(mFolder, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/'));
+            using (HttpListenerResponse response = context.Response)
             {
-                HttpListenerContext context;
-                try
+                if (!Path.GetFullPath(path).StartsWith(Path.GetFullPath(mFolder)) || !File.Exists(path))
                 {
-                    context = mListener.GetContext();
-                }
-                catch (Exception)
-                {
+                    response.StatusCode = 404;
                     return;
                 }
-                string path = Path.Combine(mFolder, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/'));
-                using (HttpListenerResponse response = context.Response)
-                {
-                    if (!Path.GetFullPath(path).StartsWith(Path.GetFullPath(mFolder)) || !File.Exists(path))
-                    {
-                        response.StatusCode = 404;
-                        continue;
-                    }
-                    byte[] body = File.ReadAllBytes(path);
-                    response.ContentType = path.EndsWith(".json") ? "application/json" : "text/html; charset=utf-8";
-                    response.OutputStream.Write(body, 0, body.Length);
-                }
+                byte[] body = File.ReadAllBytes(path);
+                response.ContentType = path.EndsWith(".json") ? "application/json" : "text/html; charset=utf-8";
+                response.OutputStream.Write(body, 0, body.Length);
             }
         }
 
