@@ -138,11 +138,20 @@ namespace Host.Commands
             return new Form { Text = title, StartPosition = FormStartPosition.Manual, Left = left, Top = 0, Width = width, Height = 300 };
         }
 
-        private static HelpViewer OpenViewer(FrameStyle style, Form owner)
+        private static HelpViewer NewViewer(FrameStyle style)
         {
             var viewer = new HelpViewer(new HostHelpClient(), InstallFolder, style, 430, 200);
             Console.WriteLine("viewer: " + viewer.Frame.GetType().Name + ", loading message shown");
-            owner.Shown += (s, e) => viewer.Show(owner.Handle, 420, 0, 840, 620);
+            return viewer;
+        }
+
+        /// <summary>Sets up the help system and opens the floating viewer, shown beside the host's window once that is up.</summary>
+        private static HelpViewer OpenViewer(out Form owner)
+        {
+            Setup();
+            Form window = owner = OwnerWindow("Host", 0, 400);
+            HelpViewer viewer = NewViewer(FrameStyle.Floating);
+            window.Shown += (s, e) => viewer.Show(window.Handle, 420, 0, 840, 620);
             return viewer;
         }
 
@@ -153,7 +162,7 @@ namespace Host.Commands
             var style = args.Length > 0 ? (FrameStyle)Enum.Parse(typeof(FrameStyle), args[0], true) : FrameStyle.Floating;
             Form owner = OwnerWindow("Host: invoice window", 0, 400);
             HelpViewer viewer = null;
-            owner.Shown += (s, e) => { viewer = new HelpViewer(new HostHelpClient(), InstallFolder, style, 430, 200); Console.WriteLine("viewer: " + viewer.Frame.GetType().Name + ", loading message shown"); };
+            owner.Shown += (s, e) => viewer = NewViewer(style);
             return Run(owner,
                 () => { },
                 () => { viewer.Show(owner.Handle, 420, 0, 840, 620); Console.WriteLine("viewer shown at " + viewer.Frame.Bounds + ", owned by the host window: " + (viewer.Frame.ClientsTopWindow == owner.Handle)); },
@@ -165,9 +174,7 @@ namespace Host.Commands
         [Command("help-topic", "HELPITEMID [LINK]  show a topic out of the help packages and follow a link (H2), e.g. help-topic HELP_INVOICE_CREATE \"receive the payment\"")]
         private static int Topic(string[] args)
         {
-            Setup();
-            Form owner = OwnerWindow("Host", 0, 400);
-            HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
+            HelpViewer viewer = OpenViewer(out Form owner);
             return Run(owner,
                 () => viewer.ShowTopicByHelpItemId(args[0]),
                 () => Show("topic", Browser(viewer.TopicPanel)),
@@ -178,9 +185,7 @@ namespace Host.Commands
         [Command("help-search", "TEXT  search help with the program's edition, services and preferences (H3), e.g. help-search invoice")]
         private static int Search(string[] args)
         {
-            Setup();
-            Form owner = OwnerWindow("Host", 0, 400);
-            HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
+            HelpViewer viewer = OpenViewer(out Form owner);
             return Run(owner,
                 () => viewer.Search(string.Join(" ", args)),
                 () => Show("search", Browser(viewer.SearchPanel)),
@@ -190,9 +195,7 @@ namespace Host.Commands
         [Command("help-toolbar", "HELPITEMID HELPITEMID  show two topics, then Back, Forward and Print on the toolbar (H4)")]
         private static int Toolbar(string[] args)
         {
-            Setup();
-            Form owner = OwnerWindow("Host", 0, 400);
-            HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
+            HelpViewer viewer = OpenViewer(out Form owner);
             AxWebBrowser topic = null;
             Action state = () => Console.WriteLine("  at " + topic.LocationURL + "\n  toolbar: " + ButtonStates(viewer.ToolBar));
             return Run(owner,
@@ -205,9 +208,7 @@ namespace Host.Commands
         [Command("help-community", "  switch to the Live Community tab, which cannot reach the community (H5)")]
         private static int Community(string[] args)
         {
-            Setup();
-            Form owner = OwnerWindow("Host", 0, 400);
-            HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
+            HelpViewer viewer = OpenViewer(out Form owner);
             return Run(owner,
                 () => { viewer.ShowTopicByHapId("HAP_INVOICE"); viewer.Tabs.SelectNext(true); },
                 () => { Console.WriteLine("tab: " + viewer.Tabs.GetSelectedId() + " community visible: " + viewer.CommunityPanel.Visible + ", help visible: " + viewer.TabPanel.HelpPanel.Visible); Show("community", Browser(viewer.CommunityPanel)); });
@@ -216,9 +217,7 @@ namespace Host.Commands
         [Command("help-script", "[LINK...]  a topic whose page script asks the help system and the program for values and commands (H6)")]
         private static int Script(string[] args)
         {
-            Setup();
-            Form owner = OwnerWindow("Host", 0, 400);
-            HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
+            HelpViewer viewer = OpenViewer(out Form owner);
             string[] links = args.Length > 0 ? args : new[] { "Open the Company Information window", "Read more on the support site" };
             var steps = new List<Action> { () => viewer.ShowTopicByHelpItemId("HELP_COMPANY_INFO"), () => Show("topic", Browser(viewer.TopicPanel)) };
             steps.AddRange(links.Select(link => (Action)(() => Console.WriteLine("click \"" + link + "\": " + Browser(viewer.TopicPanel).ClickLink(link)))));
@@ -228,9 +227,7 @@ namespace Host.Commands
         [Command("help-popup", "  open the glossary popup window from a topic (H7)")]
         private static int Popup(string[] args)
         {
-            Setup();
-            Form owner = OwnerWindow("Host", 0, 400);
-            HelpViewer viewer = OpenViewer(FrameStyle.Floating, owner);
+            HelpViewer viewer = OpenViewer(out Form owner);
             return Run(owner,
                 () => viewer.ShowTopicByHelpItemId("HELP_COMPANY_INFO"),
                 () => Console.WriteLine("click \"Glossary\": " + Browser(viewer.TopicPanel).ClickLink("Glossary")),
