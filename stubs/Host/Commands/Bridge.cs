@@ -61,9 +61,7 @@ namespace Host.Commands
         {
             if (s == null)
                 return null;
-            char* p = (char*)Module1.@new((uint)(s.Length + 1) * 2);
-            for (int i = 0; i <= s.Length; i++)
-                p[i] = i < s.Length ? s[i] : '\0';
+            char* p = BridgeWindows.Wide(s);
             strings.Add((IntPtr)p);
             return p;
         }

@@ -456,8 +456,8 @@ namespace Host.Commands
             return parts.Length == count ? numbers : null;
         }
 
-        // The host's strings, on the bridge's heap.
-        private static char* Wide(string text)
+        // The host's strings, on the bridge's heap (zero-filled, so the end is there).
+        internal static char* Wide(string text)
         {
             char* p = (char*)Module1.@new((uint)(text.Length + 1) * 2);
             for (int i = 0; i < text.Length; i++)
