@@ -244,7 +244,7 @@ internal unsafe partial class Module1
     // MSVC strings (28 bytes): the characters sit inline in the first 16 bytes until the capacity at
     // +20 reaches 16 bytes' worth, then in a heap buffer whose address is at +0; the length is at +16.
     // charSize is 1 for std::string, 2 for std::wstring.
-    private static byte* StringData(void* h, uint charSize)
+    internal static byte* StringData(void* h, uint charSize)
     {
         return 16u / charSize <= *(uint*)((byte*)h + 20) ? (byte*)*(int*)h : (byte*)h;
     }

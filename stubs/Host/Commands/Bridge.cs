@@ -531,8 +531,7 @@ namespace Host.Commands
             Console.WriteLine("signed in: " + Module1.IsUserSignedIn(identity));
             std.cd* tokens = BridgeWindows.StdString("");
             bool hasTokens = Module1.GetOauthTokenString(identity, tokens);
-            byte* text = *(uint*)((byte*)tokens + 20) >= 16 ? (byte*)*(int*)tokens : (byte*)tokens;
-            Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)text, 0, *(int*)((byte*)tokens + 16)) : "none"));
+            Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)Module1.StringData(tokens, 1), 0, (int)Module1.AnsiStringSize(tokens)) : "none"));
             BridgeWindows.Free(tokens);
             Console.WriteLine("sync started: " + Module1.StartCompanyFileSync(identity) + ", signed in: " + Module1.IsUserSignedIn(identity));
             foreach (string request in SyncManagerClient.Requests)
