@@ -61,9 +61,7 @@ namespace Host.Commands
         {
             if (s == null)
                 return null;
-            char* p = (char*)Module1.@new((uint)(s.Length + 1) * 2);
-            for (int i = 0; i <= s.Length; i++)
-                p[i] = i < s.Length ? s[i] : '\0';
+            char* p = BridgeWindows.Wide(s);
             strings.Add((IntPtr)p);
             return p;
         }
@@ -533,8 +531,7 @@ namespace Host.Commands
             Console.WriteLine("signed in: " + Module1.IsUserSignedIn(identity));
             std.cd* tokens = BridgeWindows.StdString("");
             bool hasTokens = Module1.GetOauthTokenString(identity, tokens);
-            byte* text = *(uint*)((byte*)tokens + 20) >= 16 ? (byte*)*(int*)tokens : (byte*)tokens;
-            Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)text, 0, *(int*)((byte*)tokens + 16)) : "none"));
+            Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)Module1.StringData(tokens, 1), 0, (int)Module1.AnsiStringSize(tokens)) : "none"));
             BridgeWindows.Free(tokens);
             Console.WriteLine("sync started: " + Module1.StartCompanyFileSync(identity) + ", signed in: " + Module1.IsUserSignedIn(identity));
             foreach (string request in SyncManagerClient.Requests)
