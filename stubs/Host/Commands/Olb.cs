@@ -326,7 +326,7 @@ namespace Host.Commands
 
         private static void PrintGrid(DataGridView grid, string strIndent)
         {
-            DataGridViewColumn[] columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
+            DataGridViewColumn[] columns = PelbeTec.OLBUIUtility.GetVisibleColumns(grid);
             Console.WriteLine(strIndent + string.Join(" | ", columns.Select(c => c.HeaderText)));
             foreach (DataGridViewRow row in grid.Rows)
             {
