@@ -311,17 +311,12 @@ namespace Host.Commands
         private static void PrintList(UICtrl_OLBWorkflow workflow)
         {
             Console.WriteLine("account: " + workflow.m_LabelQBAcctName.Text);
-            Console.WriteLine("logo: " + (Image(workflow, "m_PictureBoxFILogo") ? "the bank's, " + ((PictureBox)workflow.Controls.Find("m_PictureBoxFILogo", true)[0]).ImageLocation : "the generic bank logo"));
+            PictureBox logo = (PictureBox)workflow.Controls.Find("m_PictureBoxFILogo", true)[0];
+            Console.WriteLine("logo: " + (string.IsNullOrEmpty(logo.ImageLocation) ? "the generic bank logo" : "the bank's, " + logo.ImageLocation));
             Console.WriteLine("to review: " + workflow.m_LabelTotalDownloadedTranscationsCount.Text + " (unmatched " + workflow.m_LabelNumberUnMatched.Text
                 + ", matched " + workflow.m_LabelNumberMatched.Text + ", renamed " + workflow.m_LabelNumberRenamed.Text + ")");
             PrintGrid(FindGrid(workflow), "  ");
             Console.WriteLine("right-hand pane: " + workflow.m_LabelRightSideTitle.Text.Replace("\n", " "));
-        }
-
-        private static bool Image(Control workflow, string strName)
-        {
-            PictureBox picture = (PictureBox)workflow.Controls.Find(strName, true)[0];
-            return !string.IsNullOrEmpty(picture.ImageLocation);
         }
 
         private static void PrintGrid(DataGridView grid, string strIndent)
