@@ -312,7 +312,7 @@ namespace Interop.Olb
                 string strStatus = "Unmatched";
                 string strName = "";
                 string strAccount = "";
-                XElement rule = null;
+                XElement rule = null, named = null;
                 if (FindMatch(row) != null)
                 {
                     strStatus = "Matched";
@@ -323,9 +323,9 @@ namespace Interop.Olb
                     strName = (string)rule.Attribute("Name");
                     strAccount = (string)rule.Attribute("Account") ?? "";
                 }
-                else if (FindName(strPayee) != null || m_Company.Elements("Name").Any(n => LongName(n).Equals(strPayee, StringComparison.OrdinalIgnoreCase)))
+                else if ((named = m_Company.Elements("Name").FirstOrDefault(n => LongName(n).Equals(strPayee, StringComparison.OrdinalIgnoreCase))) != null)
                 {
-                    strName = LongName(m_Company.Elements("Name").First(n => LongName(n).Equals(strPayee, StringComparison.OrdinalIgnoreCase)));
+                    strName = LongName(named);
                 }
                 string strDescription = strName.Length > 0 ? strName : strPayee.Length > 0 ? strPayee : (string)row.Attribute("Memo") ?? "";
                 table.Rows.Add((string)row.Attribute("ID"), strStatus, (string)row.Attribute("Date"), (string)row.Attribute("Number") ?? "",
