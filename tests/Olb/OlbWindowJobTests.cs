@@ -9,6 +9,7 @@ using System.Xml.Linq;
 using Interop.Olb;
 using OLB_Workflow;
 using Xunit;
+using OLB = Host.Commands.Olb;
 
 namespace Tests.Olb
 {
@@ -84,9 +85,7 @@ namespace Tests.Olb
 
             public void Select(string strID)
             {
-                DataGridView grid = Find<DataGridView>(Find<Control>(Workflow, "m_ctrlDownloadedTransactions"), "m_DataGridView");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => strID.Equals(r.Cells["ID"].Value)).Cells[1];
-                Application.DoEvents();
+                Assert.True(OLB.SelectRow(Workflow, strID));
             }
 
             public XElement Recorded(string strID)
@@ -122,11 +121,11 @@ namespace Tests.Olb
             {
                 // With the options shown on a deposit, the transfer's Add button stays under it.
                 window.Select("CK-7");
-                Host.Commands.Olb.SendKey(window.Workflow, Keys.Alt | Keys.N);
+                OLB.SendKey(window.Workflow, Keys.Alt | Keys.N);
                 window.Select("CK-6");
                 Assert.Equal(window.Workflow.m_ctrlTransfer.Bottom + 10, window.Workflow.m_BtnAcceptAddToQB.Top);
                 window.Workflow.m_ctrlTransfer.m_TextBoxFromAccount.Focus();
-                Host.Commands.Olb.SendKey(window.Workflow, Keys.Tab);
+                OLB.SendKey(window.Workflow, Keys.Tab);
                 Assert.True(window.Workflow.m_ctrlTransfer.m_TextBoxToAccount.Focused);
                 window.Workflow.m_ctrlTransfer.ToAccount = "Savings";
                 window.Workflow.m_BtnAcceptAddToQB.PerformClick();
@@ -188,8 +187,7 @@ namespace Tests.Olb
                 Assert.Equal(2, window.Workflow.m_ctrlBillPaymentTable.m_DataGridView.Rows.Count);
 
                 window.Select("CK-8");
-                Message edit = Message.Create(window.Workflow.Handle, 0x0111, (IntPtr)129, IntPtr.Zero);
-                window.Workflow.WindowTarget.OnMessage(ref edit);
+                OLB.SendCommand(window.Workflow, OLB.MI_EDIT);
                 window.Select("CK-6");
 
                 Assert.Equal(new[] { "Open Bills", "Edit Transaction" }, window.Messages);
