@@ -143,8 +143,7 @@ namespace PelbeTec
             {
                 return;
             }
-            bool bAnyNamed = false;
-            System.Collections.Generic.HashSet<string> named = new System.Collections.Generic.HashSet<string>();
+            HashSet<string> named = new HashSet<string>();
             foreach (XPathNavigator node in nodes)
             {
                 string strName = Child(node, "Name");
@@ -153,7 +152,6 @@ namespace PelbeTec
                 {
                     continue;
                 }
-                bAnyNamed = true;
                 named.Add(strName);
                 string strHeader = Child(node, "Header");
                 if (strHeader != null)
@@ -167,7 +165,7 @@ namespace PelbeTec
                 }
                 column.Visible = Child(node, "Visible") != "false";
             }
-            if (bAnyNamed)
+            if (named.Count > 0)
             {
                 foreach (DataGridViewColumn column in dgv.Columns)
                 {
