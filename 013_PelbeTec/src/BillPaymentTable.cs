@@ -68,7 +68,6 @@ namespace PelbeTec
             PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "BillAmountDue", "Amt. Due", true);
             PaneBuilder.AddColumn(m_DataGridView, new DataGridViewColumnTextBoxQBAmount(), "BillPayment", "Payment", false);
             PaneBuilder.AddColumn(m_DataGridView, new DataGridViewTextBoxColumn(), "BillID", "", true).Visible = false;
-            m_DataGridView.Columns["BillPayment"].DisplayIndex = 4;
             m_DataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
             m_DataGridView.CurrentCellDirtyStateChanged += delegate
             {
