@@ -368,7 +368,20 @@ namespace OLB_Workflow
         /// </summary>
         private void SetBtnAddSelectedState()
         {
-            m_BtnAddSelected.Enabled = GetCheckedMatchedRows().Count + GetCheckedUnmatchedRows().Count > 0;
+            m_BtnAddSelected.Enabled = IsAnyChecked(m_DataGridViewQBEntryMatched, UIData.strAddMultipleColumnNameMatchedAdd)
+                || IsAnyChecked(m_DataGridViewQBEntryUnmatched, UIData.strAddMultipleColumnNameUnmatchedAdd);
+        }
+
+        private static bool IsAnyChecked(DataGridView grid, string strAddColumnName)
+        {
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if (bool.TrueString.Equals(row.Cells[strAddColumnName].Value))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private bool IsValidUnmatchedGridRowIndex(int nRowIndex)
