@@ -63,7 +63,7 @@ namespace OLB_Workflow
         private readonly ProxyQBOLB m_ProxyQBOLB = new ProxyQBOLB();
         private readonly UIDataProvider m_DataProvider = new UIDataProvider();
         private readonly Dictionary<string, IRightHandSideUI> m_Panes = new Dictionary<string, IRightHandSideUI>();
-        private readonly Dictionary<string, DataView> m_AccountAssociations = new Dictionary<string, DataView>();
+        private readonly Dictionary<string, DataTable> m_AccountAssociations = new Dictionary<string, DataTable>();
         private string m_strSchema = "";
         private bool m_bLoaded;
         private IRightHandSideUI m_CurrentRHS;
@@ -228,13 +228,13 @@ namespace OLB_Workflow
         /// </summary>
         public DataView GetOLBAccountAssociationView(string strPayeeName)
         {
-            DataView view;
-            if (m_AccountAssociations.TryGetValue(strPayeeName, out view))
+            DataTable table;
+            if (m_AccountAssociations.TryGetValue(strPayeeName, out table))
             {
-                return new DataView(view.Table);
+                return new DataView(table);
             }
             string[] strArray = { strPayeeName };
-            DataTable table = new DataTable("Association");
+            table = new DataTable("Association");
             table.Columns.Add("QBLongName");
             table.Columns.Add(UIData.strQBLongAccountName);
             table.Columns.Add("Order");
@@ -242,8 +242,7 @@ namespace OLB_Workflow
             {
                 table = ReadTable(strArray[0]) ?? table;
             }
-            view = new DataView(table);
-            m_AccountAssociations[strPayeeName] = view;
+            m_AccountAssociations[strPayeeName] = table;
             return new DataView(table);
         }
 
