@@ -176,7 +176,6 @@ namespace OLB_Workflow
             string[] strArray = { strYes ?? "" };
             if (m_ProxyQBOLB.ForceDataRefresh(ref strArray) && !string.IsNullOrEmpty(strArray[0]))
             {
-                m_AccountAssociations.Clear();
                 HandleNotification(m_strSchema, strArray[0]);
             }
         }
