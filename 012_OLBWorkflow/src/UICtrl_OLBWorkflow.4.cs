@@ -599,8 +599,13 @@ namespace OLB_Workflow
             MessageBox.Show(strError, "Online Banking");
         }
 
-        private bool RunHostCommand(bool bDone)
+        /// <summary>
+        /// Sends the host one command with its string; a refusal is reported.
+        /// </summary>
+        private bool RunHostCommand(ProxyCommand command, string strRequest)
         {
+            string[] strArray = { strRequest };
+            bool bDone = command(ref strArray);
             if (!bDone)
             {
                 ReportProxyError();
@@ -610,32 +615,27 @@ namespace OLB_Workflow
 
         public bool CreateQBTransaction(string strOLBTxnID, string strTransactionXML, RenamingRulesData renamingRulesData)
         {
-            string[] strArray = { strTransactionXML };
-            return RunHostCommand(m_ProxyQBOLB.CreateQBTransaction(ref strArray));
+            return RunHostCommand(m_ProxyQBOLB.CreateQBTransaction, strTransactionXML);
         }
 
         public bool UpdateQBTransaction(string strTransactionXML)
         {
-            string[] strArray = { strTransactionXML };
-            return RunHostCommand(m_ProxyQBOLB.UpdateTransaction(ref strArray));
+            return RunHostCommand(m_ProxyQBOLB.UpdateTransaction, strTransactionXML);
         }
 
         public bool AcceptMatch(string strOLBTxnID)
         {
-            string[] strArray = { strOLBTxnID };
-            return RunHostCommand(m_ProxyQBOLB.AcceptMatch(ref strArray));
+            return RunHostCommand(m_ProxyQBOLB.AcceptMatch, strOLBTxnID);
         }
 
         public bool AcceptManualMatch(string strManualMatchXML)
         {
-            string[] strArray = { strManualMatchXML };
-            return RunHostCommand(m_ProxyQBOLB.AcceptManualMatch(ref strArray));
+            return RunHostCommand(m_ProxyQBOLB.AcceptManualMatch, strManualMatchXML);
         }
 
         public bool DeleteQBTransactions(string strOLBIDsXML)
         {
-            string[] strArray = { strOLBIDsXML };
-            return RunHostCommand(m_ProxyQBOLB.DeleteQBTransactions(ref strArray));
+            return RunHostCommand(m_ProxyQBOLB.DeleteQBTransactions, strOLBIDsXML);
         }
 
         private void HookAddNew(Control parent)
@@ -869,14 +869,13 @@ namespace OLB_Workflow
             DataGridViewRowCollection matched = m_UICtrl_AddMultiple.GetCheckedMatchedRows();
             if (matched.Count > 0)
             {
-                string[] strArray = { addMultiple.ProcessMatchedTransactions(matched) };
-                bChanged |= RunHostCommand(m_ProxyQBOLB.AcceptMultipleMatches(ref strArray));
+                bChanged |= RunHostCommand(m_ProxyQBOLB.AcceptMultipleMatches, addMultiple.ProcessMatchedTransactions(matched));
             }
             DataGridViewRowCollection unmatched = m_UICtrl_AddMultiple.GetCheckedUnmatchedRows();
             if (unmatched.Count > 0)
             {
-                string[] strArray = { addMultiple.CreateXMLforMutlipleUnmatchedTransactions(unmatched, m_DataProvider, m_MasterController.GetQBAccountType()) };
-                bChanged |= RunHostCommand(m_ProxyQBOLB.CreateMultipleTransactionsAddMultiple(ref strArray));
+                bChanged |= RunHostCommand(m_ProxyQBOLB.CreateMultipleTransactionsAddMultiple,
+                    addMultiple.CreateXMLforMutlipleUnmatchedTransactions(unmatched, m_DataProvider, m_MasterController.GetQBAccountType()));
             }
             return bChanged;
         }
@@ -984,13 +983,13 @@ namespace OLB_Workflow
                 if (answer == DialogResult.Yes)
                 {
                     UIData uiData = new UIData();
-                    string[] strArray = { finishLater.ProcessMatchedTransactions(m_DataProvider, uiData) };
-                    if (strArray[0].Length > 0 && !RunHostCommand(m_ProxyQBOLB.AcceptMultipleMatches(ref strArray)))
+                    string strMatched = finishLater.ProcessMatchedTransactions(m_DataProvider, uiData);
+                    if (strMatched.Length > 0 && !RunHostCommand(m_ProxyQBOLB.AcceptMultipleMatches, strMatched))
                     {
                         return;
                     }
-                    strArray[0] = finishLater.ProcessPrefilledTransactions(m_MasterController, m_DataProvider, uiData, m_MasterController.GetQBAccountType());
-                    if (strArray[0].Length > 0 && !RunHostCommand(m_ProxyQBOLB.CreateMultipleTransactions(ref strArray)))
+                    string strPrefilled = finishLater.ProcessPrefilledTransactions(m_MasterController, m_DataProvider, uiData, m_MasterController.GetQBAccountType());
+                    if (strPrefilled.Length > 0 && !RunHostCommand(m_ProxyQBOLB.CreateMultipleTransactions, strPrefilled))
                     {
                         return;
                     }

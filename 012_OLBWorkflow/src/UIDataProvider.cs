@@ -166,9 +166,7 @@ namespace OLB_Workflow
         /// Reads one of the host's lists; a list that cannot be read marks the non-printable
         /// characters case and gives null.
         /// </summary>
-        private delegate bool ListCommand(ref string[] strArray);
-
-        private DataTable FetchList(ListCommand command)
+        private DataTable FetchList(ProxyCommand command)
         {
             string[] strArray = { "" };
             try

@@ -8,6 +8,11 @@ using OLB_Workflow.WPF.Model;
 namespace OLB_Workflow
 {
     /// <summary>
+    /// A ProxyQBOLB command that takes one string and answers in its place.
+    /// </summary>
+    internal delegate bool ProxyCommand(ref string[] strArray);
+
+    /// <summary>
     /// The heart of the workflow: keeps the host's data, creates the window, picks the right-hand
     /// pane for the selected downloaded row and for the option the user chose, and passes what
     /// the panes and the WPF model ask of the host to it through ProxyQBOLB.
@@ -326,8 +331,6 @@ namespace OLB_Workflow
             string[] strArray = { strRequest ?? "" };
             return command(ref strArray) ? strArray[0] : "";
         }
-
-        private delegate bool ProxyCommand(ref string[] strArray);
 
         public string GetQBAccountIsBalanceSheet(string strAccountName) { return AskHost(m_ProxyQBOLB.GetQBAccountIsBalanceSheet, strAccountName); }
         public string GetQBAccountSpecialType(string strAccountName) { return AskHost(m_ProxyQBOLB.GetQBAccountSpecialType, strAccountName); }
