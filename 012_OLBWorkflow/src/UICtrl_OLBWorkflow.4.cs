@@ -411,7 +411,7 @@ namespace OLB_Workflow
         public string GetOLBAccountType() { return m_MasterController.GetQBAccountType(); }
 
         public bool UseClasses() { return m_DataProvider.IsUseClassTrackingPreferenceOn(); }
-        public bool IsRequireAccountsPreferenceOn() { return m_DataProvider.IsPreferenceOn("RequireAccounts"); }
+        public bool IsRequireAccountsPreferenceOn() { return IsAccountRequired(); }
         public bool IsRetainedEarningsWarningPreferenceOn() { return m_DataProvider.IsPreferenceOn("RetainedEarningsWarning"); }
         public bool IsPressingEnterMovesBetweenFieldsPreferenceOn() { return m_DataProvider.IsPreferenceOn("EnterMovesBetweenFields"); }
 
