@@ -8,6 +8,11 @@ using OLB_Workflow.WPF.Model;
 namespace OLB_Workflow
 {
     /// <summary>
+    /// A ProxyQBOLB command that takes one string and answers in its place.
+    /// </summary>
+    internal delegate bool ProxyCommand(ref string[] strArray);
+
+    /// <summary>
     /// The heart of the workflow: keeps the host's data, creates the window, picks the right-hand
     /// pane for the selected downloaded row and for the option the user chose, and passes what
     /// the panes and the WPF model ask of the host to it through ProxyQBOLB.
@@ -63,7 +68,7 @@ namespace OLB_Workflow
         private readonly ProxyQBOLB m_ProxyQBOLB = new ProxyQBOLB();
         private readonly UIDataProvider m_DataProvider = new UIDataProvider();
         private readonly Dictionary<string, IRightHandSideUI> m_Panes = new Dictionary<string, IRightHandSideUI>();
-        private readonly Dictionary<string, DataView> m_AccountAssociations = new Dictionary<string, DataView>();
+        private readonly Dictionary<string, DataTable> m_AccountAssociations = new Dictionary<string, DataTable>();
         private string m_strSchema = "";
         private bool m_bLoaded;
         private IRightHandSideUI m_CurrentRHS;
@@ -176,7 +181,6 @@ namespace OLB_Workflow
             string[] strArray = { strYes ?? "" };
             if (m_ProxyQBOLB.ForceDataRefresh(ref strArray) && !string.IsNullOrEmpty(strArray[0]))
             {
-                m_AccountAssociations.Clear();
                 HandleNotification(m_strSchema, strArray[0]);
             }
         }
@@ -228,13 +232,13 @@ namespace OLB_Workflow
         /// </summary>
         public DataView GetOLBAccountAssociationView(string strPayeeName)
         {
-            DataView view;
-            if (m_AccountAssociations.TryGetValue(strPayeeName, out view))
+            DataTable table;
+            if (m_AccountAssociations.TryGetValue(strPayeeName, out table))
             {
-                return new DataView(view.Table);
+                return new DataView(table);
             }
             string[] strArray = { strPayeeName };
-            DataTable table = new DataTable("Association");
+            table = new DataTable("Association");
             table.Columns.Add("QBLongName");
             table.Columns.Add(UIData.strQBLongAccountName);
             table.Columns.Add("Order");
@@ -242,8 +246,7 @@ namespace OLB_Workflow
             {
                 table = ReadTable(strArray[0]) ?? table;
             }
-            view = new DataView(table);
-            m_AccountAssociations[strPayeeName] = view;
+            m_AccountAssociations[strPayeeName] = table;
             return new DataView(table);
         }
 
@@ -328,8 +331,6 @@ namespace OLB_Workflow
             string[] strArray = { strRequest ?? "" };
             return command(ref strArray) ? strArray[0] : "";
         }
-
-        private delegate bool ProxyCommand(ref string[] strArray);
 
         public string GetQBAccountIsBalanceSheet(string strAccountName) { return AskHost(m_ProxyQBOLB.GetQBAccountIsBalanceSheet, strAccountName); }
         public string GetQBAccountSpecialType(string strAccountName) { return AskHost(m_ProxyQBOLB.GetQBAccountSpecialType, strAccountName); }
