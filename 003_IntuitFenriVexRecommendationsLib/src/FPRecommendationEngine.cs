@@ -20,12 +20,6 @@ namespace Intuit.FenriVex.RecommendationsLib
         private string fingerPrintsServiceUri;
         private TimeSpan fingerPrintsServiceTimeout;
         private ILogger logger;
-        /// <summary>
-        /// Shared state: it holds the last request body, and PostFeedback sends it later. Feedback
-        /// for a click therefore carries the parameters of the latest GetRecommendations call on
-        /// this instance, not the one that produced the clicked item.
-        /// </summary>
-        private string postContent;
         private Func<string, int, string, string> PostToServiceHandler;
         /// <summary>
         /// 30 seconds in milliseconds, which is 30000, separate from the recommendation request
@@ -69,12 +63,12 @@ namespace Intuit.FenriVex.RecommendationsLib
             int serviceTimeout = (int)fingerPrintsServiceTimeout.TotalMilliseconds;
             try
             {
-                postContent = ConvertDictionaryToPostContent(reParameters);
+                string postContent = ConvertDictionaryToPostContent(reParameters);
                 // Update the recommendations
                 string response = PostToServiceHandler(serviceUri, serviceTimeout, postContent);
                 // Throws on a reply that is not XML, and the catch then reports Failed with
                 // recommendations left null.
-                recommendations = ConvertToRecommendations(response);
+                recommendations = ConvertToRecommendations(response, postContent);
                 result = ProviderStatus.Succeeded;
                 logger.LogInfo("FPRecommendationEngine", "Number of Recommendations received from FingerPrints :{0}", recommendations.Count.ToString());
             }
@@ -96,7 +90,7 @@ namespace Intuit.FenriVex.RecommendationsLib
             return serviceUri;
         }
 
-        private void PostFeedbackAsync(string feedbackUri)
+        private void PostFeedbackAsync(string feedbackUri, string postContent)
         {
             try
             {
@@ -104,7 +98,7 @@ namespace Intuit.FenriVex.RecommendationsLib
                 var postFeedback = new BackgroundWorker();
                 // Runs on a thread pool thread. PostFeedback catches its own errors, so a failed
                 // post is only logged.
-                postFeedback.DoWork += (sender, args) => {PostFeedback(feedbackUri);};
+                postFeedback.DoWork += (sender, args) => {PostFeedback(feedbackUri, postContent);};
                 postFeedback.RunWorkerAsync();
             }
             catch(Exception ex)
@@ -113,14 +107,14 @@ namespace Intuit.FenriVex.RecommendationsLib
             }
         }
         
-        private void PostFeedback(string feedbackUri)
+        private void PostFeedback(string feedbackUri, string postContent)
         {
             try
             {
                 // Post to server
                 logger.LogInfo("FPRecommendationEngine", "Posting feedback URI starts...", null);
                 // The response is discarded. Feedback only needs the request to be sent.
-                PostToServiceHandler(feedbackUri, this.defaultTimeoutForPostingFeedback, this.postContent);
+                PostToServiceHandler(feedbackUri, this.defaultTimeoutForPostingFeedback, postContent);
                 logger.LogInfo("FPRecommendationEngine", "Posting feedback URI end.", null);
             }
             catch (Exception ex)
@@ -158,7 +152,7 @@ namespace Intuit.FenriVex.RecommendationsLib
             return result;
         }
 
-        private IList<Recommendation> ConvertToRecommendations(string response)
+        private IList<Recommendation> ConvertToRecommendations(string response, string postContent)
         {
             // Transform the xml to recommendations
             var recommendations = FPRecommendation.FromXml(response);
@@ -169,7 +163,7 @@ namespace Intuit.FenriVex.RecommendationsLib
                 {
                     // Only FPRecommendation items get the callback. Any other item would click
                     // with no feedback.
-                    fpRecommenmdation.SetFeedbackDelegate(this.PostFeedbackAsync);                                        
+                    fpRecommenmdation.SetFeedbackDelegate(uri => this.PostFeedbackAsync(uri, postContent));
                 }
             }
             return recommendations;

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Xml.Linq;
 using Intuit.FenriVex.RecommendationsLib;
+using Intuit.FenriVex.RecommendationsLib.Consumer;
 using Xunit;
 
 namespace Tests.Recommendations
@@ -28,6 +32,31 @@ namespace Tests.Recommendations
         {
             string output = HostRunner.Run("recommendations-click", "21", "1", "Topic=Payroll");
             Assert.Contains("service got feedback: POST /feedback/payroll-setup Topic=Payroll&Edition=Premier", output);
+        }
+
+        [Fact]
+        public void ClickPostsTheParametersOfTheRequestThatGaveTheItemNotOfALaterOne()
+        {
+            var feedback = new List<string>();
+            var engine = new FPRecommendationEngine("http://localhost/{0}", TimeSpan.FromSeconds(5));
+            engine.SetPostToServiceHandler((uri, timeout, content) =>
+            {
+                lock (feedback)
+                {
+                    feedback.Add(uri + " " + content);
+                    Monitor.Pulse(feedback);
+                }
+                return "<recommendations><recommendation><id>a</id><action>x</action><content>c</content><url>http://localhost/feedback</url></recommendation></recommendations>";
+            });
+            IList<Recommendation> first, later;
+            engine.GetRecommendations("21", new Dictionary<string, string> { { "Topic", "Payroll" } }, out first);
+            engine.GetRecommendations("21", new Dictionary<string, string> { { "Topic", "Banking" } }, out later);
+            lock (feedback)
+            {
+                first[0].OnClick();
+                Assert.True(Monitor.Wait(feedback, 5000));
+            }
+            Assert.Equal("http://localhost/feedback Topic=Payroll", feedback[2]);
         }
 
         [Fact]
