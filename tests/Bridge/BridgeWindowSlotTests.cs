@@ -109,6 +109,8 @@ namespace Tests.Bridge
             Assert.Equal("C:/Company/acme-supplies-2026", QuickSetupViewModel.Instance.defaultFilePath);
             Assert.True(Module1.chp(quick));
             Assert.Equal("Acme Supplies", HomeBaseViewModel.Instance._cmpInfo.CompName);
+            HomeBaseViewModel.Instance.SetCompanyInfo("<CompanyInfo><CompName>Crêperie Élan</CompName></CompanyInfo>");
+            Assert.Equal("Crêperie Élan", HomeBaseViewModel.Instance._cmpInfo.CompName);
         }
 
         [Fact]

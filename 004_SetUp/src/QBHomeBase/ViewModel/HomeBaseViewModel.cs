@@ -211,9 +211,8 @@ namespace QBHomeBase.ViewModel
         public void SetCompanyInfo(string compInfo)
         {
             var xmlser = new XmlSerializer(typeof(CompanyInfo));
-            // The string is turned into ASCII bytes, so every character outside ASCII becomes a
-            // question mark before parsing.
-            var byteArr = Encoding.ASCII.GetBytes(compInfo);
+            // The string is turned into UTF-8 bytes, so every character is kept before parsing.
+            var byteArr = Encoding.UTF8.GetBytes(compInfo);
             var ms = new MemoryStream(byteArr);
             try
             {
