@@ -74,9 +74,9 @@ namespace SetUp.Utils
         /// </summary>
         public static void allowAddonsToRunOnWebBrowserControl()
         {
-            const int FEATURE_SAFE_BINDTOOBJECT = 13;
-            const int FEATURE_RESTRICT_FILEDOWNLOAD = 10;
-            const int FEATURE_ADDON_MANAGEMENT = 11;
+            const int FEATURE_SAFE_BINDTOOBJECT = 16;
+            const int FEATURE_RESTRICT_FILEDOWNLOAD = 12;
+            const int FEATURE_ADDON_MANAGEMENT = 13;
             const int SET_FEATURE_ON_PROCESS = 2;
 
             // FALSE means that the restriction is removed
