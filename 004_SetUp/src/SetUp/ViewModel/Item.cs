@@ -164,10 +164,10 @@ namespace SetUp.ViewModel
             {
                 _asofdate = value;
                 NotifyPropertyChanged("AsOfDate");
-                // The XML date is written in en-US short format from DateTime.Today, not from the
-                // assigned value. For example, a today of the 3rd of March 2024 gives "3/3/2024".
+                // The XML date is written in en-US short format from the assigned value, or from
+                // DateTime.Today when it is null. For example, the 3rd of March 2024 gives "3/3/2024".
                 System.Globalization.DateTimeFormatInfo format = new System.Globalization.CultureInfo("en-US", false).DateTimeFormat;
-                DateTime strDateTime = DateTime.Today;
+                DateTime strDateTime = value ?? DateTime.Today;
                 AsOfDateXML = strDateTime.ToString("d", format);
                 
             }
