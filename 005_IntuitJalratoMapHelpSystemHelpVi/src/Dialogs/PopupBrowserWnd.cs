@@ -87,6 +87,7 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer.Dialogs
             //apply to the window
             SkinLoader.ApplySkinToWindow(this);
 
+            base.OnVisibleChanged(e);
         }
 
         public void RemoveSkin()
