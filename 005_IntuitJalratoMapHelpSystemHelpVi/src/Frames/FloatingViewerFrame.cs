@@ -68,7 +68,7 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer.Frames
         /// </summary>
         public override void ApplySkin()
         {
-            if (SkinLoader.IsSkinEnabled())
+            if (SkinLoader.IsSkinEnabled() && skinFramework != null)
             {
                 HelpLog.LogInfo("ApplySkin:Skin is enabled. Applying now.");
                 skinFramework.ApplyWindow(Handle.ToInt32());
