@@ -146,29 +146,32 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewer.Panes
                     {
                         Cursor cr = this.Cursor;
                         this.Cursor = Cursors.WaitCursor;
+                        try
+                        {
+                            ValueRetriever.GetInstance().UpdateStringValue("LastSearchQueryString", searchPhrase);
+                            SearchQuery query = new SearchQuery();
+                            query.queryString = searchPhrase;
+                            query.queryFilters = new QueryFilterCollection();
 
-                        ValueRetriever.GetInstance().UpdateStringValue("LastSearchQueryString", searchPhrase);
-                        SearchQuery query = new SearchQuery();
-                        query.queryString = searchPhrase;
-                        query.queryFilters = new QueryFilterCollection();
+                            query.queryFilters.Add(new QueryFilter("SKU_Condition"));
+                            query.queryFilters.Add(new QueryFilter("Service"));
+                            query.queryFilters.Add(new QueryFilter("Preference"));
 
-						query.queryFilters.Add(new QueryFilter("SKU_Condition"));
-						query.queryFilters.Add(new QueryFilter("Service"));
-						query.queryFilters.Add(new QueryFilter("Preference"));
+                            ConditionEvaluator.GetInstance().SetupQueryFilters(query.queryFilters);
 
-						ConditionEvaluator.GetInstance().SetupQueryFilters(query.queryFilters);
-
-                        SearchResults sr = SearchEngine.DoSearch(query);
-                        SetSearchResults(sr);
-	
-                        this.Cursor = cr;
+                            SearchResults sr = SearchEngine.DoSearch(query);
+                            SetSearchResults(sr);
+                        }
+                        finally
+                        {
+                            this.Cursor = cr;
+                        }
                     }
                 }
             }
             catch (HelpSearch.HelpSearchException)
             {
                 UserMessage.ShowWarningBox("Search will not work because some FenriVex Help files are missing or corrupted.\n\nTo fix this problem, and get the most current FenriVex files, download the latest FenriVex update.");
-                throw;
             }
         }
 
