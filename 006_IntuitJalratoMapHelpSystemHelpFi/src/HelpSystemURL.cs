@@ -51,7 +51,7 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpFileSystem
 		{
 			string mainPath = path;
 			string suffixBuilder = endTopicSeparator;
-			string helpURL = null;
+			string helpURL = mainPath;
 
 			if(!String.IsNullOrEmpty(installPath))
 			{
@@ -99,7 +99,7 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpFileSystem
 
         public string GetURL()
         {
-            string mainPath = GetProtocolName() + protocolNameSeparator + RefFileName + mContentPathName + packageSeparator + mHelpTopic;
+            string mainPath = GetProtocolName() + protocolNameSeparator + mContentPathName + packageSeparator + mHelpTopic;
             string suffixBuilder = endTopicSeparator;
 
             if (!String.IsNullOrEmpty(mRootPath))
@@ -133,6 +133,10 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpFileSystem
             if (!String.IsNullOrEmpty(mOcdJsName))
             {
                 suffixBuilder += supportFilesSeparator + ocdJsTag + tagSeparator + mOcdJsName;
+            }
+            if (!String.IsNullOrEmpty(mRefFileName))
+            {
+                suffixBuilder += supportFilesSeparator + refFileNameTag + tagSeparator + mRefFileName;
             }
 
             if (suffixBuilder.Length > endTopicSeparator.Length)
