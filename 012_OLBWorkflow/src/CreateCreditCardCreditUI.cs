@@ -209,14 +209,14 @@ namespace OLB_Workflow
             m_UICtrl_OLBWorkflow.m_ctrlSimpleTransaction.strDate = m_UICtrl_OLBWorkflow.GetLHSSelectedItemDate();
             m_UICtrl_OLBWorkflow.m_ctrlSimpleTransaction.SetAccountName("");
             // The payee and its associated account are filled only when the selected item has a
-            // long name. Note that the description, not the long name, is used as the payee name.
+            // long name. Note that the long name is used as the payee name.
             if (String.IsNullOrEmpty(m_UICtrl_OLBWorkflow.GetLHSSelectedItemQBLongName()))
             {
                 m_UICtrl_OLBWorkflow.m_ctrlSimpleTransaction.SetPayeeName("");
             }
             else
             {
-                string strPayeeName = m_UICtrl_OLBWorkflow.GetLHSSelectedItemDescription();
+                string strPayeeName = m_UICtrl_OLBWorkflow.GetLHSSelectedItemQBLongName();
                 m_UICtrl_OLBWorkflow.m_ctrlSimpleTransaction.SetPayeeName(strPayeeName);
                 FillAccount(strPayeeName);
             }
