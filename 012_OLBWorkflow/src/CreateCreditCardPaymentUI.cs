@@ -184,12 +184,12 @@ namespace OLB_Workflow
             m_UICtrl_OLBWorkflow.m_ctrlCCPaymentTransaction.Date =
         m_UICtrl_OLBWorkflow.GetLHSSelectedItemDate();
             // An empty long name clears the payee, so no unmatched name is prefilled. Otherwise
-            // the payee comes from the item's description, not from its long name.
+            // the payee comes from the item's matched long name.
             if (m_UICtrl_OLBWorkflow.GetLHSSelectedItemQBLongName().Equals(""))
                 m_UICtrl_OLBWorkflow.m_ctrlCCPaymentTransaction.PayeeName = "";
             else
                 m_UICtrl_OLBWorkflow.m_ctrlCCPaymentTransaction.PayeeName =
-                    m_UICtrl_OLBWorkflow.GetLHSSelectedItemDescription();
+                    m_UICtrl_OLBWorkflow.GetLHSSelectedItemQBLongName();
             m_UICtrl_OLBWorkflow.m_ctrlCCPaymentTransaction.Memo = "";
             if (!String.IsNullOrEmpty(m_UICtrl_OLBWorkflow.GetLHSSelectedItemMemo()))
                 m_UICtrl_OLBWorkflow.m_ctrlCCPaymentTransaction.Memo =
