@@ -116,6 +116,7 @@ namespace OLB_Workflow
             // Loads the entry matched to the selected bank line, then fills gaps from the bank
             // data. The order matters: the memo fill runs before the payee fill, because the payee
             // step may append to the memo.
+            m_bUserHasModified = false;
             MatchedTxn matchedTxn = new MatchedTxn();
             string strSelectedItemID = m_UICtrl_OLBWorkflow.GetLHSSelectedItemID();
             // When the entry cannot be loaded the pane keeps whatever it showed before; call Clear
@@ -222,8 +223,8 @@ namespace OLB_Workflow
         {
             bool bReturnStatus = false;
 
-            // m_bUserHasModified is only set by Fill and never reset here, so after a fill every
-            // later Save on this instance takes the update path.
+            // m_bUserHasModified is only set by Fill and never reset here, so Save takes the update
+            // path when the latest fill filled a memo or payee.
             if (HasUserModifiedTransaction())
             {
                 // we explicitly modify and add the match

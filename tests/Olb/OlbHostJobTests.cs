@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using OLB = Host.Commands.Olb;
 using Interop.Olb;
 using OLB_Workflow;
@@ -89,6 +90,11 @@ namespace Tests.Olb
         [Fact]
         public void O3_ConfirmingAMatchClearsItsRegisterTransactionAndNotAMatchListsTheRowAsUnmatched()
         {
+            // A match whose payee the bank's data filled leaves the next match, filled whole, to accept.
+            XElement deposit = m_Host.RegisterTransactions.First(t => (string)t.Attribute("ID") == "R3");
+            deposit.SetAttributeValue("Name", null);
+            Select("CK-3");
+            deposit.SetAttributeValue("Name", "Main Street Cafe");
             Select("CK-1");
             m_Workflow.m_BtnAcceptAddToQB.PerformClick();
             Select("CK-3");
