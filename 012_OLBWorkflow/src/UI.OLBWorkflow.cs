@@ -136,13 +136,14 @@ namespace OLB_Workflow
                 case CurrentGridForTabbing.DepositOpenInvoicesGrid:
                     if (m_CurrentDepositOpenInvoiceGridCellForTabbing == null)
                     {
-                        m_CurrentDepositOpenInvoiceGridCellForTabbing = m_ctrlDeposit.m_DataGridViewOpenInvoices.Rows[0].Cells[0];
+                        if (m_ctrlDeposit.m_DataGridViewOpenInvoices.Rows.Count > 0)
+                            m_CurrentDepositOpenInvoiceGridCellForTabbing = m_ctrlDeposit.m_DataGridViewOpenInvoices.Rows[0].Cells[0];
                     }
                     else
                     {
                         m_CurrentDepositOpenInvoiceGridCellForTabbing = m_ctrlDeposit.m_DataGridViewOpenInvoices.CurrentCell;
                     }
-                    retVal = GetNextDepositOpenInvoicesTabbingCell(bForward);
+                    retVal = m_CurrentDepositOpenInvoiceGridCellForTabbing != null && GetNextDepositOpenInvoicesTabbingCell(bForward);
                     if (retVal)
                     {
                         ctrl = m_ctrlDeposit.m_DataGridViewOpenInvoices;
@@ -155,13 +156,14 @@ namespace OLB_Workflow
                 case CurrentGridForTabbing.DepositUndepositedFundsGrid:
                     if (m_CurrentDepositUndepositedFundsGridCellForTabbing == null)
                     {
-                        m_CurrentDepositUndepositedFundsGridCellForTabbing = m_ctrlDeposit.m_DataGridViewUndepositedFunds.Rows[0].Cells[0];
+                        if (m_ctrlDeposit.m_DataGridViewUndepositedFunds.Rows.Count > 0)
+                            m_CurrentDepositUndepositedFundsGridCellForTabbing = m_ctrlDeposit.m_DataGridViewUndepositedFunds.Rows[0].Cells[0];
                     }
                     else
                     {
                         m_CurrentDepositUndepositedFundsGridCellForTabbing = m_ctrlDeposit.m_DataGridViewUndepositedFunds.CurrentCell;
                     }
-                    retVal = GetNextDepositUndepositedFundsTabbingCell(bForward);
+                    retVal = m_CurrentDepositUndepositedFundsGridCellForTabbing != null && GetNextDepositUndepositedFundsTabbingCell(bForward);
                     if (retVal)
                     {
                         ctrl = m_ctrlDeposit.m_DataGridViewUndepositedFunds;
@@ -847,7 +849,7 @@ namespace OLB_Workflow
                 {
                     ctr = controlsList.GetNext(ctrl);
                     ctrl = ctr;
-                } while (!ctrl.Visible && !ctrl.Enabled);
+                } while (!ctrl.Visible || !ctrl.Enabled);
             }
             else
             {
@@ -855,7 +857,7 @@ namespace OLB_Workflow
                 {
                     ctr = controlsList.GetPrevious(ctrl);
                     ctrl = ctr;
-                } while (!ctrl.Visible && !ctrl.Enabled);
+                } while (!ctrl.Visible || !ctrl.Enabled);
             }
 
             return ctrl;
