@@ -641,14 +641,7 @@ namespace OLB_Workflow
             }
             if (m_CurrentMatchedGridCellForTabbing.Equals(m_DataGridViewQBEntryMatched.Rows[nRowIndex].Cells[UIData.strAddMultipleColumnNameMatchedAdd]))
                 --nRowIndex;
-            if (m_UICtrl.UseClasses())
-            {
-                m_CurrentUnmatchedGridCellForTabbing = m_DataGridViewQBEntryUnmatched.Rows[nRowIndex].Cells[UIData.strAddMultipleColumnNameUnmatchedClass];
-            }
-            else
-            {
-                m_CurrentUnmatchedGridCellForTabbing = m_DataGridViewQBEntryUnmatched.Rows[nRowIndex].Cells[UIData.strAddMultipleColumnNameUnmatchedAccount];
-            }
+            m_CurrentMatchedGridCellForTabbing = m_DataGridViewQBEntryMatched.Rows[nRowIndex].Cells[UIData.strAddMultipleColumnNameMatchedAdd];
             return true;
         }
         private bool MoveFocusToTheNextRowInMatchedGrid(int nRowIndex)

@@ -158,6 +158,13 @@ namespace Tests.Olb
                 Click(unmatched, 0, nRow);
                 // A bank PAYMENT row is recorded as the check its grid holds, not as a bill payment.
                 Click(unmatched, 0, unmatched.Rows.Cast<DataGridViewRow>().First(r => "CK-5".Equals(r.Cells[UIData.strAddMultipleColumnNameUnmatchedDownloadedTxnID].Value)).Index);
+                // Shift+Tab in the matched list goes to the row above.
+                DataGridView matched = window.Find<DataGridView>(addMultiple, "m_DataGridViewQBEntryMatched");
+                matched.Focus();
+                matched.CurrentCell = matched.Rows[1].Cells[UIData.strAddMultipleColumnNameMatchedAdd];
+                OLB.SendKey(addMultiple, Keys.Shift | Keys.Tab);
+                Application.DoEvents();
+                Assert.Equal(0, matched.CurrentCell.RowIndex);
                 window.Find<Button>(addMultiple, "m_BtnAddSelected").PerformClick();
 
                 Assert.Equal(bool.TrueString, unmatched.Rows[nRow].Cells[0].Value);
