@@ -344,11 +344,11 @@ namespace OLB_Workflow
                     for (int i = 0; i < count; i++) {
                         string[] strValue = new string[3];
 
-                        // A null Value here throws, which is caught below and leaves the snapshot
-                        // partial.
-                        strValue[0] = m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedPayee].Value.ToString();
-                        strValue[1] = m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedAccount].Value.ToString();
-                        strValue[2] = m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedClass].Value.ToString();
+                        // A null Value here is stored as an empty string, as IsRowDirty compares
+                        // it.
+                        strValue[0] = Convert.ToString(m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedPayee].Value);
+                        strValue[1] = Convert.ToString(m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedAccount].Value);
+                        strValue[2] = Convert.ToString(m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedClass].Value);
 
                         string strDownloadedTxnID = m_DataGridViewQBEntryUnmatched.Rows[i].Cells[UIData.strAddMultipleColumnNameUnmatchedDownloadedTxnID].Value.ToString();
 
