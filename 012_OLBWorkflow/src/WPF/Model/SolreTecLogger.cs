@@ -143,13 +143,16 @@ namespace OLB_Workflow.WPF.Model
                     requestStream.Write(postBytes, 0, postBytes.Length);
                     requestStream.Close();
 
-                    WebResponse response = req.GetResponse();
-                    XmlTextReader responseReader = new XmlTextReader(response.GetResponseStream());
-                    // With DTDs prohibited and no resolver, the response cannot pull in external
-                    // entities.
-                    responseReader.DtdProcessing = DtdProcessing.Prohibit;
-                    responseReader.XmlResolver = null;
-                    XDocument responseXml = XDocument.Load(responseReader);
+                    XDocument responseXml;
+                    using (WebResponse response = req.GetResponse())
+                    {
+                        XmlTextReader responseReader = new XmlTextReader(response.GetResponseStream());
+                        // With DTDs prohibited and no resolver, the response cannot pull in external
+                        // entities.
+                        responseReader.DtdProcessing = DtdProcessing.Prohibit;
+                        responseReader.XmlResolver = null;
+                        responseXml = XDocument.Load(responseReader);
+                    }
                     // A response without qdbapi/errcode throws here; the catch below then returns
                     // an empty result.
                     int errcode = int.Parse(responseXml.Element("qdbapi").Element("errcode").Value);
