@@ -13,7 +13,7 @@ namespace OLB_Workflow.WPF.View
         #region IValueConverter Implementation
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            var amount = value.ToString();
+            var amount = value == null ? null : value.ToString();
             if (!string.IsNullOrEmpty(amount))
             {
                 decimal d = decimal.Parse(amount);
