@@ -257,8 +257,8 @@ namespace PelbeTec
         {
             GetAccountName();
             // Mirrors the simple-mode account into the first grid row so the detail view opens
-            // with the same account. Needs at least one grid row.
-            ComboBoxQBCell pCell = (ComboBoxQBCell)m_DataGridViewExpenses.Rows[0].Cells[Resource.StrAccountGridComboBox];
+            // with the same account. Skipped while the grid has no rows.
+            ComboBoxQBCell pCell = (0 < m_DataGridViewExpenses.Rows.Count) ? (ComboBoxQBCell)m_DataGridViewExpenses.Rows[0].Cells[Resource.StrAccountGridComboBox] : null;
             if (null != pCell)
             {
                 pCell.Value = m_ComboBoxAccounts.Text;
