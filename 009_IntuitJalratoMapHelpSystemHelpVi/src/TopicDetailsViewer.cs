@@ -275,6 +275,7 @@ namespace Intuit.Jalrato.Map.HelpSystem.HelpViewerSub
             // end of the constructor.
             SkinLoader.ApplySkinToWindow(this);
             BottomEndPanelInstance.SkinFeedbackBox();
+            base.OnVisibleChanged(e);
         }
 
         public void RemoveSkin()
