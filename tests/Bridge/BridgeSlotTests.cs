@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B1-B8 as the host drives them: its objects on the 32-bit process's heap (Module1.@new), whose
+    /// The bridge's entries as the host drives them: its objects on the 32-bit process's heap (Module1.@new), whose
     /// 4-byte slots the bridge fills with addresses and reads back.
     /// </summary>
     public unsafe class BridgeSlotTests

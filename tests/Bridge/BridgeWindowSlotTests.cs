@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B9–B14 and B16: the host's objects made on the bridge's heap, with 4-byte slots holding their
+    /// The windows' entries: the host's objects made on the bridge's heap, with 4-byte slots holding their
     /// addresses, handed to the bridge's entries as the native host did.
     /// </summary>
     public unsafe class BridgeWindowSlotTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B6 and B4: the calendar's preferences saved as it closes, and the customers the money bar hands
+    /// The calendar's preferences saved as it closes, and the customers the money bar hands
     /// to the consolidated email.
     /// </summary>
     public unsafe class CalendarAndMoneyBarTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B8: the maintenance configuration and dashboard the host reads through the bridge.
+    /// The maintenance configuration and dashboard the host reads through the bridge.
     /// </summary>
     public unsafe class DashboardAndSyncTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B1 and B11: the Lead Center's leads and contacts and the To-Do Center's to-dos and names, as the
+    /// The Lead Center's leads and contacts and the To-Do Center's to-dos and names, as the
     /// host reaches them through the bridge.
     /// </summary>
     public unsafe class LeadAndToDoTests

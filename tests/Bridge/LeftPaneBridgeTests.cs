@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.Bridge
 {
     /// <summary>
-    /// B2: what the host pushes through the bridge into the left navigation pane's models.
+    /// What the host pushes through the bridge into the left navigation pane's models.
     /// </summary>
     public unsafe class LeftPaneBridgeTests
     {

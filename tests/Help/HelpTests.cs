@@ -56,7 +56,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H1_ViewerOpensWithItsPanelsAndTellsTheProgramWhereItIsAndWhenItCloses()
+        public void ViewerOpensWithItsPanelsAndTellsTheProgramWhereItIsAndWhenItCloses()
         {
             var client = new HostHelpClient();
             HelpViewer viewer = Open(client);
@@ -73,7 +73,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H2_TopicComesOutOfThePackageWithItsImageAndALinkOpensAnother()
+        public void TopicComesOutOfThePackageWithItsImageAndALinkOpensAnother()
         {
             HelpViewer viewer = Open();
             Assert.True(viewer.ShowTopicByHapId("HAP_INVOICE"));
@@ -86,7 +86,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H3_SearchListsTheMatchingTopicsOnTheSearchPage()
+        public void SearchListsTheMatchingTopicsOnTheSearchPage()
         {
             HelpViewer viewer = Open();
             viewer.Search("invoice");
@@ -98,7 +98,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H4_ToolbarGoesBackAndForwardAndPrints()
+        public void ToolbarGoesBackAndForwardAndPrints()
         {
             HelpViewer viewer = Open();
             AxWebBrowser topic = Host.Commands.Help.Browser(viewer.TopicPanel);
@@ -113,7 +113,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H5_CommunityTabShowsTheOfflinePageWhenTheCommunityCannotBeReached()
+        public void CommunityTabShowsTheOfflinePageWhenTheCommunityCannotBeReached()
         {
             HelpViewer viewer = Open();
             viewer.Tabs.SelectNext(true);
@@ -123,7 +123,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H6_PageScriptGetsValuesConditionsTitlesAndSendsCommandsToTheProgram()
+        public void PageScriptGetsValuesConditionsTitlesAndSendsCommandsToTheProgram()
         {
             Host.Commands.Help.Setup();
             HelpViewer viewer = Open();
@@ -137,7 +137,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H7_PageOpensAPopupWindowOfTheSizeItAsks()
+        public void PageOpensAPopupWindowOfTheSizeItAsks()
         {
             HelpViewer viewer = Open();
             viewer.ShowTopicByHelpItemId("HELP_COMPANY_INFO");
@@ -149,7 +149,7 @@ namespace Tests.Help
         }
 
         [Fact]
-        public void H8_ArticleWindowOpensBesideItsOwnerWithPackagedAndServiceArticles()
+        public void ArticleWindowOpensBesideItsOwnerWithPackagedAndServiceArticles()
         {
             var owner = new Form { StartPosition = FormStartPosition.Manual, Left = 500, Top = 50, Width = 400, Height = 300 };
             owner.Show();

@@ -88,7 +88,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O3_ConfirmingAMatchClearsItsRegisterTransactionAndNotAMatchListsTheRowAsUnmatched()
+        public void ConfirmingAMatchClearsItsRegisterTransactionAndNotAMatchListsTheRowAsUnmatched()
         {
             // A match whose payee the bank's data filled leaves the next match, filled whole, to accept.
             XElement deposit = m_Host.RegisterTransactions.First(t => (string)t.Attribute("ID") == "R3");
@@ -107,7 +107,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O4_EditTransactionRecordsTheFormSavedAsFilledAndLeavesTheNextRowsPaneToAdd()
+        public void EditTransactionRecordsTheFormSavedAsFilledAndLeavesTheNextRowsPaneToAdd()
         {
             Select("CK-8");
             Answering(Click("Yes"), () => OLB.SendCommand(m_Workflow, OLB.MI_EDIT));
@@ -119,7 +119,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O5_ARowMatchedByHandClearsTheRegisterTransactionTicked()
+        public void ARowMatchedByHandClearsTheRegisterTransactionTicked()
         {
             Select("CK-3");
             m_Workflow.m_BtnNotAMatch.PerformClick();
@@ -134,7 +134,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O7_TheRowsTickedInDeleteLeaveTheListForGood()
+        public void TheRowsTickedInDeleteLeaveTheListForGood()
         {
             Answering(dialog =>
             {
@@ -151,7 +151,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O8_FinishLaterCancelledStaysAndYesConfirmsTheMatchedSavesTheRenamedAndCloses()
+        public void FinishLaterCancelledStaysAndYesConfirmsTheMatchedSavesTheRenamedAndCloses()
         {
             Answering(Click("Cancel"), () => m_Workflow.m_BtnFinishLater.PerformClick());
             Assert.True(m_Form.Visible);
@@ -166,7 +166,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O9_RowsShownAndHiddenOptionsANameAddedThroughAddNewAndHelpForThePane()
+        public void RowsShownAndHiddenOptionsANameAddedThroughAddNewAndHelpForThePane()
         {
             DataGridView list = OLB.FindGrid(m_Workflow);
             OLB.SendKey(m_Workflow, Keys.Alt | Keys.S);
@@ -193,7 +193,7 @@ namespace Tests.Olb
         }
 
         [Fact]
-        public void O10_TabFollowsThePaneAndTheHostsCutAndPasteMoveTheSelectedText()
+        public void TabFollowsThePaneAndTheHostsCutAndPasteMoveTheSelectedText()
         {
             Select("CK-5");
             PelbeTec.BillPaymentTable bill = m_Workflow.m_ctrlBillPaymentTable;

@@ -8,7 +8,7 @@ namespace Tests.Payroll
         private const string Ids = " PaymentTemplateId=T SubmitMethodId=S FrequencyId=F";
 
         [Fact]
-        public void P4_AccrualDate_ClampsAMonthlyDayAndRefusesAMissingTemplate()
+        public void AccrualDate_ClampsAMonthlyDayAndRefusesAMissingTemplate()
         {
             Assert.Equal((0, "accrual date: 2024-02-29\n"), Run("UserFrequency=CustomMonthly AccrualDate=2024-02-14 UserScheduleNum=31" + Ids));
             var (code, output) = Run("UserFrequency=CustomMonthly AccrualDate=2024-02-14 SubmitMethodId=S FrequencyId=F");

@@ -12,7 +12,7 @@ namespace Tests.Payroll
         }
 
         [Fact]
-        public void P1_ValidateField_ReportsAZeroToken()
+        public void ValidateField_ReportsAZeroToken()
         {
             var (code, output) = HostCommand.Run("payroll-validate-field", "0", "FieldID=Token", "IsNumericOnly=true", "IsRequired=true");
             Assert.Equal(1, code);

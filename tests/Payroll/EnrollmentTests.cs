@@ -8,7 +8,7 @@ namespace Tests.Payroll
         private static readonly string[] Valid = { "AgencyCode=CA", "EnrollmentGroupId=G1", "TransactionId=T1", "Payload=x", "UserID=u", "PIN=1" };
 
         [Fact]
-        public void P2_ValidateEnrollment_AcceptsACompleteOne()
+        public void ValidateEnrollment_AcceptsACompleteOne()
         {
             var (code, output) = HostCommand.Run("payroll-validate-enrollment", Valid);
             Assert.Equal(0, code);

@@ -5,7 +5,7 @@ namespace Tests.Payroll
     public class GatewaySoapTests
     {
         [Fact]
-        public void P3_SoapTrace_TracesBothWaysWithoutTheBiWeeklyPeriod()
+        public void SoapTrace_TracesBothWaysWithoutTheBiWeeklyPeriod()
         {
             var (code, output) = HostCommand.Run("payroll-soap-trace", "TransactionId=T7", "PeriodTypeCode=BiWeekly", "port=8779");
             Assert.Equal(0, code);

@@ -155,7 +155,7 @@ namespace Host.Commands
             return viewer;
         }
 
-        [Command("help-open", "[floating|docked|mini] [HAPID]  open the help viewer (H1), e.g. help-open floating HAP_INVOICE")]
+        [Command("help-open", "[floating|docked|mini] [HAPID]  open the help viewer, e.g. help-open floating HAP_INVOICE")]
         private static int Open(string[] args)
         {
             Setup();
@@ -171,7 +171,7 @@ namespace Host.Commands
                 () => { if (viewer.SearchPanel != null) Show("search", Browser(viewer.SearchPanel)); });
         }
 
-        [Command("help-topic", "HELPITEMID [LINK]  show a topic out of the help packages and follow a link (H2), e.g. help-topic HELP_INVOICE_CREATE \"receive the payment\"")]
+        [Command("help-topic", "HELPITEMID [LINK]  show a topic out of the help packages and follow a link, e.g. help-topic HELP_INVOICE_CREATE \"receive the payment\"")]
         private static int Topic(string[] args)
         {
             HelpViewer viewer = OpenViewer(out Form owner);
@@ -182,7 +182,7 @@ namespace Host.Commands
                 () => { if (args.Length > 1) Show("topic", Browser(viewer.TopicPanel)); });
         }
 
-        [Command("help-search", "TEXT  search help with the program's edition, services and preferences (H3), e.g. help-search invoice")]
+        [Command("help-search", "TEXT  search help with the program's edition, services and preferences, e.g. help-search invoice")]
         private static int Search(string[] args)
         {
             HelpViewer viewer = OpenViewer(out Form owner);
@@ -192,7 +192,7 @@ namespace Host.Commands
                 () => Console.WriteLine("last search recorded: " + ValueRetriever.GetInstance().GetStringValue("LastSearchQueryString")));
         }
 
-        [Command("help-toolbar", "HELPITEMID HELPITEMID  show two topics, then Back, Forward and Print on the toolbar (H4)")]
+        [Command("help-toolbar", "HELPITEMID HELPITEMID  show two topics, then Back, Forward and Print on the toolbar")]
         private static int Toolbar(string[] args)
         {
             HelpViewer viewer = OpenViewer(out Form owner);
@@ -205,7 +205,7 @@ namespace Host.Commands
                 () => { ClickButton(viewer.ToolBar, 3); Console.WriteLine("Print: printed " + AxWebBrowser.PrintedPages.Last().Url + "\n  " + AxWebBrowser.PrintedPages.Last().Text.Replace("\n", "\n  ")); });
         }
 
-        [Command("help-community", "  switch to the Live Community tab, which cannot reach the community (H5)")]
+        [Command("help-community", "  switch to the Live Community tab, which cannot reach the community")]
         private static int Community(string[] args)
         {
             HelpViewer viewer = OpenViewer(out Form owner);
@@ -214,7 +214,7 @@ namespace Host.Commands
                 () => { Console.WriteLine("tab: " + viewer.Tabs.GetSelectedId() + " community visible: " + viewer.CommunityPanel.Visible + ", help visible: " + viewer.TabPanel.HelpPanel.Visible); Show("community", Browser(viewer.CommunityPanel)); });
         }
 
-        [Command("help-script", "[LINK...]  a topic whose page script asks the help system and the program for values and commands (H6)")]
+        [Command("help-script", "[LINK...]  a topic whose page script asks the help system and the program for values and commands")]
         private static int Script(string[] args)
         {
             HelpViewer viewer = OpenViewer(out Form owner);
@@ -224,7 +224,7 @@ namespace Host.Commands
             return Run(owner, steps.ToArray());
         }
 
-        [Command("help-popup", "  open the glossary popup window from a topic (H7)")]
+        [Command("help-popup", "  open the glossary popup window from a topic")]
         private static int Popup(string[] args)
         {
             HelpViewer viewer = OpenViewer(out Form owner);
@@ -239,7 +239,7 @@ namespace Host.Commands
                 });
         }
 
-        [Command("help-article", "[HELPITEMID]  the Help Article window beside the program's window: a topic from the packages, then one from the help service, back, forward, feedback, close (H8)")]
+        [Command("help-article", "[HELPITEMID]  the Help Article window beside the program's window: a topic from the packages, then one from the help service, back, forward, feedback, close")]
         private static int Article(string[] args)
         {
             Setup();
