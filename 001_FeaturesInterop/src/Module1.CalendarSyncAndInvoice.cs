@@ -359,7 +359,7 @@ internal partial class Module1
     }
 
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool GetOauthTokenString(QBIdentityManagerCPPWrapper* h, std.cd* tokensOut)
+    internal static unsafe bool GetOauthTokenString(QBIdentityManagerCPPWrapper* h, std.@string* tokensOut)
     {
         bool hasValidTokens = false;
         var tokens = SetUp.QIM.QBIdentityManager.Instance.GetOauthTokens();
@@ -392,7 +392,7 @@ internal partial class Module1
     /// length at offset 16, and the capacity at offset 20. Capacity 15 with length 0 and a leading
     /// NUL is the empty in-place state.
     /// </summary>
-    internal static unsafe std.cd* AnsiStringConstruct(std.cd* h, sbyte* _Ptr)
+    internal static unsafe std.@string* AnsiStringConstruct(std.@string* h, sbyte* _Ptr)
     {
         *((int*)((byte*)h + 20)) = 15;
         *((int*)((byte*)h + 16)) = 0;
@@ -410,7 +410,7 @@ internal partial class Module1
         blg(h, _Ptr, ((uint)y));
         return h;
     }
-    internal static unsafe void AnsiStringTidy(std.cd* h)
+    internal static unsafe void AnsiStringTidy(std.@string* h)
     {
         // A capacity of 16 or more means offset 0 holds a heap pointer, which is deleted before
         // the string is reset to the empty in-place state.
@@ -422,7 +422,7 @@ internal partial class Module1
         *((int*)((byte*)h + 16)) = 0;
         *((sbyte*)h) = 0;
     }
-    internal static unsafe std.cd* AnsiStringAssign(std.cd* h, sbyte* _Ptr)
+    internal static unsafe std.@string* AnsiStringAssign(std.@string* h, sbyte* _Ptr)
     {
         sbyte* t = _Ptr;
         if (*_Ptr != 0)
@@ -436,7 +436,7 @@ internal partial class Module1
         int y = (int)(t - (sbyte*)_Ptr);
         return blg(h, _Ptr, ((uint)y));
     }
-    internal static unsafe std.cd* AnsiStringAssignPointer(std.cd* h, sbyte* _Ptr)
+    internal static unsafe std.@string* AnsiStringAssignPointer(std.@string* h, sbyte* _Ptr)
     {
         sbyte* t = _Ptr;
         if (*_Ptr != 0)
@@ -450,7 +450,7 @@ internal partial class Module1
         int y = (int)(t - (sbyte*)_Ptr);
         return blg(h, _Ptr, ((uint)y));
     }
-    internal static unsafe uint AnsiStringSize(std.cd* h)
+    internal static unsafe uint AnsiStringSize(std.@string* h)
     {
         return ((uint)(*((int*)((byte*)h + 16))));
     }
@@ -470,7 +470,7 @@ internal partial class Module1
         Module1.delete(_Ptr);
     }
     [return : MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AnsiStringInside(std.cd* h, sbyte* _Ptr)
+    internal static unsafe bool AnsiStringInside(std.@string* h, sbyte* _Ptr)
     {
         // Reports whether _Ptr points into the current contents of the string, for example so a
         // self-assignment can be detected. With length 5 and data at address A, only A to A+4
@@ -508,7 +508,7 @@ internal partial class Module1
         }
         return false;
     }
-    internal static unsafe uint AnsiStringMaxSize(std.cd* h)
+    internal static unsafe uint AnsiStringMaxSize(std.@string* h)
     {
         // This is the largest size reported for the string, one below the allocator limit returned
         // by AllocatorMaxSize.
@@ -902,7 +902,7 @@ internal partial class Module1
         return IntPtr.Zero;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.cd* AnsiStringConstruct(std.cd* h, std.cd* _Right)
+    internal static unsafe std.@string* AnsiStringConstruct(std.@string* h, std.@string* _Right)
     {
         *((int*)((byte*)h + 20)) = 15;
         *((int*)((byte*)h + 16)) = 0;
@@ -936,7 +936,7 @@ internal partial class Module1
     /// Converts through an ANSI copy so the native string receives single-byte text. The length is
     /// taken by scanning to the NUL, and the temporary buffer is always freed after the copy.
     /// </summary>
-    internal static unsafe void MarshalString(string s, std.cd* os)
+    internal static unsafe void MarshalString(string s, std.@string* os)
 	{
 		IntPtr p = Marshal.StringToHGlobalAnsi(s);
 		sbyte* t = (sbyte*)p.ToPointer();
@@ -957,7 +957,7 @@ internal partial class Module1
 	/// <summary>
 	/// Wide variant: the string is copied as UTF-16 and the length counted in chars, not bytes.
 	/// </summary>
-	internal static unsafe void MarshalString(string s, std.cn* os)
+	internal static unsafe void MarshalString(string s, std.wstring* os)
 	{
 		IntPtr p = Marshal.StringToHGlobalUni(s);
 		char* t = (char*) p.ToPointer();

@@ -11,7 +11,7 @@ partial class Module1
 	/// Stores the new length at byte offset 16 of the native string and writes a terminating zero
 	/// char after it. The capacity field at offset 20 decides where the characters live.
 	/// </summary>
-	internal static unsafe void SetStringLength(std.cn* h, uint _Newsize)
+	internal static unsafe void SetStringLength(std.wstring* h, uint _Newsize)
 	{
 		*(int*)((IntPtr)h + 16) = (int)_Newsize;
 		char* ptr;
@@ -39,7 +39,7 @@ partial class Module1
 		delete((void*)_Ptr);
 	}
 
-	internal static unsafe uint StringMaxSize(std.cn* __unnamed000)
+	internal static unsafe uint StringMaxSize(std.wstring* __unnamed000)
 	{
 		// One below AllocatorMaxSize, leaving room for the terminating zero char.
 		return 2147483646U;
@@ -1096,7 +1096,7 @@ partial class Module1
 		return h;
 	}
 
-	internal static unsafe void HomeBaseInit(std.cd* strHomeBaseInfo)
+	internal static unsafe void HomeBaseInit(std.@string* strHomeBaseInfo)
 	{
 		QBHomeBase.ViewModel.HomeBaseViewModel.Instance.SetCompanyInfo(new string((sbyte*)StringData(strHomeBaseInfo, 1)));
 	}
@@ -1106,7 +1106,7 @@ partial class Module1
 		return null;
 	}
 
-	internal static unsafe void HomeBaseLaunchService(std.cd* serviceName, std.cd* serviceId, std.cd* serviceSubtypeId)
+	internal static unsafe void HomeBaseLaunchService(std.@string* serviceName, std.@string* serviceId, std.@string* serviceSubtypeId)
 	{
 
 	}
@@ -1129,7 +1129,7 @@ partial class Module1
 	}
 
 
-	internal static unsafe void HomeBaseSelectService(std.cd* serviceId)
+	internal static unsafe void HomeBaseSelectService(std.@string* serviceId)
 	{
 	}
 

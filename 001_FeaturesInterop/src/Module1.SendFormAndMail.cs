@@ -35,13 +35,13 @@ partial class Module1
 				// String layout used throughout: buffer or inline chars at +0, length at +16,
 				// capacity at +20. Capacity 15 with length 0 and a zero first byte is the empty,
 				// inline state that must be set before blg assigns into it.
-				std.cd* _Ptr2 = (std.cd*)((long)_Ptr + 4L);
+				std.@string* _Ptr2 = (std.@string*)((long)_Ptr + 4L);
 				*(int*)((long)_Ptr2 + 20L) = 15;
 				*(int*)((long)_Ptr2 + 16L) = 0;
 				*(byte*)_Ptr2 = 0;
 				// blg must see an initialized empty string, so the three stores above have to come
 				// first.
-				blg(_Ptr2, (std.cd*)((long)_Val + 4L));
+				blg(_Ptr2, (std.@string*)((long)_Val + 4L));
 				flag = true;
 			}
 		}
@@ -94,7 +94,7 @@ partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.cd* buf(std.cd* _Arg)
+	internal unsafe static std.@string* buf(std.@string* _Arg)
 	{
 		return _Arg;
 	}
@@ -103,10 +103,10 @@ partial class Module1
 	/// Builds a pair of an int and a string at h from two separate values. The string copy uses the
 	/// full range (offset 0, count uint.MaxValue), which copies the whole source.
 	/// </summary>
-	internal unsafe static std.hd* bug(std.hd* h, int* _Val1, std.cd* _Val2)
+	internal unsafe static std.hd* bug(std.hd* h, int* _Val1, std.@string* _Val2)
 	{
 		*(int*)h = *_Val1;
-		std.cd* ptr = (std.cd*)((long)h + 4L);
+		std.@string* ptr = (std.@string*)((long)h + 4L);
 		*(int*)((long)ptr + 20L) = 15;
 		*(int*)((long)ptr + 16L) = 0;
 		*(byte*)ptr = 0;
@@ -124,7 +124,7 @@ partial class Module1
 		return buz(_First, _Last, _Dest, _Al, _Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static std.cd* bui(std.gy _First, std.gy _Last, std.cd* _Dest, std.hp* _Al)
+	internal unsafe static std.@string* bui(std.gy _First, std.gy _Last, std.@string* _Dest, std.hp* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag _Nonscalar_ptr_iterator_tag;
 		return bvb(_First, _Last, _Dest, _Al, _Nonscalar_ptr_iterator_tag);
@@ -203,7 +203,7 @@ partial class Module1
 				*(int*)_Dest = *(int*)_First;
 				// The destination string already exists, so it is assigned directly with no reset
 				// to the empty state first.
-				blg((std.cd*)((long)_Dest + 4L), (std.cd*)((long)_First + 4L));
+				blg((std.@string*)((long)_Dest + 4L), (std.@string*)((long)_First + 4L));
 				_Dest = (std.hc*)((long)_Dest + 32L);
 				_First = (std.hc*)((long)_First + 32L);
 			}
@@ -229,10 +229,10 @@ partial class Module1
 		{
 			do
 			{
-				blg((std.cd*)_Dest, (std.cd*)_First, 0u, uint.MaxValue);
+				blg((std.@string*)_Dest, (std.@string*)_First, 0u, uint.MaxValue);
 				// The expression 56 - 28 is just offset 28, the second string.
-				blg((std.cd*)((long)_Dest + 28L), (std.cd*)((long)_First + 56L - 28L), 0u, uint.MaxValue);
-				blg((std.cd*)((long)_Dest + 56L), (std.cd*)((long)_First + 56L), 0u, uint.MaxValue);
+				blg((std.@string*)((long)_Dest + 28L), (std.@string*)((long)_First + 56L - 28L), 0u, uint.MaxValue);
+				blg((std.@string*)((long)_Dest + 56L), (std.@string*)((long)_First + 56L), 0u, uint.MaxValue);
 				_Dest = (SMailMessage.SEmailData*)((long)_Dest + 84L);
 				_First = (SMailMessage.SEmailData*)((long)_First + 84L);
 			}
@@ -258,7 +258,7 @@ partial class Module1
 		{
 			do
 			{
-				std.cd* ptr = (std.cd*)((long)_First + 4L);
+				std.@string* ptr = (std.@string*)((long)_First + 4L);
 				// A capacity of 16 or more means the characters live in a heap buffer whose
 				// pointer is at +0. Below that they sit inline and nothing is freed.
 				bool flag2 = (uint)(*(int*)((long)ptr + 20L)) >= 16u;
@@ -275,7 +275,7 @@ partial class Module1
 		}
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag bur(std.cd* h, std.cd* p)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag bur(std.@string* h, std.@string* p)
 	{
 		std._Nonscalar_ptr_iterator_tag result;
 		return result;
@@ -285,7 +285,7 @@ partial class Module1
 	/// Same destruction as btx's record variant but for bare 28-byte strings. The +20 - 4 store
 	/// writes the length at +16.
 	/// </summary>
-	internal unsafe static void btx(std.cd* _First, std.cd* _Last, std.hp* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	internal unsafe static void btx(std.@string* _First, std.@string* _Last, std.hp* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
 	{
 		bool flag = _First != _Last;
 		if (flag)
@@ -300,7 +300,7 @@ partial class Module1
 				*(int*)((long)_First + 20L) = 15;
 				*(int*)((long)_First + 20L - 4L) = 0;
 				*(byte*)_First = 0;
-				_First = (std.cd*)((long)_First + 28L);
+				_First = (std.@string*)((long)_First + 28L);
 			}
 			while (_First != _Last);
 		}
@@ -336,11 +336,11 @@ partial class Module1
 	internal unsafe static std.hc* but(std.hc* h, std.hc* _Right)
 	{
 		*(int*)h = *(int*)_Right;
-		std.cd* ptr = (std.cd*)((long)h + 4L);
+		std.@string* ptr = (std.@string*)((long)h + 4L);
 		*(int*)((long)ptr + 20L) = 15;
 		*(int*)((long)ptr + 16L) = 0;
 		*(byte*)ptr = 0;
-		blg(ptr, (std.cd*)((long)_Right + 4L));
+		blg(ptr, (std.@string*)((long)_Right + 4L));
 		return h;
 	}
 
@@ -378,9 +378,9 @@ partial class Module1
 	/// </summary>
 	internal unsafe static SMailMessage.SEmailData* buv(SMailMessage.SEmailData* h, SMailMessage.SEmailData* p)
 	{
-		blg((std.cd*)h, (std.cd*)p, 0u, uint.MaxValue);
-		blg((std.cd*)((long)h + 28L), (std.cd*)((long)p + 28L), 0u, uint.MaxValue);
-		blg((std.cd*)((long)h + 56L), (std.cd*)((long)p + 56L), 0u, uint.MaxValue);
+		blg((std.@string*)h, (std.@string*)p, 0u, uint.MaxValue);
+		blg((std.@string*)((long)h + 28L), (std.@string*)((long)p + 28L), 0u, uint.MaxValue);
+		blg((std.@string*)((long)h + 56L), (std.@string*)((long)p + 56L), 0u, uint.MaxValue);
 		return h;
 	}
 
@@ -390,14 +390,14 @@ partial class Module1
 	internal unsafe static std.hc* buw(std.hc* h, std.hc* _Right)
 	{
 		*(int*)h = *(int*)_Right;
-		blg((std.cd*)((long)h + 4L), (std.cd*)((long)_Right + 4L));
+		blg((std.@string*)((long)h + 4L), (std.@string*)((long)_Right + 4L));
 		return h;
 	}
 
-	internal unsafe static std.hd* bux(std.hd* h, int* _Val1, std.cd* _Val2)
+	internal unsafe static std.hd* bux(std.hd* h, int* _Val1, std.@string* _Val2)
 	{
 		*(int*)h = *_Val1;
-		std.cd* ptr = (std.cd*)((long)h + 4L);
+		std.@string* ptr = (std.@string*)((long)h + 4L);
 		*(int*)((long)ptr + 20L) = 15;
 		*(int*)((long)ptr + 16L) = 0;
 		*(byte*)ptr = 0;
@@ -405,7 +405,7 @@ partial class Module1
 		return h;
 	}
 
-	internal unsafe static std.cd* cws(std.cd* h, std.cd* _Right)
+	internal unsafe static std.@string* cws(std.@string* h, std.@string* _Right)
 	{
 		return blg(h, _Right);
 	}
@@ -416,7 +416,7 @@ partial class Module1
 		return result;
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag bva(std.gy* h, std.cd** p)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag bva(std.gy* h, std.@string** p)
 	{
 		std._Nonscalar_ptr_iterator_tag result;
 		return result;
@@ -448,7 +448,7 @@ partial class Module1
 
 	internal unsafe static void bvi(std.hn* _Alval, std.hc* _Pdest)
 	{
-		std.cd* ptr = (std.cd*)((long)_Pdest + 4L);
+		std.@string* ptr = (std.@string*)((long)_Pdest + 4L);
 		bool flag = (uint)(*(int*)((long)ptr + 20L)) >= 16u;
 		if (flag)
 		{
@@ -459,7 +459,7 @@ partial class Module1
 		*(byte*)ptr = 0;
 	}
 
-	internal unsafe static void bvj(std.hp* _Alval, std.cd* _Pdest)
+	internal unsafe static void bvj(std.hp* _Alval, std.@string* _Pdest)
 	{
 		bool flag = (uint)(*(int*)((long)_Pdest + 20L)) >= 16u;
 		if (flag)
@@ -491,14 +491,14 @@ partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.cd* bvp(std.cd* _Arg)
+	internal unsafe static std.@string* bvp(std.@string* _Arg)
 	{
 		return _Arg;
 	}
 
 	internal unsafe static void bvq(std.hn* h, std.hc* _Ptr)
 	{
-		std.cd* ptr = (std.cd*)((long)_Ptr + 4L);
+		std.@string* ptr = (std.@string*)((long)_Ptr + 4L);
 		bool flag = (uint)(*(int*)((long)ptr + 20L)) >= 16u;
 		if (flag)
 		{
@@ -509,7 +509,7 @@ partial class Module1
 		*(byte*)ptr = 0;
 	}
 
-	internal unsafe static void bvr(std.hp* h, std.cd* _Ptr)
+	internal unsafe static void bvr(std.hp* h, std.@string* _Ptr)
 	{
 		bool flag = (uint)(*(int*)((long)_Ptr + 20L)) >= 16u;
 		if (flag)
@@ -531,10 +531,10 @@ partial class Module1
 		bwg(_Pdest, _Src);
 	}
 
-	internal unsafe static void bvu(std.hp* _Alval, std.cd* _Pdest, std.cd* _Src)
+	internal unsafe static void bvu(std.hp* _Alval, std.@string* _Pdest, std.@string* _Src)
 	{
-		std.cd* _Pdest_ = _Pdest;
-		std.cd* _Pdest_2 = _Pdest;
+		std.@string* _Pdest_ = _Pdest;
+		std.@string* _Pdest_2 = _Pdest;
 		bool flag = false;
 		try
 		{
@@ -591,7 +591,7 @@ partial class Module1
 
 	internal unsafe static void bvw(std.hc* _Ptr)
 	{
-		std.cd* ptr = (std.cd*)((long)_Ptr + 4L);
+		std.@string* ptr = (std.@string*)((long)_Ptr + 4L);
 		bool flag = (uint)(*(int*)((long)ptr + 20L)) >= 16u;
 		if (flag)
 		{
@@ -602,7 +602,7 @@ partial class Module1
 		*(byte*)ptr = 0;
 	}
 
-	internal unsafe static void bvx(std.cd* _Ptr)
+	internal unsafe static void bvx(std.@string* _Ptr)
 	{
 		bool flag = (uint)(*(int*)((long)_Ptr + 20L)) >= 16u;
 		if (flag)
@@ -625,7 +625,7 @@ partial class Module1
 	/// </summary>
 	internal unsafe static void* bvz(std.hc* h, uint p)
 	{
-		std.cd* ptr = (std.cd*)((long)h + 4L);
+		std.@string* ptr = (std.@string*)((long)h + 4L);
 		bool flag = (uint)(*(int*)((long)ptr + 20L)) >= 16u;
 		if (flag)
 		{
@@ -642,7 +642,7 @@ partial class Module1
 		return h;
 	}
 
-	internal unsafe static void* bwa(std.cd* h, uint p)
+	internal unsafe static void* bwa(std.@string* h, uint p)
 	{
 		bool flag = (uint)(*(int*)((long)h + 20L)) >= 16u;
 		if (flag)
@@ -680,10 +680,10 @@ partial class Module1
 		bwg(_Ptr, _Val);
 	}
 
-	internal unsafe static void bwc(std.hp* h, std.cd* _Ptr, std.cd* _Val)
+	internal unsafe static void bwc(std.hp* h, std.@string* _Ptr, std.@string* _Val)
 	{
-		std.cd* _Ptr_ = _Ptr;
-		std.cd* _Ptr_2 = _Ptr;
+		std.@string* _Ptr_ = _Ptr;
+		std.@string* _Ptr_2 = _Ptr;
 		bool flag = false;
 		try
 		{
@@ -743,7 +743,7 @@ partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static std.cd* bwe(std.cd* _Arg)
+	internal unsafe static std.@string* bwe(std.@string* _Arg)
 	{
 		return _Arg;
 	}
@@ -768,11 +768,11 @@ partial class Module1
 			else
 			{
 				*(int*)_Ptr = *(int*)_Val;
-				std.cd* ptr = (std.cd*)((long)_Ptr + 4L);
+				std.@string* ptr = (std.@string*)((long)_Ptr + 4L);
 				*(int*)((long)ptr + 20L) = 15;
 				*(int*)((long)ptr + 16L) = 0;
 				*(byte*)ptr = 0;
-				blg(ptr, (std.cd*)((long)_Val + 4L), 0u, uint.MaxValue);
+				blg(ptr, (std.@string*)((long)_Val + 4L), 0u, uint.MaxValue);
 				flag = true;
 			}
 		}
@@ -786,10 +786,10 @@ partial class Module1
 		}
 	}
 
-	internal unsafe static void bwh(std.cd* _Ptr, std.cd* _Val)
+	internal unsafe static void bwh(std.@string* _Ptr, std.@string* _Val)
 	{
-		std.cd* _Ptr_ = _Ptr;
-		std.cd* _Ptr_2 = _Ptr;
+		std.@string* _Ptr_ = _Ptr;
+		std.@string* _Ptr_2 = _Ptr;
 		bool flag = false;
 		try
 		{
@@ -821,11 +821,11 @@ partial class Module1
 	internal unsafe static std.hc* bwi(std.hc* h, std.hc* p)
 	{
 		*(int*)h = *(int*)p;
-		std.cd* ptr = (std.cd*)((long)h + 4L);
+		std.@string* ptr = (std.@string*)((long)h + 4L);
 		*(int*)((long)ptr + 20L) = 15;
 		*(int*)((long)ptr + 16L) = 0;
 		*(byte*)ptr = 0;
-		blg(ptr, (std.cd*)((long)p + 4L), 0u, uint.MaxValue);
+		blg(ptr, (std.@string*)((long)p + 4L), 0u, uint.MaxValue);
 		return h;
 	}
 
@@ -833,11 +833,11 @@ partial class Module1
 	internal unsafe static std.hd* bux(std.hd* h, std.hd* _Right)
 	{
 		*(int*)h = *(int*)_Right;
-		std.cd* ptr = (std.cd*)((long)h + 4L);
+		std.@string* ptr = (std.@string*)((long)h + 4L);
 		*(int*)((long)ptr + 20L) = 15;
 		*(int*)((long)ptr + 16L) = 0;
 		*(byte*)ptr = 0;
-		blg(ptr, (std.cd*)((long)_Right + 4L), 0u, uint.MaxValue);
+		blg(ptr, (std.@string*)((long)_Right + 4L), 0u, uint.MaxValue);
 		return h;
 	}
 
@@ -946,7 +946,7 @@ partial class Module1
 	/// Converts a managed string to ANSI, measures it up to the terminator and assigns exactly that
 	/// many bytes to os. Example: "abc" gives length 3 and the terminator is not copied.
 	/// </summary>
-	internal unsafe static void MarshalString1(string s, std.cd* os)
+	internal unsafe static void MarshalString1(string s, std.@string* os)
 	{
 		IntPtr intPtr = Marshal.StringToHGlobalAnsi(s);
 		sbyte* ptr = (sbyte*)intPtr.ToPointer();
@@ -977,7 +977,7 @@ partial class Module1
 	/// <summary>
 	/// UTF-16 variant: the length is counted in chars, not bytes, before it is passed to ahi.
 	/// </summary>
-	internal unsafe static void MarshalString1(string s, std.cn* os)
+	internal unsafe static void MarshalString1(string s, std.wstring* os)
 	{
 		IntPtr intPtr = Marshal.StringToHGlobalUni(s);
 		char* ptr = (char*)intPtr.ToPointer();

@@ -1,7 +1,7 @@
 using std;
 
 internal unsafe partial class Module1 {
-    internal static void ciu(cd* h, uint _Newsize, sbyte _Ch) {
+    internal static void ciu(@string* h, uint _Newsize, sbyte _Ch) {
         // Offset 16 holds the length. Shrinking passes the new length with uint.MaxValue as the
         // count. Growing passes the missing count, so length 10 resized to 14 adds 4 copies of
         // _Ch.
@@ -36,14 +36,14 @@ internal unsafe partial class Module1 {
         *(int*)((int)h + 16) = 0;
         *(sbyte*)h = 0;
         // Position 0 and count uint.MaxValue cover the entire source.
-        blg((cd*)h, (cd*)p, 0u, uint.MaxValue);
+        blg((@string*)h, (@string*)p, 0u, uint.MaxValue);
         return h;
     }
     /// <summary>
     /// Unlike cje, this does not reset the fields, so h must already hold a valid string.
     /// </summary>
     internal static RecommendationLibInterop* cjf(RecommendationLibInterop* h, RecommendationLibInterop* p) {
-        blg((cd*)h, (cd*)p, 0u, uint.MaxValue);
+        blg((@string*)h, (@string*)p, 0u, uint.MaxValue);
         return h;
     }
     internal static RecommendationsWrapper* cjg(RecommendationsWrapper* h, Intuit.FenriVex.RecommendationsLib.Consumer.Recommendation rec) {
@@ -53,11 +53,11 @@ internal unsafe partial class Module1 {
         *(int*)h = p;
         return h;
     }
-    internal static RecommendationLibInterop* cje(RecommendationLibInterop* h, cd* accessPointId) {
+    internal static RecommendationLibInterop* cje(RecommendationLibInterop* h, @string* accessPointId) {
         *(int*)((int)h + 20) = 15;
         *(int*)((int)h + 16) = 0;
         *(sbyte*)h = 0;
-        blg((cd*)h, accessPointId, 0u, uint.MaxValue);
+        blg((@string*)h, accessPointId, 0u, uint.MaxValue);
         return h;
     }
     internal static jc* cji(jc* h, Intuit.FenriVex.RecommendationsLib.Consumer.Recommendation t) {

@@ -204,7 +204,7 @@ internal unsafe partial class Module1
     {
         var visibleAlerts = new List<string>();
         byte* buffer = stackalloc byte[28];
-        std.cd* alertName = (std.cd*)buffer;
+        std.@string* alertName = (std.@string*)buffer;
         foreach (QBProactiveAlert alert in AlertReaderFactory.GetAlertReader().GetProActiveConfiguration().QBProactiveAlerts)
         {
             sbyte* id = cez(alert.ID);
@@ -301,35 +301,35 @@ internal unsafe partial class Module1
         return Assign(h, StringData(right, charSize) + position * charSize, Math.Min(count, length - position), charSize);
     }
 
-    internal static std.cd* blg(std.cd* h, sbyte* ptr, uint count)
+    internal static std.@string* blg(std.@string* h, sbyte* ptr, uint count)
     {
-        return (std.cd*)Assign(h, (byte*)ptr, count, 1);
+        return (std.@string*)Assign(h, (byte*)ptr, count, 1);
     }
 
-    internal static std.cd* blg(std.cd* h, std.cd* right, uint position, uint count)
+    internal static std.@string* blg(std.@string* h, std.@string* right, uint position, uint count)
     {
-        return (std.cd*)AssignSubstring(h, right, position, count, 1);
+        return (std.@string*)AssignSubstring(h, right, position, count, 1);
     }
 
-    internal static std.cd* blg(std.cd* h, std.cd* right)
+    internal static std.@string* blg(std.@string* h, std.@string* right)
     {
         return blg(h, right, 0, uint.MaxValue);
     }
 
-    internal static std.cn* ahi(std.cn* h, char* ptr, uint count)
+    internal static std.wstring* ahi(std.wstring* h, char* ptr, uint count)
     {
-        return (std.cn*)Assign(h, (byte*)ptr, count, 2);
+        return (std.wstring*)Assign(h, (byte*)ptr, count, 2);
     }
 
-    internal static std.cn* ahi(std.cn* h, std.cn* right, uint position, uint count)
+    internal static std.wstring* ahi(std.wstring* h, std.wstring* right, uint position, uint count)
     {
-        return (std.cn*)AssignSubstring(h, right, position, count, 2);
+        return (std.wstring*)AssignSubstring(h, right, position, count, 2);
     }
 
     /// <summary>
     /// Erases count characters (all to the end for uint.MaxValue) from position on.
     /// </summary>
-    internal static std.cd* bls(std.cd* h, uint position, uint count)
+    internal static std.@string* bls(std.@string* h, uint position, uint count)
     {
         uint length = StringLength(h);
         if (length < position)
@@ -346,7 +346,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Appends count copies of ch.
     /// </summary>
-    internal static std.cd* cjb(std.cd* h, uint count, sbyte ch)
+    internal static std.@string* cjb(std.@string* h, uint count, sbyte ch)
     {
         uint length = StringLength(h);
         Reserve(h, length + count, 1);
@@ -402,7 +402,7 @@ internal unsafe partial class Module1
     {
         for (int offset = 0; offset < 84; offset += 28)
         {
-            cdq(null, (std.cd*)((byte*)h + offset), (std.cd*)((byte*)right + offset));
+            cdq(null, (std.@string*)((byte*)h + offset), (std.@string*)((byte*)right + offset));
         }
     }
 
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
     {
         for (int offset = 0; offset < 84; offset += 28)
         {
-            AnsiStringTidy((std.cd*)((byte*)h + offset));
+            AnsiStringTidy((std.@string*)((byte*)h + offset));
         }
     }
 

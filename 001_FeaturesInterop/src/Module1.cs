@@ -90,7 +90,7 @@ internal partial class Module1
 	/// result of SetEmailInformation.
 	/// </summary>
 	[DllImport("FeaturesBridge.dll", EntryPoint = "GetAlertVisibilityInDashboard", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern bool GetAlertVisibilityInDashboard(std.cd* alertName);
+	public unsafe static extern bool GetAlertVisibilityInDashboard(std.@string* alertName);
 
 	[DllImport("FeaturesBridge.dll", EntryPoint = "SaveToDoRPTState", CallingConvention = CallingConvention.Cdecl)]
 	public static extern void SaveToDoRPTState();
@@ -533,7 +533,7 @@ internal partial class Module1
 	/// reset, so any buffer h already held is not released here.
 	/// </summary>
 	[SpecialName]
-	internal unsafe static std.cn* CopyWideString(std.cn* h, std.cn* _Right)
+	internal unsafe static std.wstring* CopyWideString(std.wstring* h, std.wstring* _Right)
 	{
 		*(int*)((byte*)h + 20) = 7;
 		*(int*)((byte*)h + 16) = 0;
@@ -547,7 +547,7 @@ internal partial class Module1
 	/// less nothing is freed. All three fields are then put back to 7, 0 and 0, so a second call
 	/// frees nothing, since 7 is below 8.
 	/// </summary>
-	internal unsafe static void TidyWideString(std.cn* h)
+	internal unsafe static void TidyWideString(std.wstring* h)
 	{
 		if (8u <= (uint)(*(int*)((byte*)h + 20)))
 		{
@@ -608,7 +608,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns the word at offset 16, which both CopyWideString and TidyWideString reset to 0.
 	/// </summary>
-	internal unsafe static uint WideStringLength(std.cn* h)
+	internal unsafe static uint WideStringLength(std.wstring* h)
 	{
 		return (uint)(*(int*)((byte*)h + 16));
 	}

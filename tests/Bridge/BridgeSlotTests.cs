@@ -167,7 +167,7 @@ namespace Tests.Bridge
             HostData.Folder = folder;
             SyncManagerClient.Requests.Clear();
             var identity = New<Module1.QBIdentityManagerCPPWrapper>();
-            var tokens = Module1.AnsiStringConstruct(New<std.cd>(28), (sbyte*)New<byte>());
+            var tokens = Module1.AnsiStringConstruct(New<std.@string>(28), (sbyte*)New<byte>());
             try
             {
                 CompanyFileHost.Open("acme");

@@ -28,9 +28,9 @@ namespace Tests.Bridge
             return p;
         }
 
-        private static std.cd* Std(string text)
+        private static std.@string* Std(string text)
         {
-            return Module1.AnsiStringConstruct((std.cd*)Module1.@new(28), Ansi(text));
+            return Module1.AnsiStringConstruct((std.@string*)Module1.@new(28), Ansi(text));
         }
 
         [Fact]

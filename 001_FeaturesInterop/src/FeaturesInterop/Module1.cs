@@ -21,9 +21,9 @@ using SetUp.Windows;
 			{
 				do
 				{
-					Module1.blg((std.cd*)_Dest, (std.cd*)_First, 0, uint.MaxValue);
-					Module1.blg((std.cd*)((byte*)_Dest + 28), (std.cd*)((byte*)_First + 28), 0, uint.MaxValue);
-					Module1.blg((std.cd*)((byte*)_Dest + 56), (std.cd*)((byte*)_First + 56), 0, uint.MaxValue);
+					Module1.blg((std.@string*)_Dest, (std.@string*)_First, 0, uint.MaxValue);
+					Module1.blg((std.@string*)((byte*)_Dest + 28), (std.@string*)((byte*)_First + 28), 0, uint.MaxValue);
+					Module1.blg((std.@string*)((byte*)_Dest + 56), (std.@string*)((byte*)_First + 56), 0, uint.MaxValue);
 					// Both pointers advance by the same 84-byte stride, so _Dest must have room
 					// for as many records as the source range holds.
 					_Dest = (SMailMessage1.SEmailData*)((byte*)_Dest + 84);
@@ -43,16 +43,16 @@ using SetUp.Windows;
 		/// Same copy loop as above but over single 28-byte string objects. Returns the end of the
 		/// written range.
 		/// </summary>
-		internal unsafe static std.cd* ccs(std.cd* _First, std.cd* _Last, std.cd* _Dest, std._Nonscalar_ptr_iterator_tag _DD2_)
+		internal unsafe static std.@string* ccs(std.@string* _First, std.@string* _Last, std.@string* _Dest, std._Nonscalar_ptr_iterator_tag _DD2_)
 		{
 			if (_First != _Last)
 			{
 				do
 				{
 					Module1.blg(_Dest, _First);
-					_Dest = (std.cd*)((byte*)_Dest + 28);
+					_Dest = (std.@string*)((byte*)_Dest + 28);
 				}
-				while ((_First = (std.cd*)((byte*)_First + 28)) != _Last);
+				while ((_First = (std.@string*)((byte*)_First + 28)) != _Last);
 			}
 			return _Dest;
 		}
@@ -141,7 +141,7 @@ using SetUp.Windows;
 		internal unsafe static std.hc* cww(std.hc* _This, std.hc* _Right)
 		{
 			*(int*)_This = *(int*)_Right;
-			Module1.blg((std.cd*)((byte*)_This + 4), (std.cd*)((byte*)_Right + 4), 0, uint.MaxValue);
+			Module1.blg((std.@string*)((byte*)_This + 4), (std.@string*)((byte*)_Right + 4), 0, uint.MaxValue);
 			return _This;
 		}
 
@@ -165,9 +165,9 @@ using SetUp.Windows;
 			Module1.cdp(__formal, _Pdest, _Src);
 		}
 
-		internal unsafe static void cdn(std.hp* __formal, std.cd* _Pdest, std.cd* _Src)
+		internal unsafe static void cdn(std.hp* __formal, std.@string* _Pdest, std.@string* _Src)
 		{
-			std.cd* ptr = _Pdest;
+			std.@string* ptr = _Pdest;
 			bool constructed = false;
 			try
 			{
@@ -202,7 +202,7 @@ using SetUp.Windows;
 
 		internal unsafe static void cdp(std.hn* __formal, std.hc* _Ptr, std.hc* _Val)
 		{
-			std.cd* text;
+			std.@string* text;
 			std.hc* ptr = _Ptr;
 			bool constructed = false;
 			try
@@ -213,11 +213,11 @@ using SetUp.Windows;
 				if (_Ptr != null)
 				{
 					*(int*)_Ptr = *(int*)_Val;
-					text = (std.cd*)((byte*)_Ptr + 4);
+					text = (std.@string*)((byte*)_Ptr + 4);
 					*(int*)((byte*)text + 20) = 15;
 					*(int*)((byte*)text + 16) = 0;
 					*(sbyte*)text = 0;
-					Module1.blg(text, (std.cd*)((byte*)_Val + 4), 0, uint.MaxValue);
+					Module1.blg(text, (std.@string*)((byte*)_Val + 4), 0, uint.MaxValue);
 				}
 				constructed = true;
 			}
@@ -230,9 +230,9 @@ using SetUp.Windows;
 			}
 		}
 
-		internal unsafe static void cdq(std.hp* __formal, std.cd* _Ptr, std.cd* _Val)
+		internal unsafe static void cdq(std.hp* __formal, std.@string* _Ptr, std.@string* _Val)
 		{
-			std.cd* ptr = _Ptr;
+			std.@string* ptr = _Ptr;
 			bool constructed = false;
 			try
 			{
@@ -260,13 +260,13 @@ using SetUp.Windows;
 		/// </summary>
 		internal unsafe static std.hc* cwv(std.hc* _This, std.hc* _Right)
 		{
-			std.cd* text;
+			std.@string* text;
 			*(int*)_This = *(int*)_Right;
-			text = (std.cd*)((byte*)_This + 4);
+			text = (std.@string*)((byte*)_This + 4);
 			*(int*)((byte*)text + 20) = 15;
 			*(int*)((byte*)text + 16) = 0;
 			*(sbyte*)text = 0;
-			Module1.blg(text, (std.cd*)((byte*)_Right + 4), 0, uint.MaxValue);
+			Module1.blg(text, (std.@string*)((byte*)_Right + 4), 0, uint.MaxValue);
 			return _This;
 		}
 
@@ -275,7 +275,7 @@ using SetUp.Windows;
 			return _This;
 		}
 
-		internal unsafe static void TemplateMarshalString(string s, std.cd* os)
+		internal unsafe static void TemplateMarshalString(string s, std.@string* os)
 		{
 			IntPtr buffer = Marshal.StringToHGlobalAnsi(s);
 			sbyte* start = (sbyte*)buffer.ToPointer();
@@ -291,7 +291,7 @@ using SetUp.Windows;
 			Marshal.FreeHGlobal(new IntPtr(start));
 		}
 
-		internal unsafe static void TemplateMarshalString(string s, std.cn* os)
+		internal unsafe static void TemplateMarshalString(string s, std.wstring* os)
 		{
 			IntPtr buffer = Marshal.StringToHGlobalUni(s);
 			char* start = (char*)buffer.ToPointer();
@@ -877,7 +877,7 @@ using SetUp.Windows;
 		{
 		}
 
-		internal unsafe static void chn(QuickSetupTasksViewModel* _This, std.cd* xmlData)
+		internal unsafe static void chn(QuickSetupTasksViewModel* _This, std.@string* xmlData)
 		{
 			sbyte* xmlText;
 			// A capacity of 16 or more means the text sits in a separate buffer whose address is
@@ -894,7 +894,7 @@ using SetUp.Windows;
 			QuickSetupViewModel.Instance.ADRContent = new string(xmlText);
 		}
 
-		internal unsafe static void cho(QuickSetupTasksViewModel* _This, std.cd* sku, std.cd* flavor, std.cd* defaultFilePath, std.cd* defaultCountry, [MarshalAs(UnmanagedType.U1)] bool isExpressSetup)
+		internal unsafe static void cho(QuickSetupTasksViewModel* _This, std.@string* sku, std.@string* flavor, std.@string* defaultFilePath, std.@string* defaultCountry, [MarshalAs(UnmanagedType.U1)] bool isExpressSetup)
 		{
 			sbyte* countryText;
 			sbyte* filePathText;
@@ -1025,7 +1025,7 @@ using SetUp.Windows;
 		/// Shrinking or equal size goes through bls, and growing appends the difference as zero
 		/// characters through cjb. For example, a string of 5 resized to 8 gains 3 zeros.
 		/// </summary>
-		internal unsafe static void ciu(std.cd* _This, uint _Newsize)
+		internal unsafe static void ciu(std.@string* _This, uint _Newsize)
 		{
 			uint oldSize = (uint)(*(int*)((byte*)_This + 16));
 			if (_Newsize <= oldSize)

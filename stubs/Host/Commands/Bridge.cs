@@ -529,7 +529,7 @@ namespace Host.Commands
             if (args.Contains("signout"))
                 Module1.RemoveUserIdentity(identity);
             Console.WriteLine("signed in: " + Module1.IsUserSignedIn(identity));
-            std.cd* tokens = BridgeWindows.StdString("");
+            std.@string* tokens = BridgeWindows.StdString("");
             bool hasTokens = Module1.GetOauthTokenString(identity, tokens);
             Console.WriteLine("tokens: " + (hasTokens ? new string((sbyte*)Module1.StringData(tokens, 1), 0, (int)Module1.AnsiStringSize(tokens)) : "none"));
             BridgeWindows.Free(tokens);

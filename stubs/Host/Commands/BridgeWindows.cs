@@ -227,7 +227,7 @@ namespace Host.Commands
                 Console.WriteLine("express setup interview: " + SetUp.ViewModel.QuickSetupViewModel.Instance.ADRContent);
 
             var info = new XElement("CompanyInfo", company.Where(fields.ContainsKey).Select(name => new XElement(name, fields[name])));
-            std.cd* text = StdString(info.ToString(SaveOptions.DisableFormatting));
+            std.@string* text = StdString(info.ToString(SaveOptions.DisableFormatting));
             Module1.HomeBaseInit(text);
             Free(text);
             QBHomeBase.ViewModel.CompanyInfo read = QBHomeBase.ViewModel.HomeBaseViewModel.Instance._cmpInfo;
@@ -243,11 +243,11 @@ namespace Host.Commands
         internal static void SetQuickSetupState(string sku, string flavor, string filePath, string country, bool express, string adr)
         {
             Module1.QuickSetupTasksViewModel* h = Module1.chl((Module1.QuickSetupTasksViewModel*)Module1.@new(4));
-            std.cd* skuText = StdString(sku), flavorText = StdString(flavor), pathText = StdString(filePath), countryText = StdString(country);
+            std.@string* skuText = StdString(sku), flavorText = StdString(flavor), pathText = StdString(filePath), countryText = StdString(country);
             Module1.cho(h, skuText, flavorText, pathText, countryText, express);
             if (adr != null)
             {
-                std.cd* adrText = StdString(adr);
+                std.@string* adrText = StdString(adr);
                 Module1.chn(h, adrText);
                 Free(adrText);
             }
@@ -319,7 +319,7 @@ namespace Host.Commands
             using (FingerPrintsService service = RecommendationsCommands.StartService())
             {
                 Module1.InitializeRecommendations();
-                std.cd* accessPoint = StdString(args[0]);
+                std.@string* accessPoint = StdString(args[0]);
                 var library = Module1.cje((Module1.RecommendationLibInterop*)Module1.@new(28), accessPoint);
                 Free(accessPoint);
                 var list = (Module1.jg*)Module1.@new(12);
@@ -474,15 +474,15 @@ namespace Host.Commands
         }
 
         // An MSVC std::string (28 bytes) holding text.
-        internal static std.cd* StdString(string text)
+        internal static std.@string* StdString(string text)
         {
             sbyte* ansi = Ansi(text);
-            std.cd* s = Module1.AnsiStringConstruct((std.cd*)Module1.@new(28), ansi);
+            std.@string* s = Module1.AnsiStringConstruct((std.@string*)Module1.@new(28), ansi);
             Module1.delete(ansi);
             return s;
         }
 
-        internal static void Free(std.cd* s)
+        internal static void Free(std.@string* s)
         {
             Module1.AnsiStringTidy(s);
             Module1.delete(s);

@@ -13,8 +13,8 @@ public struct _s__ThrowInfo { }
 namespace std
 {
     public struct cc { }
-    public struct cd { }
-    public struct cn { }
+    public struct @string { }
+    public struct wstring { }
     public struct en { }
     public struct ep { }
     public struct es { }
