@@ -33,6 +33,25 @@ namespace Tests.Help
             DataAccessManager.Initialize(Host.Commands.Help.InstallFolder, null);
         }
 
+        /// <summary>
+        /// Posts to the thread of the control given, as the program's one window thread does. Mono's
+        /// WinForms context posts to the thread that made the first one, which need not be the test's.
+        /// </summary>
+        private sealed class ControlThreadContext : SynchronizationContext
+        {
+            private readonly Control m_Control;
+
+            public ControlThreadContext(Control control)
+            {
+                m_Control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                m_Control.BeginInvoke(d, state);
+            }
+        }
+
         private static void Pump(Func<bool> done = null)
         {
             for (int i = 0; i < 100 && (i < 5 || (done != null && !done())); i++)
@@ -166,11 +185,14 @@ namespace Tests.Help
                 answer.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, answer.Width, answer.Height));
                 Assert.Contains(Enumerable.Range(4, answer.Width - 8).SelectMany(x => Enumerable.Range(4, answer.Height - 8).Select(y => shot.GetPixel(x, y))), pixel => pixel.GetBrightness() < 0.5);
             }
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new ControlThreadContext(article));
             using (var service = new HelpService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data/help/service")))
             {
                 article.FetchResult(service.BaseUrl + "topic/fed_1099.html", HelpType.FEDERATED, "1099", "FED_1099");
                 Pump(() => topic.DocumentText.Contains("1099"));
             }
+            SynchronizationContext.SetSynchronizationContext(previous);
             Assert.StartsWith("File 1099 forms", topic.DocumentText);
             TopicDetailsViewer.CloseTopicViewer();
             Assert.True(article.IsDisposed);
