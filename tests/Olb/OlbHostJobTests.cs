@@ -222,7 +222,7 @@ namespace Tests.Olb
                 for (int i = 0; i < 2; i++)
                 {
                     Control focused = lines.ContainsFocus ? (Control)lines : m_Workflow.m_ctrlDeposit.m_TextBoxMemo;
-                    Message tab = Message.Create(focused.Handle, 0x0100, (IntPtr)(int)Keys.Tab, IntPtr.Zero);
+                    Message tab = Message.Create(focused.Handle, OLB.WM_KEYDOWN, (IntPtr)(int)Keys.Tab, IntPtr.Zero);
                     keys.PreFilterMessage(ref tab);
                 }
             });
@@ -233,7 +233,7 @@ namespace Tests.Olb
             // An open Edit menu keeps the keys: Esc is the menu's, not the window's.
             ToolStripMenuItem edit = (ToolStripMenuItem)m_Form.MainMenuStrip.Items[0];
             edit.ShowDropDown();
-            Message esc = Message.Create(lines.Handle, 0x0100, (IntPtr)(int)Keys.Escape, IntPtr.Zero);
+            Message esc = Message.Create(lines.Handle, OLB.WM_KEYDOWN, (IntPtr)(int)Keys.Escape, IntPtr.Zero);
             Answering(dialog => dialog.Close(), () => Assert.False(keys.PreFilterMessage(ref esc)));
             edit.HideDropDown();
 

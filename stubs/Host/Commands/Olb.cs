@@ -14,7 +14,7 @@ namespace Host.Commands
     /// </summary>
     public static class Olb
     {
-        private const int WM_KEYDOWN = 0x0100;
+        public const int WM_KEYDOWN = 0x0100;
         private const int WM_SYSKEYDOWN = 0x0104;
         private const int WM_COMMAND = 0x0111;
         private const int WM_HELP = 0x0053;
