@@ -24,7 +24,8 @@ internal class AccrualDateScheduler : PaymentPeriodRuleBase {
                 break;
 
             case UserFrequencyType.CustomAnnual:
-                accrualDate.b(new DateTime(accrualDate.c().Year, request.UserScheduleDate.Month, request.UserScheduleDate.Day));
+                int annualDay = Math.Min(request.UserScheduleDate.Day, ej.GetDaysInMonth(accrualDate.c().Year, request.UserScheduleDate.Month));
+                accrualDate.b(new DateTime(accrualDate.c().Year, request.UserScheduleDate.Month, annualDay));
                 break;
 
             case UserFrequencyType.CustomQuarterly:

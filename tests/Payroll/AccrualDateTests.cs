@@ -20,6 +20,7 @@ namespace Tests.Payroll
         [InlineData("UserFrequency=CustomWeekly AccrualDate=2024-02-14 UserScheduleNum=1", "2024-02-19")]
         [InlineData("UserFrequency=CustomWeekly AccrualDate=2024-02-14 UserScheduleNum=5", "2024-02-16")]
         [InlineData("UserFrequency=CustomAnnual AccrualDate=2024-02-14 UserScheduleDate=2000-07-04", "2024-07-04")]
+        [InlineData("UserFrequency=CustomAnnual AccrualDate=2023-02-14 UserScheduleDate=2024-02-29", "2023-02-28")]
         [InlineData("UserFrequency=AfterEveryPayrollRun AccrualDate=2024-02-14 UserScheduleNum=3", "2024-02-17")]
         [InlineData("UserFrequency=AfterEveryPayrollRun AccrualDate=2024-02-14 UserScheduleNum=7", "2024-02-14")]
         [InlineData("UserFrequency=FedMonthly AccrualDate=2024-02-14 UserScheduleNum=3", "2024-02-14")]
