@@ -419,9 +419,9 @@ namespace OLB_Workflow
             }
             else if (IsRowEmpty())
             {
-                // An empty first row also ends the walk here. SetNextTarget handles an empty row
-                // differently and reports TargetEmpty, so the caller can skip it and keep going.
-                currentTargetStatus = TargetStatus.TargetEnd;
+                // An empty first row is reported as SetNextTarget reports one, so the caller
+                // skips it and goes on to the split lines below it.
+                currentTargetStatus = TargetStatus.TargetEmpty;
             }
             else
             {

@@ -143,6 +143,22 @@ namespace Tests.Olb
                 Assert.Equal(new[] { "Bank Service Charges", "15.00" }, new[] { (string)fee.Attribute("Account"), (string)fee.Attribute("Amount") });
                 Assert.Empty(window.Messages);
             }
+
+            using (Window window = new Window("visa.xml"))
+            {
+                // A credit whose first split line is left empty records the line below it.
+                window.Select("VI-6");
+                window.Workflow.m_ctrlSimpleTransaction.ShowDetailsGrid();
+                DataGridView splits = window.Workflow.m_ctrlSimpleTransaction.m_DataGridViewExpenses;
+                splits.Rows[0].Cells["AmountGridTextBox"].Value = null;
+                splits.Rows[1].Cells["AccountGridComboBox"].Value = "Office Supplies";
+                splits.Rows[1].Cells["AmountGridTextBox"].Value = "12.49";
+                splits.CurrentCell = splits.Rows[0].Cells[0];
+                window.Workflow.m_BtnAcceptAddToQB.PerformClick();
+
+                XElement credit = window.Recorded("VI-6").Element("Line");
+                Assert.Equal(new[] { "Office Supplies", "12.49" }, new[] { (string)credit.Attribute("Account"), (string)credit.Attribute("Amount") });
+            }
         }
 
         [Fact]
