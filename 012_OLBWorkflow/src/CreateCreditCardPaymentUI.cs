@@ -120,17 +120,17 @@ namespace OLB_Workflow
             // the user's choice when the pane is initialized again.
             if (m_UICtrl_OLBWorkflow.IsRHSShowOptionsInDefaultState())
             {
-                m_UICtrl_OLBWorkflow.m_ctrlTransactionOptions.SetRadio1ButtonChecked(true);
+                m_UICtrl_OLBWorkflow.m_ctrlTransactionOptions.SetRadio2ButtonChecked(true);
 
                 // by default options panel is in close state
-                m_UICtrl_OLBWorkflow.SetRHSShowOptionState(false, 1);
+                m_UICtrl_OLBWorkflow.SetRHSShowOptionState(false, 2);
 
                 m_UICtrl_OLBWorkflow.m_LinkShowOptions.Text = UIData.strShowOptionsShowMsg;
                 m_UICtrl_OLBWorkflow.m_ctrlTransactionOptions.
-                    SetRadio1ButtonText("Record a credit card payment in FenriVex");
+                    SetRadio1ButtonText("Record a credit card credit in FenriVex");
 
                 m_UICtrl_OLBWorkflow.m_ctrlTransactionOptions.
-                    SetRadio2ButtonText("Record a credit card credit in FenriVex");
+                    SetRadio2ButtonText("Record a credit card payment in FenriVex");
 
                 m_UICtrl_OLBWorkflow.m_ctrlTransactionOptions.
                     SetRadio3ButtonText("Match to an existing FenriVex transaction");

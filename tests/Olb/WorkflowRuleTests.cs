@@ -50,6 +50,7 @@ namespace Tests.Olb
             Assert.Equal("RecognizedTransactionCCCredit", PaneFor(visa, "VI-3", 0));
             Assert.Equal("RecognizedTransactionCCCharge", PaneFor(visa, "VI-4", 0));
             Assert.Equal("CreditCardPayment", PaneFor(visa, "VI-5", 0));
+            Assert.Equal(TransactionOption.CreditCardPayment, visa.GetMainFormCurrentOptionSelection());
             Assert.Equal("CreditCardCredit", PaneFor(visa, "VI-5", 1));
         }
 
