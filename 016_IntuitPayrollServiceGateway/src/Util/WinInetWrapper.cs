@@ -9,7 +9,7 @@ namespace Intuit.Payroll.ServiceGateway.Util
 		[DllImport("wininet.dll",CharSet=CharSet.Auto)]
 		public static extern int InternetAttemptConnect(int dwReserved);
 
-		[DllImport("wininet.dll",CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll",CharSet=CharSet.Ansi)]
 		public static extern int InternetDial(IntPtr hwndParent,
 			 [MarshalAs(UnmanagedType.LPStr)] string strConnection,
 			[MarshalAs(UnmanagedType.U4)] int dwFlags,
