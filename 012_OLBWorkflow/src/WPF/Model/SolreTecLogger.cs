@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using OLB_Workflow.WPF.View;
 using System.IO;
 using System.ComponentModel;
+using System.Configuration;
 
 namespace OLB_Workflow.WPF.Model
 {
@@ -164,8 +165,8 @@ namespace OLB_Workflow.WPF.Model
 
                     if ((errcode == 22) || (errcode == 4))
                     {
-                        // reauthenticate to change the ticket
-                        if (Authenticate("logger@mail.example", "PASSWORD_PLACEHOLDER"))
+                        // reauthenticate to change the ticket, with the account of the settings
+                        if (Authenticate(ConfigurationManager.AppSettings["SolreTecLoggerUserName"], ConfigurationManager.AppSettings["SolreTecLoggerPassword"]))
                         {
                             // re-format the request with the new ticket
                             responseXml = XDocument.Load(new StringReader(xmlRequest));
